@@ -1,0 +1,186 @@
+/*
+ * Enumerations shared across the application for entity kinds, user actions, search comparisons,
+ * licensing commands, cabinet visibility states, adapter operations, form modes, data host
+ * locations and field behaviours.
+ */
+using System.Runtime.InteropServices;
+
+namespace SOLRIFEN.Shared
+{
+	/// <summary>
+	/// Values are implicit, so inserting a member renumbers every later one; the default value is
+	/// Application (0), while None is 29.
+	/// </summary>
+	[ComVisible( false )]
+	public enum SOLRIFENEntityType
+	{
+		Application,
+		ApplicationAudit,
+		Attachment,
+		Backup,
+		Cabinet,
+		CabinetDynamic,
+		Configuration,
+		Document,
+		Field,
+		FileSystem,
+		Global,
+		Group,
+		GroupRights,
+		Intray,
+		List,
+		Log,
+		PluginManager,
+		PickList,
+		Reminder,
+		Right,
+		Set,
+		Setup,
+		SetDocument,
+		SystemAudit,
+		User,
+		UserGroup,
+		UserIntrayPath,
+		UserRight,
+		UserSetting,
+		None
+	}
+
+	[ComVisible( false )]
+	public enum FileSaveFilterType
+	{
+		Txt,
+		Csv,
+		Html,
+		Tif,
+		Lic
+	}
+
+	[ComVisible( false )]
+	public enum ComparismType
+	{
+		Like,
+		LikePre,
+		LikePost,
+		Equal,
+		GreaterThan,
+		LessThan,
+		GreaterThanOrEqualTo,
+		LessThanOrEqualTo,
+		NotEqual
+	}
+
+	/// <summary>
+	/// Implicit numbering makes Save the default value, not Unknown, which sits at 20.
+	/// </summary>
+	[ComVisible( false )]
+	public enum SOLRIFENAction
+	{
+		Save,
+		SaveMultiple,
+		Update,
+		UpdateMultiple,
+		Delete,
+		DeleteMultiple,
+		Hide,
+		HideMultiple,
+		Unhide,
+		UnhideMultiple,
+		Select,
+		Mail,
+		MailMultiple,
+		Reminder,
+		ReminderMultiple,
+		Restore,
+		Set,
+		SetMultiple,
+		Print,
+		PrintMultiple,
+		Unknown,
+		Login,
+		Logout,
+		SendToTray,
+		DeleteFromTray,
+		DeleteMultipleFromTray,
+		DeleteFromCabinet,
+		DeleteMultipleFromCabinet,
+		Forward,
+		Share,
+		SetupSystem,
+		SetupUser,
+		SetupGroup,
+		SetupCabinet,
+		Setup,
+		SystemConfiguration,
+		Annotate
+	}
+
+	/// <summary>
+	/// Explicit values 0 to 6; keep them fixed when adding members so existing numeric uses keep
+	/// their meaning.
+	/// </summary>
+	[ComVisible( false )]
+	public enum Command
+	{
+		Set_Maximum_Joins = 0,
+		Set_Module_Count = 1,
+		Set_Record_Count = 2,
+		Set_User_Count = 3,
+		Set_Scan_Count = 4,
+		Set_Cabinet_Count = 5,
+		Set_Limit = 6
+	}
+
+	[ComVisible( false )]
+	public enum CabinetState
+	{
+		Private,
+		Public,
+		Hidden,
+		Locked
+	}
+
+	[ComVisible( false )]
+	public enum AdapterType
+	{
+		Select,
+		Update,
+		Delete,
+		Insert,
+		/// <summary>
+		/// ALL follows the four single operations and so has the value 4.
+		/// </summary>
+		ALL
+	}
+
+	[ComVisible( false )]
+	public enum FormType
+	{
+		Save,
+		Edit,
+		Search,
+		Records,
+		DocumentViewer,
+		LogViewer
+	}
+
+	[ComVisible( false )]
+	public enum DataHostType
+	{
+		File,
+		Server
+	}
+
+	[ComVisible( false )]
+	public enum FieldType
+	{
+		Default,
+		Fixed_Value,
+		Fixed_List,
+		Updatable_List,
+		Advanced_Query,
+		Simple_Query,
+		Other,
+		Other_List
+	}
+}

@@ -1,0 +1,16 @@
+/*
+ * Which tray an item belongs to: intray, shared, forwarded, or misc.
+ */
+using System.Runtime.InteropServices;
+
+namespace SOLRIFEN.Shared
+{
+    [ComVisible(false)]
+    public enum TrayType
+    {
+        Intray,
+        Shared,
+        Forwarded,
+        Misc
+    }
+}
