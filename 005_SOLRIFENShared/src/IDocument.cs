@@ -10,7 +10,7 @@ namespace SOLRIFEN.Shared
     [ComVisible(false), Guid("CE506172-8394-4A5B-C6D7-E8F90A1B2C3D"), InterfaceType(ComInterfaceType.InterfaceIsDual)]
     public interface IDocument
     {
-        int ID { get; set; }
+        string ID { get; set; }
         int CabinetID { get; set; }
         string Type { get; set; }
         int PageCount { get; set; }

@@ -1,5 +1,6 @@
 /*
- * A field of a cabinet: its names, data type, kind, default value, length and pick list.
+ * A field of a cabinet: its names, data type, kind, default value, length, column rules,
+ * description and pick list.
  */
 using System.Runtime.InteropServices;
 
@@ -17,6 +18,10 @@ namespace SOLRIFEN.Shared
         string DefaultValue { get; set; }
         int Length { get; set; }
         bool IsAutoIncrement { get; set; }
+        bool AllowNull { get; set; }
+        bool IsReadOnly { get; set; }
+        bool IsUnique { get; set; }
+        string Description { get; set; }
         IPickList PickList { get; set; }
     }
 }

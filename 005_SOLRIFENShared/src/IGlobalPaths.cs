@@ -14,7 +14,7 @@ namespace SOLRIFEN.Shared
         string ForwardedPath { get; }
         string IndexedPath { get; }
         string PlaceholderPath { get; }
-        string CandidateTiffImagePath { get; }
+        string CandidateTiffImagePath { get; set; }
         string CandidateImportFile { get; set; }
         string OtherPluginPath { get; }
     }

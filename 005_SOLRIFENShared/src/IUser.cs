@@ -1,5 +1,5 @@
 /*
- * A user of the program: ID, login name and the groups the user belongs to.
+ * A user of the program: ID, login name, password and the groups the user belongs to.
  */
 using System.Collections.ObjectModel;
 using System.Runtime.InteropServices;
@@ -11,6 +11,7 @@ namespace SOLRIFEN.Shared
     {
         int ID { get; set; }
         string Username { get; set; }
+        string Password { get; set; }
         Collection<IGroup> Groups { get; set; }
         string ToString();
     }

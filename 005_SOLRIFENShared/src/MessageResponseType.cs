@@ -1,5 +1,6 @@
 /*
- * Chooses which buttons a message offers: Yes/No/Cancel, Yes/No, or OK.
+ * Chooses which buttons a message offers: Yes/No/Cancel, Yes/No, OK, or Yes/Cancel; Information and
+ * Error messages offer OK, or Yes/Cancel where two captions are given.
  */
 using System.Runtime.InteropServices;
 
@@ -10,6 +11,9 @@ namespace SOLRIFEN.Shared
     {
         YesNoCancel,
         YesNo,
-        OK
+        OK,
+        YesCancel,
+        Information,
+        Error
     }
 }

@@ -164,6 +164,12 @@ namespace SOLRIFEN.Shared
 		}
 
 		private readonly string DBPASSWORD = "DB_PASSWORD_PLACEHOLDER";
+
+		/// <summary>The password as a data source stores it: what the constructor above decrypts.</summary>
+		public static string EncryptPassword( string password )
+		{
+			return SuperCryptor.Encrypt( password, new DataHostAuthentication().DBPASSWORD );
+		}
 	}
 
 	[ComVisible( true ), ClassInterface( ClassInterfaceType.None ), Guid( "FAF8990A-6523-4973-A0F0-3CB8B71EEDF9" )]

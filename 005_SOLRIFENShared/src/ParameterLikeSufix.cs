@@ -1,5 +1,5 @@
 /*
- * Whether a like-parameter gets no suffix or the Plus suffix.
+ * Whether a like-parameter gets no suffix, the Plus suffix or the Percent suffix.
  */
 using System.Runtime.InteropServices;
 
@@ -9,6 +9,7 @@ namespace SOLRIFEN.Shared
     public enum ParameterLikeSufix
     {
         None,
-        Plus
+        Plus,
+        Percent
     }
 }

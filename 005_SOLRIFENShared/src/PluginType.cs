@@ -10,6 +10,8 @@ namespace SOLRIFEN.Shared
     {
         System,
         Generic,
-        Custom
+        Custom,
+        /// <summary>A data host: a database engine behind IDataHost.</summary>
+        DataHost
     }
 }

@@ -113,12 +113,12 @@ namespace SOLRIFEN.Oracle
                 {
                     conn.Open();
                     conn.Close();
-                    return new ActionResult(ResultType.OK);
+                    return new ActionResult(ResultType.Success);
                 }
             }
             catch
             {
-                return new ActionResult(ResultType.Error);
+                return new ActionResult(ResultType.Fail);
             }
         }
 
@@ -143,18 +143,18 @@ namespace SOLRIFEN.Oracle
                     }
                     conn.Close();
                 }
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
 
         }
 
         public ActionResult DeleteUser(string username)
         {
-            return new ActionResult(ResultType.OK);
+            return new ActionResult(ResultType.Success);
         }
 
         public ActionResult SetupHost()
@@ -178,7 +178,7 @@ namespace SOLRIFEN.Oracle
                             "USE `{0}`", database);
                         comm.ExecuteNonQuery();
                         
-                        using (StreamReader reader = new StreamReader(GetSQLStream(SQLAction.Setup)))
+                        using (StreamReader reader = GetSQLStream(SQLAction.Create) == null ? null : new StreamReader(GetSQLStream(SQLAction.Create)))
                         {
                             if (reader != null)
                             {
@@ -194,11 +194,13 @@ namespace SOLRIFEN.Oracle
                     }
                     conn.Close();
                 }
-                return new ActionResult(ResultType.OK);
+                _authentication.Database = database;
+                Initialize(_authentication);
+                return new ActionResult(ResultType.Success);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
 
@@ -220,11 +222,11 @@ namespace SOLRIFEN.Oracle
                     }
                     conn.Close();
                 }
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
 
@@ -247,11 +249,11 @@ namespace SOLRIFEN.Oracle
                     }
                     conn.Close();
                 }
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
 
@@ -277,11 +279,11 @@ namespace SOLRIFEN.Oracle
                     }
                     conn.Close();
                 }
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
 
@@ -308,11 +310,11 @@ namespace SOLRIFEN.Oracle
                     }
                     conn.Close();
                 }
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
 
@@ -335,11 +337,11 @@ namespace SOLRIFEN.Oracle
                     }
                     conn.Close();
                 }
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch
             {
-                return new ActionResult(ResultType.Error);
+                return new ActionResult(ResultType.Fail);
             }
         }
 
@@ -362,16 +364,18 @@ namespace SOLRIFEN.Oracle
                     {
                         comm.Connection = conn;
                         comm.CommandText = string.Format(System.Globalization.CultureInfo.InvariantCulture,
-                            "ALTER TABLE {0}\nMODIFY COLUMN `{1}` {2}", tablename, column.ColumnName, GetMySQLType(column.DataType));
+                            altertype == TableColumnAlterType.Add ? "ALTER TABLE {0}\nADD COLUMN `{1}` {2}" : altertype == TableColumnAlterType.Drop ? "ALTER TABLE {0}\nDROP COLUMN `{1}`"
+                            : altertype == TableColumnAlterType.Rename ? "ALTER TABLE {0}\nRENAME COLUMN `{3}` TO `{1}`" : "ALTER TABLE {0}\nMODIFY COLUMN `{1}` {2}",
+                            tablename, column.ColumnName, GetMySQLType(column.DataType), oldname);
                         comm.ExecuteNonQuery();
                     }
                     conn.Close();
                 }
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
 
@@ -393,11 +397,11 @@ namespace SOLRIFEN.Oracle
                     adapter.Fill(table);
                     conn.Close();
                 }
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
 
@@ -411,11 +415,11 @@ namespace SOLRIFEN.Oracle
                     table = conn.GetSchema(objecttype);
                     conn.Close();
                 }
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch
             {
-                return new ActionResult(ResultType.Error);
+                return new ActionResult(ResultType.Fail);
             }
         }
 
@@ -439,11 +443,11 @@ namespace SOLRIFEN.Oracle
                     }
                     conn.Close();
                 }
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
 
@@ -460,11 +464,11 @@ namespace SOLRIFEN.Oracle
                     }
                     conn.Close();
                 }
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
 
@@ -492,12 +496,12 @@ namespace SOLRIFEN.Oracle
                     }
                     conn.Close();
                 }
-                if (fnd == tables.Tables.Count) return new ActionResult(ResultType.OK);
-                return new ActionResult(ResultType.Warning);
+                if (fnd == tables.Tables.Count) return new ActionResult(ResultType.Success);
+                return new ActionResult(ResultType.Fail);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
         /// <summary>
@@ -524,12 +528,12 @@ namespace SOLRIFEN.Oracle
                     }
                     conn.Close();
                 }
-                if (fnd == tables.Count) return new ActionResult(ResultType.OK);
-                return new ActionResult(ResultType.Warning);
+                if (fnd == tables.Count) return new ActionResult(ResultType.Success);
+                return new ActionResult(ResultType.Fail);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
 
@@ -549,15 +553,15 @@ namespace SOLRIFEN.Oracle
                     foreach (DataRow row in schema.Rows)
                     {
                         DataTable tb = table;
-                        if (SafetyFirst.GetValueOrDefault<string>(row["TABLE_NAME"]).ToString().ToLowerInvariant() == tb.TableName.ToLowerInvariant()) return new ActionResult(ResultType.OK);
+                        if (SafetyFirst.GetValueOrDefault<string>(row["TABLE_NAME"]).ToString().ToLowerInvariant() == tb.TableName.ToLowerInvariant()) return new ActionResult(ResultType.Success);
                     }
                     conn.Close();
                 }
-                return new ActionResult(ResultType.Warning);
+                return new ActionResult(ResultType.Fail);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
 
@@ -605,11 +609,11 @@ namespace SOLRIFEN.Oracle
                         conn.Close();
                     }
                 }
-                return new ActionResult(ResultType.Warning);
+                return new ActionResult(ResultType.Success);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
 
         }
@@ -631,16 +635,17 @@ namespace SOLRIFEN.Oracle
                     foreach (DataRow row in schemaTable.Rows)
                     {
                         object collectionValue = conn.GetSchema(row[0].ToString());
-                        schemaTable.WriteXml(new FileStream(string.Format(
-                            System.Globalization.CultureInfo.InvariantCulture, "{0}", filename), FileMode.Append));
+                        using (FileStream stream = new FileStream(string.Format(
+                            System.Globalization.CultureInfo.InvariantCulture, "{0}", filename), FileMode.Append))
+                            ((DataTable)collectionValue).WriteXml(stream);
                     }
                     conn.Close();
                 }
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
 
@@ -663,11 +668,11 @@ namespace SOLRIFEN.Oracle
                     }
                     conn.Close();
                 }
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
 
@@ -692,11 +697,11 @@ namespace SOLRIFEN.Oracle
                     }
                     conn.Close();
                 }
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
 
@@ -711,15 +716,15 @@ namespace SOLRIFEN.Oracle
             try
             {
                 OracleConnection conn = new OracleConnection(_connection_string);
-                OracleCommand comm = BuildSearchCommand(tablename, conn, new Collection<SearchParameter>(), SearchUsing.And);
+                OracleCommand comm = BuildSearchCommand(tablename, conn, new Collection<SearchParameter>(), SearchUsing.AND);
                 conn.Open();
                 reader = comm.ExecuteReader(CommandBehavior.CloseConnection);
 
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
 
@@ -734,15 +739,15 @@ namespace SOLRIFEN.Oracle
             try
             {
                 OracleConnection conn = new OracleConnection(_connection_string);
-                OracleCommand comm = BuildSearchCommand(tablename, conn, criteria, SearchUsing.And);
+                OracleCommand comm = BuildSearchCommand(tablename, conn, criteria, SearchUsing.AND);
                 conn.Open();
                 reader = comm.ExecuteReader(CommandBehavior.CloseConnection);
 
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
 
@@ -761,11 +766,11 @@ namespace SOLRIFEN.Oracle
                 conn.Open();
                 reader = comm.ExecuteReader(CommandBehavior.CloseConnection);
 
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
 
@@ -782,7 +787,7 @@ namespace SOLRIFEN.Oracle
                 using (OracleConnection conn = new OracleConnection(_connection_string))
                 {
                     conn.Open();
-                    using (OracleDataAdapter adapter = CreateAdapter(ref tab, conn, AdapterType.All))
+                    using (OracleDataAdapter adapter = CreateAdapter(ref tab, conn, AdapterType.ALL))
                     {
                         OracleDataAdapter adap = adapter;
                         SetHandlers(ref adap);
@@ -791,11 +796,11 @@ namespace SOLRIFEN.Oracle
                     }
                     conn.Close();
                 }
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
 
@@ -820,11 +825,11 @@ namespace SOLRIFEN.Oracle
                     }
                     conn.Close();
                 }
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
 
@@ -851,11 +856,11 @@ namespace SOLRIFEN.Oracle
                     }
                     conn.Close();
                 }
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
 
@@ -880,16 +885,16 @@ namespace SOLRIFEN.Oracle
                     using (OracleDataAdapter adapter = new OracleDataAdapter())
                     {
                         adapter.SelectCommand = BuildSearchCommand(ref tab, conn, search);
-                        adapter.Fill(tab);
+                        adapter.Fill(ds, pages * pagesize, pagesize, tab.TableName);
 
                     }
                     conn.Close();
                 }
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
 
@@ -914,11 +919,11 @@ namespace SOLRIFEN.Oracle
                     }
                     conn.Close();
                 }
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
 
         }
@@ -943,11 +948,11 @@ namespace SOLRIFEN.Oracle
                     }
                     conn.Close();
                 }
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
 
@@ -970,11 +975,11 @@ namespace SOLRIFEN.Oracle
                     }
                     conn.Close();
                 }
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
 
@@ -991,17 +996,17 @@ namespace SOLRIFEN.Oracle
                 using (OracleConnection conn = new OracleConnection(_connection_string))
                 {
                     conn.Open();
-                    using (OracleCommand comm = BuildDeleteCommand(tablename, conn, items, SearchUsing.And))
+                    using (OracleCommand comm = BuildDeleteCommand(tablename, conn, items, SearchUsing.AND))
                     {
                         comm.ExecuteNonQuery();
                     }
                     conn.Close();
                 }
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
 
@@ -1022,11 +1027,11 @@ namespace SOLRIFEN.Oracle
                     }
                     conn.Close();
                 }
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
 
@@ -1043,11 +1048,11 @@ namespace SOLRIFEN.Oracle
                 conn.Open();
                 OracleCommand comm = new OracleCommand(statement, conn);
                 reader = comm.ExecuteReader(CommandBehavior.CloseConnection);
-                return new ActionResult(ResultType.OK); 
+                return new ActionResult(ResultType.Success); 
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
 
@@ -1069,11 +1074,11 @@ namespace SOLRIFEN.Oracle
                     }
                     conn.Close();
                 }
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
 
@@ -1094,11 +1099,11 @@ namespace SOLRIFEN.Oracle
                 }
                 cmd.Connection.Open();
                 reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
 
@@ -1123,11 +1128,11 @@ namespace SOLRIFEN.Oracle
                     }
                     conn.Close();
                 }
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
 
@@ -1150,11 +1155,11 @@ namespace SOLRIFEN.Oracle
                     }
                     conn.Close();
                 }
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
 
@@ -1176,11 +1181,11 @@ namespace SOLRIFEN.Oracle
                 cmd.Connection.Open();
                     cmd.ExecuteNonQuery();
                 cmd.Connection.Close();
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch (System.Exception Exception)
             {
-                return new ActionResult(null, ResultType.Error, Exception);
+                return new ActionResult(null, ResultType.Fail, Exception);
             }
         }
 
@@ -1193,7 +1198,7 @@ namespace SOLRIFEN.Oracle
             OracleConnection conn = new OracleConnection(_connection_string);
             command = new OracleCommand();
             command.Connection = conn;
-            return new ActionResult(ResultType.OK);
+            return new ActionResult(ResultType.Success);
         }
 
         public PluginProperties PluginProperties
@@ -1210,7 +1215,7 @@ namespace SOLRIFEN.Oracle
                     PassKey = SuperCryptor.Encrypt("PASSKEY_PLACEHOLDER","SECRET_PLACEHOLDER"),
                     HasUI = false,
                     MenuText = "",
-                    Type = PluginType.Host,
+                    Type = PluginType.DataHost,
                     Image = Properties.Resources.ORACLE
                 };
             }
@@ -1348,14 +1353,14 @@ namespace SOLRIFEN.Oracle
 
             switch (adaptertype)
             {
-                case AdapterType.All:
+                case AdapterType.ALL:
                     data.SelectCommand = BuildSelectCommand(ref table, connection, null);
-                    data.DeleteCommand = BuildDeleteCommand(table.TableName, connection, null, SearchUsing.And);
+                    data.DeleteCommand = BuildDeleteCommand(table.TableName, connection, null, SearchUsing.AND);
                     data.InsertCommand = BuildInsertCommand(ref table, connection);
                     data.UpdateCommand = BuildUpdateCommand(ref table, connection, null);
                     break;
                 case AdapterType.Delete:
-                    data.DeleteCommand = BuildDeleteCommand(table.TableName, connection, null, SearchUsing.And);
+                    data.DeleteCommand = BuildDeleteCommand(table.TableName, connection, null, SearchUsing.AND);
                     break;
                 case AdapterType.Insert:
                     data.InsertCommand = BuildInsertCommand(ref table, connection);
@@ -1451,12 +1456,12 @@ namespace SOLRIFEN.Oracle
                     {
                         statement += string.Format(System.Globalization.CultureInfo.InvariantCulture, "`{0}`{1} {2}", param.Column.ColumnName.Trim(),
                             Search.GetSearchTypeEnumValue(param.SearchType), 
-                            (Search.GetSearchTypeEnumValue(param.SearchType).ToLowerInvariant() == "like" ? "'*' & [" + val + "] & '*'":val));
+                            (Search.GetSearchTypeEnumValue(param.SearchType).ToLowerInvariant() == "like" ? "Concat('%'," + val + ",'%')":val));
                     }
                     command.Parameters.AddWithValue(val, param.Value);
                     
                     if (items.IndexOf(param) != items.Count - 1)
-                        statement += searchusing == SearchUsing.And ? ") AND (" : ") OR (";
+                        statement += searchusing == SearchUsing.AND ? ") AND (" : ") OR (";
                     else statement += ")";
 
                 }
@@ -1496,12 +1501,17 @@ namespace SOLRIFEN.Oracle
             statement = statement.TrimEnd(new char[] { ',', ' ' });
             foreach (int iter in records)
             {
-                command.Parameters.AddWithValue("?" + General.GetValidName(table.Columns[iter].ColumnName), table.Rows[table.Rows.Count - 1][iter]);
+                command.Parameters.AddWithValue("?" + General.GetValidName(table.Columns[iter].ColumnName), table.Rows[table.Rows.Count - 1][iter]).SourceColumn = table.Columns[iter].ColumnName;
             }
             string val = "";
             try
             {
-                if (items.Count > 0)
+                if (items == null)
+                {
+                    val = "`ID` = ?ID";
+                    command.Parameters.Add("?ID", OracleType.Int32, 11, "ID");
+                }
+                else if (items.Count > 0)
                 {
                     foreach (SearchParameter param in items)
                     {
@@ -1564,7 +1574,7 @@ namespace SOLRIFEN.Oracle
             OracleCommand command = new OracleCommand(string.Format(System.Globalization.CultureInfo.InvariantCulture, "INSERT INTO `{0}`({1}) VALUES({2});", table.TableName, field, value), connection);
             foreach (int iter in records)
             {
-                command.Parameters.AddWithValue("?" + General.GetValidName(table.Columns[iter].ColumnName), table.Rows[table.Rows.Count - 1][iter]);
+                command.Parameters.AddWithValue("?" + General.GetValidName(table.Columns[iter].ColumnName), table.Rows[table.Rows.Count - 1][iter]).SourceColumn = table.Columns[iter].ColumnName;
             }
             return command;
         }
@@ -1627,7 +1637,6 @@ namespace SOLRIFEN.Oracle
                     statement += "(";
                     foreach (SearchParameter param in items)
                     {
-                        if (param.SearchType == ComparismType.Ignore)
                             statement += string.Format(
                                 System.Globalization.CultureInfo.InvariantCulture, "`{0}` {1} ?{2} ", param.Column.ColumnName.Trim(),
                                 Search.GetSearchTypeEnumValue(param.SearchType),
@@ -1635,7 +1644,7 @@ namespace SOLRIFEN.Oracle
                         command.Parameters.AddWithValue(string.Format(
                             System.Globalization.CultureInfo.InvariantCulture, "?{0}", General.GetValidName(param.Column.ColumnName)), param.Value);
                         if (items.IndexOf(param) != items.Count - 1)
-                            statement += searchusing == SearchUsing.And ? ") AND (" : ") OR (";
+                            statement += searchusing == SearchUsing.AND ? ") AND (" : ") OR (";
                         else statement += ")";
                         command.CommandText = string.Format(System.Globalization.CultureInfo.InvariantCulture,
                             "DELETE FROM `{0}` WHERE ({1});", tablename, statement);
@@ -1657,7 +1666,7 @@ namespace SOLRIFEN.Oracle
 
         public IDbCommand BuildSearchCommand(string cabinetname, Collection<SearchParameter> items)
         {
-            return BuildSearchCommand(cabinetname, items, SearchUsing.And);
+            return BuildSearchCommand(cabinetname, items, SearchUsing.AND);
         }
 
         public IDbCommand BuildSearchCommand(string cabinetname, Collection<SearchParameter> items, SearchUsing searchusing)
@@ -1719,11 +1728,11 @@ namespace SOLRIFEN.Oracle
             try
             {
                 adapter.RowUpdated += new OracleRowUpdatedEventHandler(Adapter_RowUpdated);
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch
             {
-                return new ActionResult(ResultType.Warning);
+                return new ActionResult(ResultType.Fail);
             }
         }
 
@@ -1732,11 +1741,11 @@ namespace SOLRIFEN.Oracle
             try
             {
                 adapter.RowUpdated -= new OracleRowUpdatedEventHandler(Adapter_RowUpdated);
-                return new ActionResult(ResultType.OK);
+                return new ActionResult(ResultType.Success);
             }
             catch
             {
-                return new ActionResult(ResultType.Warning);
+                return new ActionResult(ResultType.Fail);
             }
         }
 
@@ -1748,7 +1757,7 @@ namespace SOLRIFEN.Oracle
                     OracleCommand comm = new OracleCommand("SELECT LAST_INSERT_ID();", e.Command.Connection);
                     try
                     {
-                        LastInsertID = (int)comm.ExecuteScalar();
+                        LastInsertID = Convert.ToInt32(comm.ExecuteScalar());
                     }
                     finally
                     {

@@ -9,6 +9,7 @@ using System.Globalization;
 using System.Reflection;
 using System.IO;
 using SOLRIFEN.Shared;
+using Security = SOLRIFEN.Shared.Security;
 
 namespace SOLRIFEN.MySQL
 {
@@ -50,17 +51,17 @@ namespace SOLRIFEN.MySQL
         #region IDataHostMembers
         public SOLRIFEN.Shared.ParameterPrefix ParameterPrefix
         {
-            get { return SOLRIFEN.Shared.ParameterPrefix.QUESTIONMARK; }
+            get { return SOLRIFEN.Shared.ParameterPrefix.QuestionMark; }
         }
 
         public SOLRIFEN.Shared.ParameterSufix ParameterSufix
         {
-            get { return SOLRIFEN.Shared.ParameterSufix.NONE; }
+            get { return SOLRIFEN.Shared.ParameterSufix.None; }
         }
 
         public SOLRIFEN.Shared.ParameterLikeSufix ParameterLikeSufix
         {
-            get { return SOLRIFEN.Shared.ParameterLikeSufix.NONE; }
+            get { return SOLRIFEN.Shared.ParameterLikeSufix.None; }
         }
 
         /// <summary>
@@ -120,10 +121,10 @@ namespace SOLRIFEN.MySQL
                 {
                     connection.Open();
                     connection.Close();
-                    return new ActionResult(ResultType.SUCCESS);
+                    return new ActionResult(ResultType.Success);
                 }
             }
-            catch { return new ActionResult(ResultType.FAIL); }
+            catch { return new ActionResult(ResultType.Fail); }
         }
 
         /// <summary>
@@ -150,10 +151,10 @@ namespace SOLRIFEN.MySQL
                     }
 
                     connection.Close();
-                    return new ActionResult(ResultType.SUCCESS);
+                    return new ActionResult(ResultType.Success);
                 }
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
         /// <summary>
@@ -163,7 +164,7 @@ namespace SOLRIFEN.MySQL
         /// <returns></returns>
         public ActionResult DeleteUser(string username)
         {
-            return new ActionResult(ResultType.SUCCESS);
+            return new ActionResult(ResultType.Success);
         }
         #endregion
 
@@ -189,7 +190,7 @@ namespace SOLRIFEN.MySQL
                         connection.ChangeDatabase(database);
 
                         //Create tables/keys/stored procedures/etc
-                        using (StreamReader reader = new StreamReader(this.GetSQLStream(SQLAction.CREATE)))
+                        using (StreamReader reader = this.GetSQLStream(SQLAction.Create) == null ? null : new StreamReader(this.GetSQLStream(SQLAction.Create)))
                         {
                             if (reader != null)
                             {
@@ -205,9 +206,11 @@ namespace SOLRIFEN.MySQL
 
                     connection.Close();
                 }
-                return new ActionResult(ResultType.SUCCESS);
+                this._authentication.Database = database;
+                this.Initialize(this._authentication);
+                return new ActionResult(ResultType.Success);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
         /// <summary>
@@ -229,9 +232,9 @@ namespace SOLRIFEN.MySQL
 
                     connection.Close();
                 }
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
         /// <summary>
@@ -254,9 +257,9 @@ namespace SOLRIFEN.MySQL
 
                     connection.Close();
                 }
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
         #endregion
 
@@ -286,9 +289,9 @@ namespace SOLRIFEN.MySQL
 
                     connection.Close();
                 }
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
         /// <summary>
@@ -315,10 +318,10 @@ namespace SOLRIFEN.MySQL
 
                     connection.Close();
                 }
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
         /// <summary>
@@ -341,9 +344,9 @@ namespace SOLRIFEN.MySQL
                     }
                     connection.Close();
                 }
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
-            catch { return new ActionResult(ResultType.FAIL); }
+            catch { return new ActionResult(ResultType.Fail); }
         }
 
         /// <summary>
@@ -365,16 +368,16 @@ namespace SOLRIFEN.MySQL
                         command.Connection = connection;
                         switch (altertype)
                         { 
-                            case TableColumnAlterType.ADD:
+                            case TableColumnAlterType.Add:
                                 command.CommandText = string.Format(CultureInfo.InvariantCulture, "ALTER TABLE {0}\nADD COLUMN `{1}` {2}", tablename, column.ColumnName, this.GetMySQLType(column));
                                 break;
-                            case TableColumnAlterType.MODIFY:
+                            case TableColumnAlterType.Modify:
                                 command.CommandText = string.Format(CultureInfo.InvariantCulture, "ALTER TABLE {0}\nMODIFY COLUMN `{1}` {2}", tablename, column.ColumnName, this.GetMySQLType(column));
                                 break;
-                            case TableColumnAlterType.DROP:
+                            case TableColumnAlterType.Drop:
                                 command.CommandText = string.Format(CultureInfo.InvariantCulture, "ALTER TABLE {0}\nDROP COLUMN `{1}`", tablename, column.ColumnName);
                                 break;
-                            case TableColumnAlterType.REPLACE:
+                            case TableColumnAlterType.Rename:
                                 command.CommandText = string.Format(CultureInfo.InvariantCulture, "ALTER TABLE {0}\nCHANGE COLUMN `{1}` `{2}` {3}", tablename, oldname, column.ColumnName, this.GetMySQLType(column));
                                 break;
                         }
@@ -385,9 +388,9 @@ namespace SOLRIFEN.MySQL
                     }
                 }
 
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
         /// <summary>
@@ -413,9 +416,9 @@ namespace SOLRIFEN.MySQL
                     }
                     connection.Close(); 
                 }
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
         /// <summary>
@@ -434,9 +437,9 @@ namespace SOLRIFEN.MySQL
                     table = connection.GetSchema(objecttype);
                     connection.Close();
                 }
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
-            catch { return new ActionResult(ResultType.FAIL); }
+            catch { return new ActionResult(ResultType.Fail); }
         }
 
         /// <summary>
@@ -459,9 +462,9 @@ namespace SOLRIFEN.MySQL
                     }
                     connection.Close();
                 }
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
         /// <summary>
@@ -483,9 +486,9 @@ namespace SOLRIFEN.MySQL
                     }
                     connection.Close();
                 }
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
         /// <summary>
@@ -513,7 +516,7 @@ namespace SOLRIFEN.MySQL
                             DataTable dtr = (DataTable)o;
                             foreach (DataRow row in table.Rows)
                             {
-                                if (SafetyFirst.GetValueOrDefault<string>(row["TABLE_NAME"]).ToString().ToLowerInvariant() == dtr.TableName.ToLowerInvariant())
+                                if (SafetyFirst.GetValueOrDefault<string>(row["Name"]).ToString().ToLowerInvariant() == dtr.TableName.ToLowerInvariant())
                                     i++;
                             }
                         }
@@ -521,9 +524,9 @@ namespace SOLRIFEN.MySQL
 
                     connection.Close();
                 }
-                return (i == tables.Tables.Count) ? new ActionResult(ResultType.SUCCESS) : new ActionResult(ResultType.FAILPROCEDURE);
+                return (i == tables.Tables.Count) ? new ActionResult(ResultType.Success) : new ActionResult(ResultType.Fail);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
          /// <summary>
@@ -539,7 +542,7 @@ namespace SOLRIFEN.MySQL
                 using (MySqlConnection connection = new MySqlConnection(this._connection_string))
                 {
                     connection.Open();
-                    DataTable table = connection.GetSchema("TABLES");
+                    DataTable table = connection.GetSchema("TABLES", new string[] { null, this._authentication.Database });
                     foreach (Object o in tables)
                     {
                         DataTable dtr = (DataTable)o;
@@ -552,9 +555,9 @@ namespace SOLRIFEN.MySQL
 
                     connection.Close();
                 }
-                return (i == tables.Count) ? new ActionResult(ResultType.SUCCESS) : new ActionResult(ResultType.FAILPROCEDURE);
+                return (i == tables.Count) ? new ActionResult(ResultType.Success) : new ActionResult(ResultType.Fail);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
         /// <summary>
@@ -569,21 +572,21 @@ namespace SOLRIFEN.MySQL
                 using (MySqlConnection connection = new MySqlConnection(this._connection_string))
                 {
                     connection.Open();
-                    DataTable dtrresult = connection.GetSchema("TABLES");
+                    DataTable dtrresult = connection.GetSchema("TABLES", new string[] { null, this._authentication.Database });
                     foreach (Object o in dtrresult.Rows)
                     {
                         DataRow row = (DataRow)o;
                         DataTable dtr = table;
                         if (SafetyFirst.GetValueOrDefault<string>(row["TABLE_NAME"]).ToString().ToLowerInvariant() == dtr.TableName.ToLowerInvariant())
-                            return new ActionResult(ResultType.SUCCESS);
+                            return new ActionResult(ResultType.Success);
                     }
 
                     connection.Close();
                 }
-                return new ActionResult(ResultType.FAILPROCEDURE);
+                return new ActionResult(ResultType.Fail);
 
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
         /// <summary>
@@ -622,14 +625,15 @@ namespace SOLRIFEN.MySQL
                             {
                                 pkeys[i] = keycolumns[i];
                             }
+                            table.PrimaryKey = pkeys;
                         }
                         connection.Close();
                     }
 
                 }
-                return new ActionResult(ResultType.FAILPROCEDURE);
+                return new ActionResult(ResultType.Success);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
         /// <summary>
@@ -651,15 +655,16 @@ namespace SOLRIFEN.MySQL
                         object oschema = connection.GetSchema(cschema[0].ToString());
                         using (System.IO.FileStream stream = new System.IO.FileStream(string.Format(CultureInfo.InvariantCulture, "{0}", filename), System.IO.FileMode.Append))
                         {
-                            schemacollections.WriteXml(stream);
+                            ((DataTable)oschema).TableName = cschema[0].ToString();
+                            ((DataTable)oschema).WriteXml(stream);
                         }
                     }
 
                     connection.Close();
                 }
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
         /// <summary>
@@ -674,7 +679,7 @@ namespace SOLRIFEN.MySQL
                 using (MySqlConnection connection = new MySqlConnection(this._connection_string))
                 {
                     connection.Open();
-                    using (MySqlDataAdapter adapter = this.CreateAdapter(ref table, connection, AdapterType.SELECT))
+                    using (MySqlDataAdapter adapter = this.CreateAdapter(ref table, connection, AdapterType.Select))
                     {
                         if (table == null)
                             table = new DataTable();
@@ -682,9 +687,9 @@ namespace SOLRIFEN.MySQL
                     }
                     connection.Close();
                 }
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
         public ActionResult FillTable(ref DataTable table, int pages, int pagesize)
@@ -697,7 +702,7 @@ namespace SOLRIFEN.MySQL
                 using (MySqlConnection connection = new MySqlConnection(this._connection_string))
                 {
                     connection.Open();
-                    using (MySqlDataAdapter adapter = this.CreateAdapter(ref tmp, connection, AdapterType.SELECT))
+                    using (MySqlDataAdapter adapter = this.CreateAdapter(ref tmp, connection, AdapterType.Select))
                     {
                         if (table == null)
                             table = new DataTable();
@@ -705,9 +710,9 @@ namespace SOLRIFEN.MySQL
                     }
                     connection.Close();
                 }
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
         /// <summary>
@@ -724,9 +729,9 @@ namespace SOLRIFEN.MySQL
                 MySqlCommand command = this.BuildSearchCommand(tablename, connection, new Collection<SearchParameter>(), SearchUsing.AND);
                 connection.Open();
                 reader = command.ExecuteReader(CommandBehavior.CloseConnection);
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
         /// <summary>
@@ -744,9 +749,9 @@ namespace SOLRIFEN.MySQL
                 MySqlCommand command = this.BuildSearchCommand(tablename, connection, criteria, SearchUsing.AND);
                 connection.Open();
                 reader = command.ExecuteReader(CommandBehavior.CloseConnection);
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
         /// <summary>
@@ -765,9 +770,9 @@ namespace SOLRIFEN.MySQL
                 MySqlCommand command = this.BuildSearchCommand(tablename, connection, criteria, searchusing);
                 connection.Open();
                 reader = command.ExecuteReader(CommandBehavior.CloseConnection);
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
         /// <summary>
@@ -793,9 +798,9 @@ namespace SOLRIFEN.MySQL
                     }
                     connection.Close();
                 }
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
 
         }
 
@@ -820,9 +825,9 @@ namespace SOLRIFEN.MySQL
                     } 
                     connection.Close();
                 }
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
         /// <summary>
@@ -848,9 +853,9 @@ namespace SOLRIFEN.MySQL
                     }
                     connection.Close();
                 }
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
         /// <summary>
@@ -874,13 +879,13 @@ namespace SOLRIFEN.MySQL
                     using (MySqlDataAdapter adapter = new MySqlDataAdapter())
                     {
                         adapter.SelectCommand = this.BuildSearchCommand(ref tmp, connection, search);
-                        adapter.Fill(tmp);
+                        adapter.Fill(temptable, pages * pagesize, pagesize, tmp.TableName);
                     }
                     connection.Close();
                 }
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
         /// <summary>
@@ -904,9 +909,9 @@ namespace SOLRIFEN.MySQL
                     }
                     connection.Close();
                 }
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
         /// <summary>
@@ -937,9 +942,9 @@ namespace SOLRIFEN.MySQL
                     }
                     connection.Close();
                 }
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
         /// <summary>
@@ -962,9 +967,9 @@ namespace SOLRIFEN.MySQL
 
                     connection.Close();
                 }
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
         /// <summary>
@@ -987,9 +992,9 @@ namespace SOLRIFEN.MySQL
 
                     connection.Close();
                 }
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
         #endregion
 
@@ -1013,9 +1018,9 @@ namespace SOLRIFEN.MySQL
 
                     connection.Close();
                 }
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
         /// <summary>
@@ -1031,9 +1036,9 @@ namespace SOLRIFEN.MySQL
                 connection.Open();
                 MySqlCommand command = new MySqlCommand(statement, connection);
                 reader = command.ExecuteReader(CommandBehavior.CloseConnection);
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
         /// <summary>
@@ -1055,9 +1060,9 @@ namespace SOLRIFEN.MySQL
 
                     connection.Close();
                 }
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
         /// <summary>
@@ -1078,9 +1083,9 @@ namespace SOLRIFEN.MySQL
 
                 cmd.Connection.Open();
                 reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
         /// <summary>
@@ -1107,9 +1112,9 @@ namespace SOLRIFEN.MySQL
 
                     connection.Close();
                 }
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
         /// <summary>
@@ -1132,9 +1137,9 @@ namespace SOLRIFEN.MySQL
 
                     connection.Close();
                 }
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
         /// <summary>
@@ -1155,9 +1160,9 @@ namespace SOLRIFEN.MySQL
                 cmd.Connection.Open();
                 cmd.ExecuteNonQuery();
                 cmd.Connection.Close();
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
-            catch (Exception ex) { return new ActionResult(null, ResultType.FAIL, ex); }
+            catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }
 
         /// <summary>
@@ -1169,7 +1174,7 @@ namespace SOLRIFEN.MySQL
             MySqlConnection connection = new MySqlConnection(this._connection_string);
             command = new MySqlCommand(); ;
             command.Connection = connection;
-            return new ActionResult(ResultType.SUCCESS);
+            return new ActionResult(ResultType.Success);
         }
         #endregion
 
@@ -1191,7 +1196,7 @@ namespace SOLRIFEN.MySQL
                     PassKey = Security.SuperCryptor.Encrypt("PASSKEY_TEXT_PLACEHOLDER", "PASSKEY_SECRET_PLACEHOLDER"),
                     HasUI = false,
                     MenuText = "",
-                    Type = PluginType.DATAACCESS,
+                    Type = PluginType.DataHost,
                     Image = Properties.Resources.MYSQL
                 };
             }
@@ -1228,7 +1233,7 @@ namespace SOLRIFEN.MySQL
                 types.Add(ProductType.Trial);
                 types.Add(ProductType.Demo);
                 types.Add(ProductType.Viewer_License);
-                types.Add(ProductType.Developer_Evaluation);
+                types.Add(ProductType.Developer);
                 return types;
             }
         }
@@ -1262,7 +1267,7 @@ namespace SOLRIFEN.MySQL
         /// </summary>
         public SOLRIFEN.Shared.DataHostType DataHostType
         {
-            get { return SOLRIFEN.Shared.DataHostType.MYSQL; }
+            get { return SOLRIFEN.Shared.DataHostType.Server; }
         }
 
         /// <summary>
@@ -1387,7 +1392,7 @@ namespace SOLRIFEN.MySQL
             if ((value == typeof(int)))
             {
                 if (column.AutoIncrement)
-                    return "AUTO_INCREMENT";
+                    return "INT AUTO_INCREMENT";
                 else
                     return "INT";
             }
@@ -1471,16 +1476,16 @@ namespace SOLRIFEN.MySQL
 
             switch (adaptertype)
             { 
-                case AdapterType.SELECT:
+                case AdapterType.Select:
                     adapter.SelectCommand = this.BuildSelectCommand(ref table, connection, null);
                     break;
-                case AdapterType.DELETE:
+                case AdapterType.Delete:
                     adapter.DeleteCommand = this.BuildDeleteCommand(table.TableName,connection, null, SearchUsing.AND);
                     break;
-                case AdapterType.INSERT:
+                case AdapterType.Insert:
                     adapter.InsertCommand = this.BuildInsertCommand(ref table, connection);
                     break;
-                case AdapterType.UPDATE:
+                case AdapterType.Update:
                     adapter.UpdateCommand = this.BuildUpdateCommand(ref table, connection, null);
                     break;
                 case AdapterType.ALL:   
@@ -1598,7 +1603,7 @@ namespace SOLRIFEN.MySQL
                     {
                         query += string.Format(CultureInfo.InvariantCulture, "`{0}`{1} {2}",
                             pr.Column.ColumnName.Trim(),
-                            Search.GetSearchTypeEnumValue(pr.SearchType), (Search.GetSearchTypeEnumValue(pr.SearchType).ToLowerInvariant() == "like")?"'*' & ["+ParamName+"] & '*'":ParamName);
+                            Search.GetSearchTypeEnumValue(pr.SearchType), (Search.GetSearchTypeEnumValue(pr.SearchType).ToLowerInvariant() == "like") ? GetLikeString(pr.SearchType, ParamName) : ParamName);
 
                         command.Parameters.AddWithValue(ParamName, pr.Value);
                     }
@@ -1658,13 +1663,18 @@ namespace SOLRIFEN.MySQL
 
             foreach (int c in reference)
             {
-                command.Parameters.AddWithValue("?"+General.GetValidName(table.Columns[c].ColumnName),table.Rows[table.Rows.Count - 1][c]); 
+                command.Parameters.AddWithValue("?"+General.GetValidName(table.Columns[c].ColumnName),table.Rows[table.Rows.Count - 1][c]).SourceColumn = table.Columns[c].ColumnName;
             }
 
             string itemlist = "";
             try
             {
-                if (items.Count > 0)
+                if (items == null)
+                {
+                    itemlist = "`ID` = ?ID";
+                    command.Parameters.Add("?ID", MySqlDbType.Int32, 11, "ID");
+                }
+                else if (items.Count > 0)
                 {
                     foreach (SearchParameter prop in items)
                     {
@@ -1738,7 +1748,7 @@ namespace SOLRIFEN.MySQL
             command = new MySqlCommand(string.Format(CultureInfo.InvariantCulture, "INSERT INTO `{0}`({1}) VALUES({2});", table.TableName, ColumnLixt, ColumnSys), connection);
             foreach (int c in reference)
             {
-                command.Parameters.AddWithValue("?"+General.GetValidName(table.Columns[c].ColumnName),table.Rows[table.Rows.Count - 1][c]); 
+                command.Parameters.AddWithValue("?"+General.GetValidName(table.Columns[c].ColumnName),table.Rows[table.Rows.Count - 1][c]).SourceColumn = table.Columns[c].ColumnName;
             }
 
             return command;
@@ -1821,7 +1831,6 @@ namespace SOLRIFEN.MySQL
                     query += "(";
                     foreach (SearchParameter pr in items)
                     {
-                        if (pr.SearchType == ComparismType.EQ)
                         {
                             query += string.Format(CultureInfo.InvariantCulture, "`{0}` {1} ?{2} ",
                                            pr.Column.ColumnName.Trim(),
@@ -1938,11 +1947,11 @@ namespace SOLRIFEN.MySQL
         /// <returns></returns>
         private string GetLikeString(ComparismType searctype, string parametername)
         {
-            if (searctype == ComparismType.BW)
+            if (searctype == ComparismType.Like)
                 return " Concat('%'," + parametername + ",'%') ";
-            else if (searctype == ComparismType.EB)
+            else if (searctype == ComparismType.LikePre)
                 return " Concat('%'," + parametername + ",'') ";
-            else if (searctype == ComparismType.FB)
+            else if (searctype == ComparismType.LikePost)
                 return " Concat(''," + parametername + ",'%') ";
             else
                 return " Concat('%'," + parametername + ",'%') ";
@@ -1960,11 +1969,11 @@ namespace SOLRIFEN.MySQL
             try
             {
                 adapter.RowUpdated += new MySqlRowUpdatedEventHandler(this.Adapter_RowUpdated);
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
             catch
             {
-                return new ActionResult(ResultType.FAILPROCEDURE);
+                return new ActionResult(ResultType.Fail);
             }
         }
 
@@ -1977,11 +1986,11 @@ namespace SOLRIFEN.MySQL
             try
             {
                 adapter.RowUpdated -= new MySqlRowUpdatedEventHandler(this.Adapter_RowUpdated);
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
             }
             catch
             {
-                return new ActionResult(ResultType.FAILPROCEDURE);
+                return new ActionResult(ResultType.Fail);
             }
         }
 

@@ -1609,7 +1609,7 @@ namespace SOLRIFEN.Office
 
             foreach (ICabinet cabinet in cabinets)
             {
-                if (!CoreSingletonManager.CoreSecurity.A(CoreSingletonManager.CoreSecurity.ViewCabinet, cabinet.ID)) continue;
+                if (!CoreSingletonManager.CoreSecurity.HasPermission(CoreSingletonManager.CoreSecurity.ViewCabinet, cabinet.ID)) continue;
 
                 KryptonContextMenuItem item = new KryptonContextMenuItem();
                 item.Click+=new EventHandler(_cabinet_menu_Click);

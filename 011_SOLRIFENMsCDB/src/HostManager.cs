@@ -71,28 +71,28 @@ namespace SOLRIFEN.MsCDB
         #region public ParameterPrefix ParameterPrefix
         public ParameterPrefix ParameterPrefix
         {
-            get { return ParameterPrefix.Dots; }
+            get { return ParameterPrefix.AtSign; }
         }
         #endregion
 
         #region public ParameterSufix ParameterSufix
         public ParameterSufix ParameterSufix
         {
-            get { return ParameterSufix.NONE; }
+            get { return ParameterSufix.None; }
         }
         #endregion
 
         #region public ParameterLikeSufix ParameterLikeSufix
         public ParameterLikeSufix ParameterLikeSufix
         {
-            get { return ParameterLikeSufix.NONE; }
+            get { return ParameterLikeSufix.None; }
         }
         #endregion
 
         #region public void Initialize(DataHostAuthentication DataHostAuthentication)
         public void Initialize(DataHostAuthentication DataHostAuthentication)
         {
-            string Extension = System.IO.Path.GetExtension(DataHostAuthentication.Database);
+            string Extension = System.IO.Path.GetExtension(DataHostAuthentication.Host);
 
             _authentication = DataHostAuthentication;
             _connection_string = string.Format(CultureInfo.InvariantCulture,
@@ -113,13 +113,13 @@ namespace SOLRIFEN.MsCDB
                 {
                     con.Open();
                     con.Close();
-                    return new ActionResult(ResultType.SUCCESS);
+                    return new ActionResult(ResultType.Success);
 				}
 			}
             catch
 			{
 				// Connection failed
-                return new ActionResult(ResultType.FAILED);
+                return new ActionResult(ResultType.Fail);
             }
 		}
         #endregion
@@ -140,12 +140,12 @@ namespace SOLRIFEN.MsCDB
 						con.Close();
 					}
 				}
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 			}
 			catch(Exception ex)
 			{
 				// Failed to create user
-				return new ActionResult(null,ResultType.FAILED,ex);
+				return new ActionResult(null,ResultType.Fail,ex);
             }
         }
 		#endregion
@@ -154,7 +154,7 @@ namespace SOLRIFEN.MsCDB
 		public ActionResult DeleteUser(string username)
 		{
 			// MSSQL cannot remove user!
-            return new ActionResult(ResultType.SUCCESS);
+            return new ActionResult(ResultType.Success);
         }
 		#endregion
 		
@@ -178,7 +178,7 @@ namespace SOLRIFEN.MsCDB
 
                         using (SqlCeCommand com = new SqlCeCommand("", con))
                         {
-                            using (StreamReader sr = new StreamReader(this.GetSQLStream(SQLAction.INIT)))
+                            using (StreamReader sr = this.GetSQLStream(SQLAction.Create) == null ? null : new StreamReader(this.GetSQLStream(SQLAction.Create)))
                             {
                                 if (sr != null)
                                 {
@@ -194,11 +194,11 @@ namespace SOLRIFEN.MsCDB
                         con.Close();
                     }
                 }
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 			}
 			catch(Exception ex)
 			{
-                return new ActionResult(null, ResultType.FAILED, ex);
+                return new ActionResult(null, ResultType.Fail, ex);
 			}
 		}
 		#endregion
@@ -213,11 +213,11 @@ namespace SOLRIFEN.MsCDB
                 {
                     eng.CreateDatabase();
                 }
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 			}
 			catch(Exception ex)
 			{
-                return new ActionResult(null, ResultType.FAILED, ex);
+                return new ActionResult(null, ResultType.Fail, ex);
 			}
 		}
         #endregion
@@ -238,11 +238,11 @@ namespace SOLRIFEN.MsCDB
                     }
 					con.Close();
 				}
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 			}
 			catch(Exception ex)
 			{
-                return new ActionResult(null, ResultType.FAILED, ex);
+                return new ActionResult(null, ResultType.Fail, ex);
 			}
 		}
 		#endregion
@@ -276,12 +276,12 @@ namespace SOLRIFEN.MsCDB
                         }
                     }
                     con.Close();
-                    return new ActionResult(ResultType.SUCCESS);
+                    return new ActionResult(ResultType.Success);
 				}
 			}
 			catch(Exception ex)
 			{
-                return new ActionResult(null, ResultType.FAILED, ex);
+                return new ActionResult(null, ResultType.Fail, ex);
 			}
 		}
 		#endregion
@@ -315,12 +315,12 @@ namespace SOLRIFEN.MsCDB
                         }
                     }
                     con.Close();
-                    return new ActionResult(ResultType.SUCCESS);
+                    return new ActionResult(ResultType.Success);
 				}
 			}
 			catch(Exception ex)
 			{
-                return new ActionResult(null, ResultType.FAILED, ex);
+                return new ActionResult(null, ResultType.Fail, ex);
 			}
 		}
 		#endregion
@@ -351,12 +351,12 @@ namespace SOLRIFEN.MsCDB
 						}
 					}
 					con.Close();
-                    return new ActionResult(ResultType.SUCCESS);
+                    return new ActionResult(ResultType.Success);
 				}
 			}
 			catch
 			{
-                return new ActionResult(ResultType.FAILED);
+                return new ActionResult(ResultType.Fail);
 			}
 		}
 		#endregion
@@ -373,15 +373,15 @@ namespace SOLRIFEN.MsCDB
 							cmd.Connection = con;
 							switch(altertype)
 							{
-                                case TableColumnAlterType.ADD:
+                                case TableColumnAlterType.Add:
 									cmd.CommandText = string.Format(CultureInfo.InvariantCulture,
 										"ALTER TABLE {0}\n"
-										+ "ADD COLUMN [{1}] {2}",
+										+ "ADD [{1}] {2}",
 										tablename,
 										column.ColumnName,
 										GetSQLType(column));
 									break;
-                                case TableColumnAlterType.MODIFY:
+                                case TableColumnAlterType.Modify:
 									cmd.CommandText = string.Format(CultureInfo.InvariantCulture,
 										"ALTER TABLE {0}\n"
 										+ "ALTER COLUMN [{1}] {2}",
@@ -390,7 +390,7 @@ namespace SOLRIFEN.MsCDB
 										GetSQLType(column)
 										);
 									break;
-                                case TableColumnAlterType.DROP:
+                                case TableColumnAlterType.Drop:
 									cmd.CommandText = string.Format(CultureInfo.InvariantCulture,
 										"ALTER TABLE {0}\n"
 										+ "DROP COLUMN [{1}]",
@@ -403,11 +403,11 @@ namespace SOLRIFEN.MsCDB
 							con.Close();
 						}
 					}
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 			}
 			catch(Exception ex)
 			{
-                return new ActionResult(null, ResultType.FAILED, ex);
+                return new ActionResult(null, ResultType.Fail, ex);
 			}
 		}
 		#endregion
@@ -426,11 +426,11 @@ namespace SOLRIFEN.MsCDB
 						adapter.Fill(table);
 						con.Close();
 				}
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 			}
             catch (Exception ex)
 			{
-                return new ActionResult(null, ResultType.FAILED, ex);
+                return new ActionResult(null, ResultType.Fail, ex);
 			}
 		}
 		#endregion
@@ -446,11 +446,11 @@ namespace SOLRIFEN.MsCDB
 						table = con.GetSchema(objecttype);
 						con.Close();
 					}
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 			}
 			catch
 			{
-                return new ActionResult(ResultType.FAILED);
+                return new ActionResult(ResultType.Fail);
 			}
 		}
 		#endregion
@@ -470,11 +470,11 @@ namespace SOLRIFEN.MsCDB
 							}
 						con.Close();
 					}
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 			}
 			catch (Exception ex)
 			{
-                return new ActionResult(null, ResultType.FAILED, ex);
+                return new ActionResult(null, ResultType.Fail, ex);
 			}
 		}
 		#endregion
@@ -493,11 +493,11 @@ namespace SOLRIFEN.MsCDB
 							}
 						con.Close();
 					}
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 			}
 			catch (Exception ex)
 			{
-                return new ActionResult(null, ResultType.FAILED, ex);
+                return new ActionResult(null, ResultType.Fail, ex);
 			}
 		}
 		#endregion
@@ -520,12 +520,12 @@ namespace SOLRIFEN.MsCDB
                     }
 					conn.Close();
 				}
-                if (i == tables.Tables.Count) return new ActionResult(ResultType.SUCCESS);
-                else return new ActionResult(ResultType.WARNING);
+                if (i == tables.Tables.Count) return new ActionResult(ResultType.Success);
+                else return new ActionResult(ResultType.Fail);
 			}
 			catch(Exception ex)
 			{
-                return new ActionResult(null, ResultType.FAILED, ex);
+                return new ActionResult(null, ResultType.Fail, ex);
 			}
 		}
 		#endregion
@@ -549,12 +549,12 @@ namespace SOLRIFEN.MsCDB
                     }
 					conn.Close();
 				}
-                if (i == tables.Count) return new ActionResult(ResultType.SUCCESS);
-                else return new ActionResult(ResultType.WARNING);
+                if (i == tables.Count) return new ActionResult(ResultType.Success);
+                else return new ActionResult(ResultType.Fail);
 			}
 			catch (Exception ex)
 			{
-                return new ActionResult(null,ResultType.FAILED,ex);
+                return new ActionResult(null,ResultType.Fail,ex);
 			}
 		}
 		#endregion
@@ -573,16 +573,16 @@ namespace SOLRIFEN.MsCDB
                     {
                         if (SafetyFirst.GetValueOrDefault<string>(dr["TABLE_NAME"]).ToString().ToLowerInvariant() == table.TableName.ToLowerInvariant())
                         {
-                            return new ActionResult(ResultType.SUCCESS);
+                            return new ActionResult(ResultType.Success);
                         }
                     }
 					conn.Close();
 				}
-                return new ActionResult(ResultType.WARNING);
+                return new ActionResult(ResultType.Fail);
 			}
 			catch  (Exception ex)
 			{
-                return new ActionResult(null, ResultType.FAILED, ex);
+                return new ActionResult(null, ResultType.Fail, ex);
 			}
 		}
 		#endregion
@@ -618,15 +618,16 @@ namespace SOLRIFEN.MsCDB
 							{
 								keycolumns[i] = keys[i];
 							}
+							table.PrimaryKey = keycolumns;
 						}
 						conn.Close();
 					}
 				}
-                return new ActionResult(ResultType.WARNING);
+                return new ActionResult(ResultType.Success);
 			}
             catch (Exception ex)
 			{
-                return new ActionResult(null,ResultType.FAILED,ex);
+                return new ActionResult(null,ResultType.Fail,ex);
 			}
 		}
 		#endregion
@@ -645,16 +646,16 @@ namespace SOLRIFEN.MsCDB
 						DataTable tbl2 = conn.GetSchema(dr[0].ToString());
                         using (FileStream fs = new FileStream(string.Format(CultureInfo.InvariantCulture, "{0}", filename), FileMode.Append))
                         {
-                            tbl.WriteXml(fs);
+                            tbl2.WriteXml(fs);
                         }
 					}
 					conn.Close();
 				}
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 			}
 			catch (Exception ex)
 			{
-                return new ActionResult(null,ResultType.FAILED,ex);
+                return new ActionResult(null,ResultType.Fail,ex);
 			}
 		}
 		#endregion
@@ -668,17 +669,17 @@ namespace SOLRIFEN.MsCDB
 					{
 						con.Open();
 						DataTable dt = table;
-                        using (SqlCeDataAdapter adp = CreateAdapter(ref dt, con, AdapterType.SELECT))
+                        using (SqlCeDataAdapter adp = CreateAdapter(ref dt, con, AdapterType.Select))
 							{
 								adp.Fill(dt);
 							}
 						con.Close();
 					}
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 			}
 			catch(Exception ex)
 			{
-                return new ActionResult(null, ResultType.FAILED, ex);
+                return new ActionResult(null, ResultType.Fail, ex);
 			}
 		}
 		#endregion
@@ -692,7 +693,7 @@ namespace SOLRIFEN.MsCDB
 					{
 						con.Open();
 						DataTable dt = table;
-                        using (SqlCeDataAdapter adp = CreateAdapter(ref dt, con, AdapterType.SELECT))
+                        using (SqlCeDataAdapter adp = CreateAdapter(ref dt, con, AdapterType.Select))
 							{
 								DataSet set = new DataSet();
 								set.Tables.Add(dt);
@@ -700,11 +701,11 @@ namespace SOLRIFEN.MsCDB
 							}
 						con.Close();
 					}
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 			}
 			catch (Exception ex)
 			{
-                return new ActionResult(null, ResultType.FAILED, ex);
+                return new ActionResult(null, ResultType.Fail, ex);
 			}
 		}
 		#endregion
@@ -719,11 +720,11 @@ namespace SOLRIFEN.MsCDB
                 conn.Open();
                 reader = comm.ExecuteReader(CommandBehavior.CloseConnection);
 
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 			}
 			catch (Exception ex)
 			{
-                return new ActionResult(null, ResultType.FAILED, ex);
+                return new ActionResult(null, ResultType.Fail, ex);
 			}
 		}
 		#endregion
@@ -738,11 +739,11 @@ namespace SOLRIFEN.MsCDB
                 conn.Open();
                 reader = comm.ExecuteReader(CommandBehavior.CloseConnection);
 
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 			}
             catch (Exception ex)
 			{
-                return new ActionResult(null, ResultType.FAILED, ex);
+                return new ActionResult(null, ResultType.Fail, ex);
 			}
 		}
 		#endregion
@@ -756,11 +757,11 @@ namespace SOLRIFEN.MsCDB
                 SqlCeCommand comm = this.BuildSearchCommand(tablename, conn, criteria, searchusing);
                 conn.Open();
                 reader = comm.ExecuteReader(CommandBehavior.CloseConnection);
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 			}
 			catch (Exception ex)
 			{
-                return new ActionResult(null,ResultType.FAILED,ex);
+                return new ActionResult(null,ResultType.Fail,ex);
 			}
 		}
 		#endregion
@@ -783,11 +784,11 @@ namespace SOLRIFEN.MsCDB
 					}
 						con.Close();
 					}
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 			}
 			catch(Exception ex)
 			{
-                return new ActionResult(null, ResultType.FAILED, ex);
+                return new ActionResult(null, ResultType.Fail, ex);
 			}
 		}
 		#endregion
@@ -808,11 +809,11 @@ namespace SOLRIFEN.MsCDB
 					}
 						con.Close();
 					}
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 			}
 			catch (Exception ex)
 			{
-                return new ActionResult(null, ResultType.FAILED, ex);
+                return new ActionResult(null, ResultType.Fail, ex);
 			}
 		}
 		#endregion
@@ -835,11 +836,11 @@ namespace SOLRIFEN.MsCDB
 					}
 						con.Close();
 					}
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 			}
 			catch (Exception ex)
 			{
-                return new ActionResult(null, ResultType.FAILED, ex);
+                return new ActionResult(null, ResultType.Fail, ex);
 			}
         }
         #endregion
@@ -858,15 +859,15 @@ namespace SOLRIFEN.MsCDB
                         using (SqlCeDataAdapter adp = new SqlCeDataAdapter())
 					{
                         adp.SelectCommand = this.BuildSearchCommand(ref dt, con, search);
-                        adp.Fill(dt);
+                        adp.Fill(set, pages * pagesize, pagesize, dt.TableName);
 					}
 						con.Close();
 					}
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 			}
 			catch (Exception ex)
 			{
-                return new ActionResult(null, ResultType.FAILED, ex);
+                return new ActionResult(null, ResultType.Fail, ex);
 			}
 		}
 		#endregion
@@ -888,11 +889,11 @@ namespace SOLRIFEN.MsCDB
 							}
 						con.Close();
 					}
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 			}
 			catch (Exception ex)
 			{
-                return new ActionResult(null, ResultType.FAILED, ex);
+                return new ActionResult(null, ResultType.Fail, ex);
 			}
 		}
 		#endregion
@@ -915,11 +916,11 @@ namespace SOLRIFEN.MsCDB
 							}
 						con.Close();
 					}
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 			}
 			catch (Exception ex)
 			{
-                return new ActionResult(null, ResultType.FAILED, ex);
+                return new ActionResult(null, ResultType.Fail, ex);
 			}
 		}
 
@@ -937,11 +938,11 @@ namespace SOLRIFEN.MsCDB
 							}
 						con.Close();
 					}
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 			}
 			catch (Exception ex)
 			{
-                return new ActionResult(null, ResultType.FAILED, ex);
+                return new ActionResult(null, ResultType.Fail, ex);
 			}
 		}
 		#endregion
@@ -960,11 +961,11 @@ namespace SOLRIFEN.MsCDB
 							}
 						con.Close();
 					}
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 			}
             catch (Exception ex)
 			{
-                return new ActionResult(null, ResultType.FAILED, ex);
+                return new ActionResult(null, ResultType.Fail, ex);
 			}
 		}
 		#endregion
@@ -983,11 +984,11 @@ namespace SOLRIFEN.MsCDB
 						}
 						con.Close();
 					}
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 			}
 			catch (Exception ex)
 			{
-                return new ActionResult(null, ResultType.FAILED, ex);
+                return new ActionResult(null, ResultType.Fail, ex);
 			}
 		}
 		#endregion
@@ -1003,11 +1004,11 @@ namespace SOLRIFEN.MsCDB
                 SqlCeCommand com = new SqlCeCommand(statement, con);
 				reader = com.ExecuteReader(CommandBehavior.CloseConnection);
 
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 			}
 			catch (Exception ex)
 			{
-                return new ActionResult(null, ResultType.FAILED, ex);
+                return new ActionResult(null, ResultType.Fail, ex);
 			}
 		}
 		#endregion
@@ -1026,11 +1027,11 @@ namespace SOLRIFEN.MsCDB
 						}
 						con.Close();
 					}
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 			}
             catch (Exception ex)
 			{
-                return new ActionResult(null, ResultType.FAILED, ex);
+                return new ActionResult(null, ResultType.Fail, ex);
 			}
 		}
 		#endregion
@@ -1049,11 +1050,11 @@ namespace SOLRIFEN.MsCDB
 				comm.Connection.Open();
                 reader = comm.ExecuteReader(CommandBehavior.CloseConnection);
 
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 			}
 			catch (Exception ex)
 			{
-                return new ActionResult(null, ResultType.FAILED, ex);
+                return new ActionResult(null, ResultType.Fail, ex);
 			}
 		}
 		#endregion
@@ -1077,11 +1078,11 @@ namespace SOLRIFEN.MsCDB
 						}
 						con.Close();
 					}
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 			}
             catch (Exception ex)
 			{
-                return new ActionResult(null, ResultType.FAILED, ex);
+                return new ActionResult(null, ResultType.Fail, ex);
 			}
 		}
 		#endregion
@@ -1101,11 +1102,11 @@ namespace SOLRIFEN.MsCDB
 						}	
 						con.Close();
 					}
-				return new ActionResult(ResultType.SUCCESS);
+				return new ActionResult(ResultType.Success);
 			}
 			catch (Exception ex)
 			{
-				return new ActionResult(null,ResultType.FAILED,ex);
+				return new ActionResult(null,ResultType.Fail,ex);
 			}
 		}
 		#endregion
@@ -1125,11 +1126,11 @@ namespace SOLRIFEN.MsCDB
 				cmd.ExecuteNonQuery();
 				cmd.Connection.Close();
 
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 			}
 			catch (Exception ex)
 			{
-                return new ActionResult(null, ResultType.FAILED, ex);
+                return new ActionResult(null, ResultType.Fail, ex);
 			}
 		}
 		#endregion
@@ -1141,7 +1142,7 @@ namespace SOLRIFEN.MsCDB
 			SqlCeConnection conn = new SqlCeConnection(_connection_string);
 			command = new SqlCeCommand();
 			command.Connection = conn;
-			return new ActionResult(ResultType.SUCCESS);
+			return new ActionResult(ResultType.Success);
 		}
 		#endregion
 
@@ -1164,7 +1165,7 @@ namespace SOLRIFEN.MsCDB
                     PassKey = SuperCryptor.Encrypt("PLUGIN_PASSKEY_PLACEHOLDER", "PLUGIN_SECRET_PLACEHOLDER"), // password for authentic products
                     HasUI = false,
                     MenuText = "",
-					Type = PluginType.DATAACCESS,
+					Type = PluginType.DataHost,
                     Image = SOLRIFEN.MsCDB.Properties.Resources.CDB
                 };
 			}
@@ -1194,7 +1195,7 @@ namespace SOLRIFEN.MsCDB
                 HashSet<ProductType> hash = new HashSet<ProductType>();
 
                 hash.Add(ProductType.PACKAGE_BETA);
-                hash.Add(ProductType.PACKAGE_DEMO);
+                hash.Add(ProductType.Demo);
                 hash.Add(ProductType.PACKAGE_PROMO);
                 hash.Add(ProductType.PACKAGE_1);
                 hash.Add(ProductType.PACKAGE_2);
@@ -1229,7 +1230,7 @@ namespace SOLRIFEN.MsCDB
 		#region public DataHostType DataHostType
 		public DataHostType DataHostType
 		{
-            get { return DataHostType.MSSQL; }
+            get { return DataHostType.File; }
 		}
 		#endregion
 
@@ -1287,9 +1288,8 @@ namespace SOLRIFEN.MsCDB
                     // if there is a primary key, we set it here
                     if (table.PrimaryKey.Length > 0)
                     {
-                        Sql += string.Format(CultureInfo.InvariantCulture, " {0} {1}",
-                            (table.PrimaryKey[0].Equals(column)) ? "PRIMARY KEY" : "",
-						    (column.AutoIncrement == true) ? " IDENTITY(1,1)" : "");
+                        Sql += string.Format(CultureInfo.InvariantCulture, " {0}",
+                            (table.PrimaryKey[0].Equals(column)) ? "PRIMARY KEY" : "");
                     }
 
                     Sql += ((table.Columns.IndexOf(column) < table.Columns.Count - 1) ? "," : "");
@@ -1336,15 +1336,15 @@ namespace SOLRIFEN.MsCDB
             }
             else if (value == typeof(System.Int32))
             {
-                if (column.AutoIncrement) return "IDENTITY(1,1)";
+                if (column.AutoIncrement) return "INT IDENTITY(1,1)";
                 else return "INT";
             }
-            else if (value == typeof(System.Double)) return "FLOAT (20,2)";
+            else if (value == typeof(System.Double)) return "FLOAT";
             else if (value == typeof(System.Decimal)) return "NUMERIC (20,2)";
             else if (value == typeof(System.Boolean)) return "BIT";
             else if (value == typeof(System.DateTime)) return "DATETIME";
             else if (value == typeof(System.Byte)) return "IMAGE";
-            else return "VARCHAR(4000)";
+            else return "NVARCHAR(4000)";
         }
         #endregion
 
@@ -1381,10 +1381,10 @@ namespace SOLRIFEN.MsCDB
             SqlCeDataAdapter adapter = new SqlCeDataAdapter();
             switch (adaptertype)
             {
-                case AdapterType.SELECT: adapter.SelectCommand = this.BuildSelectCommand(ref table, connection, null); break;
-                case AdapterType.DELETE: adapter.DeleteCommand = this.BuildDeleteCommand(table.TableName, connection, null, SearchUsing.AND); break;
-                case AdapterType.INSERT: adapter.InsertCommand = this.BuildInsertCommand(ref table, connection); break;
-                case AdapterType.UPDATE: adapter.UpdateCommand = this.BuildUpdateCommand(ref table, connection, null); break;
+                case AdapterType.Select: adapter.SelectCommand = this.BuildSelectCommand(ref table, connection, null); break;
+                case AdapterType.Delete: adapter.DeleteCommand = this.BuildDeleteCommand(table.TableName, connection, null, SearchUsing.AND); break;
+                case AdapterType.Insert: adapter.InsertCommand = this.BuildInsertCommand(ref table, connection); break;
+                case AdapterType.Update: adapter.UpdateCommand = this.BuildUpdateCommand(ref table, connection, null); break;
                 case AdapterType.ALL:
                     adapter.SelectCommand = this.BuildSelectCommand(ref table, connection, null);
                     adapter.DeleteCommand = this.BuildDeleteCommand(table.TableName, connection, null, SearchUsing.AND);
@@ -1487,7 +1487,7 @@ namespace SOLRIFEN.MsCDB
                     else
                     {
                         SQL += string.Format(CultureInfo.InvariantCulture, "[{0}]{1} {2}", par.Column.ColumnName.Trim()
-                        , Search.GetSearchTypeEnumValue(par.SearchType), (Search.GetSearchTypeEnumValue(par.SearchType).ToLowerInvariant() == "like") ? "'*' & [" + pname + "] & '*'" : pname);
+                        , Search.GetSearchTypeEnumValue(par.SearchType), (Search.GetSearchTypeEnumValue(par.SearchType).ToLowerInvariant() == "like") ? this.GetLikeString(par.SearchType, pname) : pname);
                         comm.Parameters.AddWithValue(pname, par.Value);
                     }
 
@@ -1551,14 +1551,19 @@ namespace SOLRIFEN.MsCDB
 			// setup insert parameters
             foreach(int index in indexes)
 				{
-                    com.Parameters.AddWithValue("@" + General.GetValidName(table.Columns[index].ColumnName), table.Rows[table.Rows.Count - 1][index]);
+                    com.Parameters.AddWithValue("@" + General.GetValidName(table.Columns[index].ColumnName), table.Rows[table.Rows.Count - 1][index]).SourceColumn = table.Columns[index].ColumnName;
 				}
 
 			// Setup Query
 			string xquery = "";
 			try
 			{
-                if (items.Count > 0)
+                if (items == null)
+                {
+                    xquery = "[ID] = @ID";
+                    com.Parameters.Add("@ID", SqlDbType.Int, 11, "ID");
+                }
+                else if (items.Count > 0)
 				{
 					foreach(SearchParameter parameter in items)
 					{
@@ -1640,7 +1645,7 @@ namespace SOLRIFEN.MsCDB
 			// setup parameters
             foreach(int index in indexes)
 				{
-                    com.Parameters.AddWithValue("@" + General.GetValidName(table.Columns[index].ColumnName), table.Rows[table.Rows.Count - 1][index]);
+                    com.Parameters.AddWithValue("@" + General.GetValidName(table.Columns[index].ColumnName), table.Rows[table.Rows.Count - 1][index]).SourceColumn = table.Columns[index].ColumnName;
 				}
 
             return com;
@@ -1725,7 +1730,6 @@ namespace SOLRIFEN.MsCDB
                    SQL += "(";
                    foreach (SearchParameter par in items)
 				    {
-                        if (par.SearchType == ComparismType.IS) 
                         {
                             SQL += string.Format(CultureInfo.InvariantCulture, "[{0}] {1} @{2} ", 
                                 par.Column.ColumnName.Trim(),
@@ -1841,15 +1845,15 @@ namespace SOLRIFEN.MsCDB
         #region private string GetLikeString(ComparismType searctype, string parametername)
         private string GetLikeString(ComparismType searctype, string parametername)
 		{
-			if(searctype == ComparismType.LIKE)
+			if(searctype == ComparismType.Like)
 			{
 				return "'%'+" + parametername + "+'%'" ;
 			}
-			else if(searctype == ComparismType.LIKELEFT)
+			else if(searctype == ComparismType.LikePre)
 			{
 				return "'%'+" + parametername ;
 			}
-			else if(searctype == ComparismType.LIKERIGHT)
+			else if(searctype == ComparismType.LikePost)
 			{
 				return parametername + "+'%'" ;
 			}
@@ -1866,11 +1870,11 @@ namespace SOLRIFEN.MsCDB
 			try
 			{
                 adapter.RowUpdated += new System.Data.SqlServerCe.SqlCeRowUpdatedEventHandler(this.Adapter_RowUpdated);
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 			}
 			catch
 			{
-                return new ActionResult(ResultType.WARNING);
+                return new ActionResult(ResultType.Fail);
 			}
 		}
 		#endregion
@@ -1881,11 +1885,11 @@ namespace SOLRIFEN.MsCDB
 			try
 			{
                 adapter.RowUpdated -= new System.Data.SqlServerCe.SqlCeRowUpdatedEventHandler(this.Adapter_RowUpdated);
-                return new ActionResult(ResultType.SUCCESS);
+                return new ActionResult(ResultType.Success);
 			}
 			catch
 			{
-                return new ActionResult(ResultType.WARNING);
+                return new ActionResult(ResultType.Fail);
 			}
 		}
 		#endregion
@@ -1893,9 +1897,10 @@ namespace SOLRIFEN.MsCDB
         private void Adapter_RowUpdated(object sender, SqlCeRowUpdatedEventArgs e)
 		{
             if (e.StatementType != StatementType.Insert) return;
-			using (SqlCeCommand cmd = new SqlCeCommand("SELECT IDENT_CURRENT() As ID;",e.Command.Connection))
+			using (SqlCeCommand cmd = new SqlCeCommand("SELECT IDENT_CURRENT(@table) As ID;",e.Command.Connection))
 					{
-						this.LastInsertID = (int)cmd.ExecuteScalar();
+						cmd.Parameters.AddWithValue("@table", e.Row.Table.TableName);
+						this.LastInsertID = Convert.ToInt32(cmd.ExecuteScalar());
 					}
         }
 

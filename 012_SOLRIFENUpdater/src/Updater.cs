@@ -84,7 +84,7 @@ namespace SOLRIFEN.Updater
         private void LaunchNewSOLRIFEN()
         {
             // Relaunches the executable that sits beside the updater. A start failure is ignored.
-            string exe = Application.StartupPath + "\\SOLRIFEN.exe";
+            string exe = Path.Combine(Application.StartupPath, "SOLRIFEN.exe");
 
             try
             {
@@ -131,10 +131,9 @@ namespace SOLRIFEN.Updater
                 UpdateManager _manager = new UpdateManager();
                 _manager.PatchCompleted += new UpdateCompletedEventHandler(_manager_PatchCompleted);
                 _manager.PatchStarted += new UpdateStartedEventHandler(_manager_PatchStarted);
-                // Patching starts only when the manager's data flags a patch. PatchCompleted then
-                // restarts the application.
-                if (_manager.Data.Patch)
-                    _manager.Patch();
+                // Patch reads the downloaded info.mgu and patches only when it flags a patch.
+                // PatchCompleted then restarts the application.
+                _manager.Patch();
             }
             catch
             {
@@ -173,8 +172,8 @@ namespace SOLRIFEN.Updater
             _manager.FileCopyCompleted += new FileCopyCompletedEventHandler(_manager_FileCopyCompleted);
 
 
-            // Check to make sure we have an update to do
-            bool available = _manager.UpdateAvailable;
+            // Check to make sure we have an update to do; force updates regardless
+            bool available = _manager.UpdateAvailable || _action == UpdateAction.Force;
 
             // Shows the version the manager reports, for example "Updating Name(1.2)".
             _lbl_changes.Text = "Updating " + ProductSettings.ProductName + "(" + _manager.UpateVersion.ToString()+")";
@@ -184,7 +183,7 @@ namespace SOLRIFEN.Updater
 
             // The copier gets the folder wrapped in quotes, so a path with spaces arrives as one
             // argument. This updater does not exit here.
-            if (_manager.Update(folder))
+            if (available && _manager.Update(folder))
             {
                 // If the update was performed, then restart SOLRIFEN
                 string updater = Path.Combine(Application.StartupPath, "SOLRIFEN.Copier.exe");
@@ -197,6 +196,8 @@ namespace SOLRIFEN.Updater
                 {
                 }
             }
+            else
+                _lbl_status.Text = available ? "Update Failed: a file did not download or did not match its checksum" : "No Update Available";
         }
 
         /// <summary>
@@ -285,10 +286,11 @@ namespace SOLRIFEN.Updater
             // Finishes painting the newly shown window before the chosen work blocks the thread.
             Application.DoEvents();
 
-            // Only Download and Patch start work here.
+            // Download and Force update (Force even when no newer version is available); Patch patches.
             switch (_action)
             {
                 case UpdateAction.Download:
+                case UpdateAction.Force:
                     PerformUpdate();
                     break;
                 case UpdateAction.Patch:

@@ -53,7 +53,7 @@ namespace SOLRIFEN.MsSQL
         /// </summary>
         public ParameterPrefix ParameterPrefix{get
         {
-            return ParameterPrefix.At;
+            return ParameterPrefix.AtSign;
         }}
         /// <summary>
         /// ms SQL Parameter SUFIX
@@ -142,12 +142,12 @@ namespace SOLRIFEN.MsSQL
                     connection.Open();
                     connection.Close();
 
-                    return new ActionResult(ResultType.Successfull);
+                    return new ActionResult(ResultType.Success);
                 }
             }
             catch 
             {
-                return new ActionResult(ResultType.Failed);
+                return new ActionResult(ResultType.Fail);
             }
         }
 
@@ -173,13 +173,13 @@ namespace SOLRIFEN.MsSQL
 
                     connection.Close();
 
-                    return new ActionResult(ResultType.Successfull);
+                    return new ActionResult(ResultType.Success);
                 }
             }
             catch (Exception e)
             {
             
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -190,7 +190,7 @@ namespace SOLRIFEN.MsSQL
         /// <returns></returns>
         public ActionResult DeleteUser(string username)
         {
-            return new ActionResult(ResultType.Successfull);
+            return new ActionResult(ResultType.Success);
         }
 
         /// <summary>
@@ -215,7 +215,7 @@ namespace SOLRIFEN.MsSQL
                             connection.ChangeDatabase(database);
 
                             //creates all the tables
-                            using (var reader = new StreamReader(GetSQLStream(SQLAction.CreateTables)))
+                            using (var reader = GetSQLStream(SQLAction.Create) == null ? null : new StreamReader(GetSQLStream(SQLAction.Create)))
                             {
 
                                 if (reader != null)
@@ -233,12 +233,14 @@ namespace SOLRIFEN.MsSQL
 
                         connection.Close();
                     }
-                    return new ActionResult(ResultType.Successfull);
+                    _authentication.Database = database;
+                    Initialize(_authentication);
+                    return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
             
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -262,11 +264,11 @@ namespace SOLRIFEN.MsSQL
                         connection.Close();
                     }
 
-                    return new ActionResult(ResultType.Successfull);
+                    return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -293,12 +295,12 @@ namespace SOLRIFEN.MsSQL
                         connection.Close();
                     }
 
-                    return new ActionResult(ResultType.Successfull);
+                    return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
                 
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -328,11 +330,11 @@ namespace SOLRIFEN.MsSQL
 
                     connection.Close();
                 }
-                return new ActionResult(ResultType.Successfull);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -363,11 +365,11 @@ namespace SOLRIFEN.MsSQL
                     connection.Close();
                 }
 
-                return new ActionResult(ResultType.Successfull);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -393,11 +395,11 @@ namespace SOLRIFEN.MsSQL
 
                     connection.Close();
                 }
-                return new ActionResult(ResultType.Successfull);
+                return new ActionResult(ResultType.Success);
             }
             catch 
             {
-                return new ActionResult(ResultType.Failed);
+                return new ActionResult(ResultType.Fail);
             }
         }
 
@@ -421,7 +423,7 @@ namespace SOLRIFEN.MsSQL
                         switch (altertype)
                         {
                             case TableColumnAlterType.Add:
-                                cmd.CommandText = string.Format(CultureInfo.InvariantCulture, "ALTER TABLE {0}" + '\n' + "ADD COLUMN [{1}] {2}", new object[] { tablename, column.ColumnName, GetSQLType(column) });
+                                cmd.CommandText = string.Format(CultureInfo.InvariantCulture, "ALTER TABLE {0}" + '\n' + "ADD [{1}] {2}", new object[] { tablename, column.ColumnName, GetSQLType(column) });
                                 break;
                             case TableColumnAlterType.Modify:
                                 cmd.CommandText = string.Format(CultureInfo.InvariantCulture, "ALTER TABLE {0}" + '\n' + "ALTER COLUMN [{1}] {2}", new object[] { tablename, column.ColumnName, GetSQLType(column) });
@@ -429,8 +431,8 @@ namespace SOLRIFEN.MsSQL
                             case TableColumnAlterType.Drop:
                                 cmd.CommandText = string.Format(CultureInfo.InvariantCulture, "ALTER TABLE {0}" + '\n' + "DROP COLUMN [{1}]", new object[] { tablename, column.ColumnName });
                                 break;
-                            case TableColumnAlterType.Change:
-                                cmd.CommandText = string.Format(CultureInfo.InvariantCulture, "sp_RENAME '{0}.[{1}]' ,'[{2}]','COLUMN'", new object[] { tablename, oldname, column.ColumnName });
+                            case TableColumnAlterType.Rename:
+                                cmd.CommandText = string.Format(CultureInfo.InvariantCulture, "sp_RENAME '{0}.[{1}]' ,'{2}','COLUMN'", new object[] { tablename, oldname, column.ColumnName });
                                 break;
                         }
                         connection.Open();
@@ -438,11 +440,11 @@ namespace SOLRIFEN.MsSQL
                         connection.Close();
                     }
                 }
-                return new ActionResult(ResultType.Successfull);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -463,11 +465,11 @@ namespace SOLRIFEN.MsSQL
                     table = connection.GetSchema("Tables");
                     connection.Close();
                 }
-                return new ActionResult(ResultType.Successfull);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -488,11 +490,11 @@ namespace SOLRIFEN.MsSQL
                     table = connection.GetSchema(objecttype);
                     connection.Close();
                 }
-                return new ActionResult(ResultType.Successfull);
+                return new ActionResult(ResultType.Success);
             }
             catch
             {
-                return new ActionResult(ResultType.Failed);
+                return new ActionResult(ResultType.Fail);
             }
         }
 
@@ -517,11 +519,11 @@ namespace SOLRIFEN.MsSQL
 
                     connection.Close();
                 }
-                return new ActionResult(ResultType.Successfull);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -545,11 +547,11 @@ namespace SOLRIFEN.MsSQL
 
                     connection.Close();
                 }
-                return new ActionResult(ResultType.Successfull);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -581,13 +583,13 @@ namespace SOLRIFEN.MsSQL
                 }
 
                 if (found == tables.Tables.Count)
-                    return new ActionResult(ResultType.Successfull);
+                    return new ActionResult(ResultType.Success);
 
-                return new ActionResult(ResultType.NoAction);
+                return new ActionResult(ResultType.Fail);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -618,13 +620,13 @@ namespace SOLRIFEN.MsSQL
                 }
 
                 if (found == tables.Count)
-                    return new ActionResult(ResultType.Successfull);
+                    return new ActionResult(ResultType.Success);
 
-                return new ActionResult(ResultType.NoAction);
+                return new ActionResult(ResultType.Fail);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -645,16 +647,16 @@ namespace SOLRIFEN.MsSQL
                     foreach (DataRow dr in sch.Rows)
                     {
                         if (SafetyFirst.GetValueOrDefault<string>(dr["TABLE_NAME"]).ToString().ToLowerInvariant() == table.TableName.ToLowerInvariant())
-                            return new ActionResult(ResultType.Successfull);
+                            return new ActionResult(ResultType.Success);
                     }
                     connection.Close();
                 }
 
-                return new ActionResult(ResultType.NoAction);
+                return new ActionResult(ResultType.Fail);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -697,15 +699,16 @@ namespace SOLRIFEN.MsSQL
                             {
                                 cols[i] = keyCols[i];
                             }
+                            table.PrimaryKey = cols;
                         }
                         connection.Close();
                     }
                 }
-                return new ActionResult(ResultType.NoAction);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -728,18 +731,18 @@ namespace SOLRIFEN.MsSQL
                         object tmp = connection.GetSchema(dr[0].ToString());
                         using (var stream = new FileStream(string.Format(CultureInfo.InvariantCulture, "{0}", new object[] { filename }), FileMode.Append))
                         {
-                            table.WriteXml(stream);
+                            ((DataTable)tmp).WriteXml(stream);
                         }
                     }
 
                     connection.Close();
                 }
 
-                return new ActionResult(ResultType.Successfull);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -764,11 +767,11 @@ namespace SOLRIFEN.MsSQL
 
                     connection.Close();
                 }
-                return new ActionResult(ResultType.Successfull);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -799,11 +802,11 @@ namespace SOLRIFEN.MsSQL
 
                     connection.Close();
                 }
-                return new ActionResult(ResultType.Successfull);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -818,16 +821,16 @@ namespace SOLRIFEN.MsSQL
             try
             {
                 var connection = new SqlConnection(_connection_string);
-                var cmd = BuildSearchCommand(tablename, connection, new Collection<SearchParameter>(), SearchUsing.And);
+                var cmd = BuildSearchCommand(tablename, connection, new Collection<SearchParameter>(), SearchUsing.AND);
 
                 connection.Open();
                 reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
 
-                return new ActionResult(ResultType.Successfull);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -843,16 +846,16 @@ namespace SOLRIFEN.MsSQL
             try
             {
                 var connection = new SqlConnection(_connection_string);
-                var cmd = BuildSearchCommand(tablename, connection, criteria, SearchUsing.And);
+                var cmd = BuildSearchCommand(tablename, connection, criteria, SearchUsing.AND);
 
                 connection.Open();
                 reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
 
-                return new ActionResult(ResultType.Successfull);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -874,11 +877,11 @@ namespace SOLRIFEN.MsSQL
                 connection.Open();
                 reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
 
-                return new ActionResult(ResultType.Successfull);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -896,7 +899,7 @@ namespace SOLRIFEN.MsSQL
                 {
                     connection.Open();
 
-                    using (SqlDataAdapter adapter = CreateAdapter(ref tmp, connection, AdapterType.Full))
+                    using (SqlDataAdapter adapter = CreateAdapter(ref tmp, connection, AdapterType.ALL))
                     {
                         SqlDataAdapter adap = adapter;
                         SetHandlers(ref adap);
@@ -907,11 +910,11 @@ namespace SOLRIFEN.MsSQL
                     connection.Close();
                 }
 
-                return new ActionResult(ResultType.Successfull);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -939,11 +942,11 @@ namespace SOLRIFEN.MsSQL
                     connection.Close();
                 }
 
-                return new ActionResult(ResultType.Successfull);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -974,11 +977,11 @@ namespace SOLRIFEN.MsSQL
                     connection.Close();
                 }
 
-                return new ActionResult(ResultType.Successfull);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -1005,17 +1008,17 @@ namespace SOLRIFEN.MsSQL
                     using (var adapter = new SqlDataAdapter())
                     {
                         adapter.SelectCommand = BuildSearchCommand(ref tmp, connection, search);
-                        adapter.Fill(tmp);
+                        adapter.Fill(set, pages * pagesize, pagesize, tmp.TableName);
                     }
 
                     connection.Close();
                 }
 
-                return new ActionResult(ResultType.Successfull);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -1044,11 +1047,11 @@ namespace SOLRIFEN.MsSQL
                     connection.Close();
                 }
 
-                return new ActionResult(ResultType.Successfull);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -1080,11 +1083,11 @@ namespace SOLRIFEN.MsSQL
                     connection.Close();
                 }
 
-                return new ActionResult(ResultType.Successfull);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
        
@@ -1110,11 +1113,11 @@ namespace SOLRIFEN.MsSQL
                     connection.Close();
                 }
 
-                return new ActionResult(ResultType.Successfull);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -1132,18 +1135,18 @@ namespace SOLRIFEN.MsSQL
                 {
                     connection.Open();
 
-                    using (SqlCommand cmd = BuildDeleteCommand(tablename, connection, items, SearchUsing.And))
+                    using (SqlCommand cmd = BuildDeleteCommand(tablename, connection, items, SearchUsing.AND))
                     {
                         cmd.ExecuteNonQuery();
                     }
 
                     connection.Close();
                 }
-                return new ActionResult(ResultType.Successfull);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -1168,11 +1171,11 @@ namespace SOLRIFEN.MsSQL
                     connection.Close();
                 }
 
-                return new ActionResult(ResultType.Successfull);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -1192,11 +1195,11 @@ namespace SOLRIFEN.MsSQL
                 var cmd = new SqlCommand(statement, connection);
                 reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
 
-                return new ActionResult(ResultType.Successfull);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -1221,11 +1224,11 @@ namespace SOLRIFEN.MsSQL
 
                     connection.Close();
                 }
-                return new ActionResult(ResultType.Successfull);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -1248,11 +1251,11 @@ namespace SOLRIFEN.MsSQL
                 cmd.Connection.Open();
                 reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
 
-                return new ActionResult(ResultType.Successfull);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
         public ActionResult ExecuteCommand(IDbCommand command, ref DataTable table)
@@ -1275,11 +1278,11 @@ namespace SOLRIFEN.MsSQL
                     connection.Close();
                 }
 
-                return new ActionResult(ResultType.Successfull);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
         /// <summary>
@@ -1304,11 +1307,11 @@ namespace SOLRIFEN.MsSQL
 
                     connection.Close();
                 }
-                return new ActionResult(ResultType.Successfull);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -1331,11 +1334,11 @@ namespace SOLRIFEN.MsSQL
                 cmd.ExecuteNonQuery();
                 cmd.Connection.Close();
 
-                return new ActionResult(ResultType.Successfull);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -1349,7 +1352,7 @@ namespace SOLRIFEN.MsSQL
             var connection = new SqlConnection(_connection_string);
             command = new SqlCommand();
             command.Connection = connection;
-            return new ActionResult(ResultType.Successfull);
+            return new ActionResult(ResultType.Success);
         }
 
         #endregion
@@ -1386,7 +1389,7 @@ namespace SOLRIFEN.MsSQL
         {
             get
             {
-                return DataHostType.MsSQL;
+                return DataHostType.Server;
             }
         }
 
@@ -1504,11 +1507,10 @@ namespace SOLRIFEN.MsSQL
 
                     if (table.PrimaryKey.Length > 0)
                     {
-                        query += string.Format(CultureInfo.InvariantCulture, @" {0} {1}", 
+                        query += string.Format(CultureInfo.InvariantCulture, @" {0}", 
                                                new object[] 
                                                {
-                                                   table.PrimaryKey[0].Equals(column) ? "PRIMARY KEY" : "",
-                                                   column.AutoIncrement ? " IDENTITY(1,1)" : ""
+                                                   table.PrimaryKey[0].Equals(column) ? "PRIMARY KEY" : ""
                                                });
                     }
 
@@ -1567,12 +1569,12 @@ namespace SOLRIFEN.MsSQL
             else if (value == typeof(int))
             {
                 if (column.AutoIncrement)
-                    return "IDENTITY(1,1)";
+                    return "INT IDENTITY(1,1)";
                 else
                     return "INT";
             }
             else if (value == typeof(double))
-                return "FLOAT (20,2)";
+                return "FLOAT";
 
             else if (value == typeof(decimal))
                 return "DECIMAL (20,2)";
@@ -1642,7 +1644,7 @@ namespace SOLRIFEN.MsSQL
                     }
                 case AdapterType.Delete:
                     {
-                        adapter.DeleteCommand = BuildDeleteCommand(table.TableName, connection, null, SearchUsing.And);
+                        adapter.DeleteCommand = BuildDeleteCommand(table.TableName, connection, null, SearchUsing.AND);
                         break;
                     }
                 case AdapterType.Insert:
@@ -1655,10 +1657,10 @@ namespace SOLRIFEN.MsSQL
                         adapter.UpdateCommand = BuildUpdateCommand(ref table, connection, null);
                         break;
                     }
-                case AdapterType.Full:
+                case AdapterType.ALL:
                     {
                         adapter.SelectCommand = BuildSelectCommand(ref table, connection, null);
-                        adapter.DeleteCommand = BuildDeleteCommand(table.TableName, connection, null, SearchUsing.And);
+                        adapter.DeleteCommand = BuildDeleteCommand(table.TableName, connection, null, SearchUsing.AND);
                         adapter.InsertCommand = BuildInsertCommand(ref table, connection);
                         adapter.UpdateCommand = BuildUpdateCommand(ref table, connection, null);
                         break;
@@ -1759,13 +1761,13 @@ namespace SOLRIFEN.MsSQL
                                                        {
                                                            sp.Column.ColumnName.Trim(), 
                                                            Search.GetSearchTypeEnumValue(sp.SearchType), 
-                                                           Search.GetSearchTypeEnumValue(sp.SearchType).ToLowerInvariant() == "like" ? "'*' & [" + tmp + "] & '*'" : tmp
+                                                           Search.GetSearchTypeEnumValue(sp.SearchType).ToLowerInvariant() == "like" ? GetLikeString(sp.SearchType, tmp) : tmp
                                                        });
                         command.Parameters.AddWithValue(tmp, sp.Value);
                     }
 
                     if (items.IndexOf(sp) != (items.Count - 1))
-                        statement += searchusing == SearchUsing.And ?  ") AND (" : ") OR (";
+                        statement += searchusing == SearchUsing.AND ?  ") AND (" : ") OR (";
                     else
                         statement += ")";
                 }
@@ -1813,14 +1815,19 @@ namespace SOLRIFEN.MsSQL
             foreach (int number in columns)
             {
                 cmd.Parameters.AddWithValue("@" + General.GetValidName(table.Columns[number].ColumnName),
-                                            table.Rows[table.Rows.Count - 1][number]);
+                                            table.Rows[table.Rows.Count - 1][number]).SourceColumn = table.Columns[number].ColumnName;
             }
 
             string query = "";
 
             try
             {
-                if (items.Count > 0)
+                if (items == null)
+                {
+                    query = "[ID] = @ID";
+                    cmd.Parameters.Add("@ID", SqlDbType.Int, 11, "ID");
+                }
+                else if (items.Count > 0)
                 {
                     foreach (SearchParameter sp in items)
                     {
@@ -1892,7 +1899,7 @@ namespace SOLRIFEN.MsSQL
             foreach (int number in columns)
             {
                 cmd.Parameters.AddWithValue("@" + General.GetValidName(table.Columns[number].ColumnName),
-                                            table.Rows[table.Rows.Count - 1][number]);
+                                            table.Rows[table.Rows.Count - 1][number]).SourceColumn = table.Columns[number].ColumnName;
             }
 
             return cmd;
@@ -1962,7 +1969,6 @@ namespace SOLRIFEN.MsSQL
                     query += "(";
                     foreach (SearchParameter sp in items)
                     {
-                        if (sp.SearchType == ComparismType.Meta)
                         {
                             query += string.Format(CultureInfo.InvariantCulture, "[{0}] {1} @{2} ",
                                                    new object[] { sp.Column.ColumnName.Trim(), Search.GetSearchTypeEnumValue(sp.SearchType), General.GetValidName(sp.Column.ColumnName)});
@@ -1970,7 +1976,7 @@ namespace SOLRIFEN.MsSQL
                         cmd.Parameters.AddWithValue(string.Format(CultureInfo.InvariantCulture, "@{0}", new object[] { General.GetValidName(sp.Column.ColumnName) }), sp.Value);
 
                         if (items.IndexOf(sp) != (items.Count - 1))
-                            query += searchusing == SearchUsing.And ? ") AND (" : ") OR (";
+                            query += searchusing == SearchUsing.AND ? ") AND (" : ") OR (";
                         else
                             query += ")";
 
@@ -1995,7 +2001,7 @@ namespace SOLRIFEN.MsSQL
 
         public IDbCommand BuildSearchCommand(string cabinetname, Collection<SearchParameter> items)
         {
-            return BuildSearchCommand(cabinetname, items, SearchUsing.And);
+            return BuildSearchCommand(cabinetname, items, SearchUsing.AND);
         }
 
         public IDbCommand BuildSearchCommand(string cabinetname, Collection<SearchParameter> items, SearchUsing searchusing)
@@ -2068,13 +2074,13 @@ namespace SOLRIFEN.MsSQL
 
         private string GetLikeString(ComparismType searctype, string parametername)
         {
-            if (searctype == ComparismType.BeginsWith)
+            if (searctype == ComparismType.Like)
                 return "'%'+" + parametername + "+'%'";
 
-            else if (searctype == ComparismType.EndsWith)
+            else if (searctype == ComparismType.LikePre)
                 return "'%'+" + parametername;
 
-            else if (searctype == ComparismType.Like)
+            else if (searctype == ComparismType.LikePost)
                 return parametername + "+'%'";
 
             else
@@ -2086,11 +2092,11 @@ namespace SOLRIFEN.MsSQL
             try
             {
                 adapter.RowUpdated += Adapter_RowUpdated;
-                return new ActionResult(ResultType.Successfull);
+                return new ActionResult(ResultType.Success);
             }
             catch
             {
-                return new ActionResult(ResultType.NoAction);
+                return new ActionResult(ResultType.Fail);
             }
         }
 
@@ -2099,11 +2105,11 @@ namespace SOLRIFEN.MsSQL
             try
             {
                 adapter.RowUpdated -= Adapter_RowUpdated;
-                return new ActionResult(ResultType.Successfull);
+                return new ActionResult(ResultType.Success);
             }
             catch
             {
-                return new ActionResult(ResultType.NoAction);
+                return new ActionResult(ResultType.Fail);
             }
         }
 

@@ -121,13 +121,13 @@ namespace SOLRIFEN.Network
 				{
 					if (ProcessModuleFiles(_temp_path))
 					{
+						if (UpdateCompleted != null)
+							UpdateCompleted();
+
 						return true;
 					}
 				}
 			}
-
-			if (UpdateCompleted != null)
-				UpdateCompleted();
 
 
 			return false;
@@ -456,6 +456,7 @@ namespace SOLRIFEN.Network
 										if (type.Namespace == "SOLRIFEN.Patcher")
 										{
 											Shared.IPatcher patcher = (Shared.IPatcher)_assembly.CreateInstance(type.FullName, true, BindingFlags.CreateInstance, null, null, null, null);
+											patcher.HostPath = HostPath;
 											patcher.StatusChanged += new GenericObjectStatusEventHandler(_patchapp_StatusChanged);
 											patcher.RunPatchCompleted += new GenericObjectStatusEventHandler(_patchapp_RunPatchCompleted);
 											patcher.RunPatchAsync();

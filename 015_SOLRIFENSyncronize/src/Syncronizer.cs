@@ -2321,7 +2321,7 @@ namespace SOLRIFEN.Syncronize
                 ICabinet tag = item.Tag as ICabinet;
 
                 // check if this item has the ability to view
-                if (!CoreSingletonManager.CoreSecurity.A(CoreSingletonManager.CoreSecurity.ViewCabinet, tag.ID))
+                if (!CoreSingletonManager.CoreSecurity.HasPermission(CoreSingletonManager.CoreSecurity.ViewCabinet, tag.ID))
                 {
                     // remove it
                     hash.Add(item);

@@ -78,10 +78,9 @@ namespace SOLRIFEN.PgSQL
         /// </summary>
         public ParameterPrefix ParameterPrefix
         {
-            // Only reported to the host. The Build*Command methods below choose their own
-            // parameter prefixes (a colon, or a question mark in the public search builder) and do
-            // not read this property.
-            get { return ParameterPrefix.AtSymbol; }
+            // Only reported to the host. The Build*Command methods below write their parameters
+            // with a colon prefix and do not read this property.
+            get { return ParameterPrefix.AtSign; }
         }
 
         /// <summary>
@@ -89,7 +88,7 @@ namespace SOLRIFEN.PgSQL
         /// </summary>
         public ParameterSufix ParameterSufix
         {
-            get { return ParameterSufix.NONE; }
+            get { return ParameterSufix.None; }
         }
 
         /// <summary>
@@ -97,7 +96,7 @@ namespace SOLRIFEN.PgSQL
         /// </summary>
         public ParameterLikeSufix ParameterLikeSufix
         {
-            get { return ParameterLikeSufix.NONE; }
+            get { return ParameterLikeSufix.None; }
         }
 
         /// <summary>
@@ -166,14 +165,14 @@ namespace SOLRIFEN.PgSQL
                 {
                     conn.Open();
                     conn.Close();
-                    return new ActionResult(ResultType.Ok);
+                    return new ActionResult(ResultType.Success);
                 }
             }
             catch
             {
                 // Every exception, including one caused by a malformed connection string, maps to
                 // Failed without the exception attached, so the caller sees no cause.
-                return new ActionResult(ResultType.Failed);
+                return new ActionResult(ResultType.Fail);
             }
         }
 
@@ -205,13 +204,13 @@ namespace SOLRIFEN.PgSQL
                     conn.Close();
                 }
 
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
                 // Unlike TestConnection and CreateTable, this failure result carries the
                 // exception, so the host can show the cause.
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
 
         }
@@ -221,7 +220,7 @@ namespace SOLRIFEN.PgSQL
         /// </summary>
         public ActionResult DeleteUser(string username)
         {
-            return new ActionResult(ResultType.Ok);
+            return new ActionResult(ResultType.Success);
         }
 
         /// <summary>
@@ -261,9 +260,9 @@ namespace SOLRIFEN.PgSQL
                         conn.Open();
 
                         // GetSQLStream picks the embedded .sql resource whose base name matches
-                        // SQLAction.TABLE. Its statements then run one at a time through the
-                        // command object already created above.
-                        using (StreamReader reader = new StreamReader(GetSQLStream(SQLAction.TABLE)))
+                        // SQLAction.Create. Its statements then run one at a time through the
+                        // command object already created above; with no such resource none runs.
+                        using (StreamReader reader = GetSQLStream(SQLAction.Create) == null ? null : new StreamReader(GetSQLStream(SQLAction.Create)))
                         {
                             if (reader != null)
                             {
@@ -273,7 +272,7 @@ namespace SOLRIFEN.PgSQL
                                 // after the final semicolon and leaves two statements.
                                 string[] queries = reader.ReadToEnd().Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
                                 // The bounds run from 0 to Length - 1. An empty script therefore
-                                // runs nothing and the setup still returns Ok.
+                                // runs nothing and the setup still returns Success.
                                 for (int i = queries.GetLowerBound(0); i <= queries.GetUpperBound(0); i++)
                                 {
                                     // Reusing one command means each statement replaces the
@@ -289,11 +288,11 @@ namespace SOLRIFEN.PgSQL
                     conn.Close();
                 }
 
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
 
         }
@@ -326,11 +325,11 @@ namespace SOLRIFEN.PgSQL
 
                 }
 
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -357,11 +356,11 @@ namespace SOLRIFEN.PgSQL
 
                 }
 
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -395,11 +394,11 @@ namespace SOLRIFEN.PgSQL
 
                     conn.Close();
                 }
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
 
         }
@@ -428,11 +427,11 @@ namespace SOLRIFEN.PgSQL
 
                     conn.Close();
                 }
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
 
         }
@@ -458,13 +457,13 @@ namespace SOLRIFEN.PgSQL
                     conn.Close();
                 }
 
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch
             {
                 // The exception is dropped here, unlike in the two CreateTables overloads, so a
                 // caller sees Failed with no cause.
-                return new ActionResult(ResultType.Failed);
+                return new ActionResult(ResultType.Fail);
             }
 
         }
@@ -483,12 +482,12 @@ namespace SOLRIFEN.PgSQL
                     using (NpgsqlCommand command = new NpgsqlCommand())
                     {
                         command.Connection = conn;
-                        // The table name is lower-cased and quoted. The column name is quoted with
-                        // its case kept. The type text comes from GetPgSQLType, so unlisted CLR
-                        // types become TEXT.
+                        // Table and column names are quoted with their case kept. The type text
+                        // comes from GetPgSQLType, so unlisted CLR types become TEXT.
                         command.CommandText = string.Format(CultureInfo.InvariantCulture,
-                            "ALTER TABLE {0}\n MODIFY COLUMN {1} {2}",
-                            QuoteFoldedIdentifier(tablename), QuoteIdentifier(column.ColumnName), GetPgSQLType(column.DataType));
+                            altertype == TableColumnAlterType.Add ? "ALTER TABLE {0}\n ADD COLUMN {1} {2}" : altertype == TableColumnAlterType.Drop ? "ALTER TABLE {0}\n DROP COLUMN {1}"
+                                : altertype == TableColumnAlterType.Rename ? "ALTER TABLE {0}\n RENAME COLUMN {3} TO {1}" : "ALTER TABLE {0}\n ALTER COLUMN {1} TYPE {2}",
+                            QuoteIdentifier(tablename), QuoteIdentifier(column.ColumnName), GetPgSQLType(column.DataType), QuoteIdentifier(oldname));
 
                         command.ExecuteNonQuery();
                     }
@@ -496,11 +495,11 @@ namespace SOLRIFEN.PgSQL
                     conn.Close();
                 }
 
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -517,9 +516,8 @@ namespace SOLRIFEN.PgSQL
                     conn.Open();
 
                     NpgsqlCommand cmd = conn.CreateCommand();
-                    // The database name from the authentication record is lower-cased and quoted
-                    // before it is appended to the statement.
-                    cmd.CommandText = "SHOW TABLE STATUS FROM " + QuoteFoldedIdentifier(_authentication.Database);
+                    // The tables of the connection's database, in its current schema.
+                    cmd.CommandText = "SELECT * FROM information_schema.tables WHERE table_schema = current_schema()";
                     NpgsqlDataAdapter da = new NpgsqlDataAdapter(cmd);
                     // Fill adds rows to the table the caller passed in and keeps any rows already
                     // there. If the table has a primary key, incoming rows that match on it update
@@ -529,11 +527,11 @@ namespace SOLRIFEN.PgSQL
                     conn.Close();
                 }
 
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
 
         }
@@ -556,11 +554,11 @@ namespace SOLRIFEN.PgSQL
                     table = conn.GetSchema(objecttype);
                     conn.Close();
                 }
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch
             {
-                return new ActionResult(ResultType.Failed);
+                return new ActionResult(ResultType.Fail);
             }
 
         }
@@ -579,18 +577,18 @@ namespace SOLRIFEN.PgSQL
                 {
                     conn.Open();
                     // The name is quoted with its case kept, so it must match the stored case
-                    // exactly. IF EXISTS makes a missing table succeed and return Ok.
+                    // exactly. IF EXISTS makes a missing table succeed and return Success.
                     using (NpgsqlCommand command = new NpgsqlCommand(GetDropTableQuery(ref schema), conn))
                         command.ExecuteNonQuery();
 
                     conn.Close();
                 }
 
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -613,11 +611,11 @@ namespace SOLRIFEN.PgSQL
                     conn.Close();
                 }
 
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -632,7 +630,7 @@ namespace SOLRIFEN.PgSQL
                 // checks counts each matching row of the server's TABLES collection, comparing
                 // names case-insensitively and ignoring column structure. For three expected
                 // tables of which two exist, checks is 2, which is not 3, so the result is
-                // Invalid.
+                // Fail.
                 int checks = 0;
                 using (NpgsqlConnection conn = new NpgsqlConnection(_connection_string))
                 {
@@ -655,12 +653,12 @@ namespace SOLRIFEN.PgSQL
                 // The counter increases once per matching row, not once per expected table. A name
                 // present in more than one schema therefore counts more than once toward the
                 // total.
-                if (checks == tables.Tables.Count) return new ActionResult(ResultType.Ok);
-                return new ActionResult(ResultType.Invalid);
+                if (checks == tables.Tables.Count) return new ActionResult(ResultType.Success);
+                return new ActionResult(ResultType.Fail);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -691,14 +689,14 @@ namespace SOLRIFEN.PgSQL
                     conn.Close();
                 }
 
-                // Ok requires the number of matching rows to equal the size of the collection. An
-                // empty collection gives 0 = 0 and returns Ok without any table being checked.
-                if (checks == tables.Count) return new ActionResult(ResultType.Ok);
-                return new ActionResult(ResultType.Invalid);
+                // Success requires the number of matching rows to equal the size of the collection. An
+                // empty collection gives 0 = 0 and returns Success without any table being checked.
+                if (checks == tables.Count) return new ActionResult(ResultType.Success);
+                return new ActionResult(ResultType.Fail);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -719,18 +717,18 @@ namespace SOLRIFEN.PgSQL
                     // from inside the using still disposes, and so closes, the connection.
                     foreach (DataRow row in tbl.Rows)
                         if (row["TABLE_NAME"].GetValueOrDefault<string>().ToString().ToLowerInvariant() == table.TableName.ToLowerInvariant())
-                            return new ActionResult(ResultType.Ok);
+                            return new ActionResult(ResultType.Success);
 
-                    // Reached only when no row matched, so the Invalid result below means the
+                    // Reached only when no row matched, so the Fail result below means the
                     // table was not found.
                     conn.Close();
                 }
 
-                return new ActionResult(ResultType.Invalid);
+                return new ActionResult(ResultType.Fail);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -746,14 +744,14 @@ namespace SOLRIFEN.PgSQL
                 {
                     // WHERE 1=0 returns no rows, but the reader still describes every column.
                     // GetSchemaTable exposes that description as one row per column. The table
-                    // name is lower-cased before quoting.
+                    // name is quoted with its case kept.
                     using (NpgsqlCommand command = new NpgsqlCommand(string.Format(CultureInfo.InvariantCulture,
-                        "SELECT * FROM {0} WHERE 1=0", QuoteFoldedIdentifier(table.TableName)), conn))
+                        "SELECT * FROM {0} WHERE 1=0", QuoteIdentifier(table.TableName)), conn))
                     {
                         conn.Open();
                         // The reader stays on the connection until Close below. Nothing else runs
                         // on this connection in between.
-                        DataTable tblSchema = command.ExecuteReader().GetSchemaTable();
+                        DataTable tblSchema = command.ExecuteReader(CommandBehavior.KeyInfo).GetSchemaTable();
 
                         Collection<DataColumn> keys = new Collection<DataColumn>();
                         foreach (DataRow row in tblSchema.Rows)
@@ -780,16 +778,17 @@ namespace SOLRIFEN.PgSQL
                         {
                             DataColumn[] keyColumns = new DataColumn[keys.Count];
                             for (int i = 0; i < keys.Count; i++) keyColumns[i] = keys[i];
+                            table.PrimaryKey = keyColumns;
                         }
 
                         conn.Close();
                     }
                 }
-                return new ActionResult(ResultType.Invalid);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -818,17 +817,17 @@ namespace SOLRIFEN.PgSQL
                         // each later run, adds to the end of the file instead of replacing it. The
                         // file is created if missing.
                         using (FileStream stream = new FileStream(string.Format(CultureInfo.InvariantCulture, "{0}", filename), FileMode.Append))
-                            CollectionTable.WriteXml(stream);
+                            ((DataTable)ColumnTable).WriteXml(stream);
                     }
 
                     conn.Close();
                 }
 
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -848,17 +847,17 @@ namespace SOLRIFEN.PgSQL
                     conn.Open();
                     // The SELECT adapter reads every row of the table, named with its case kept.
                     // Fill appends to what the table already holds.
-                    using (NpgsqlDataAdapter adapter = CreateAdapter(ref dt, conn, AdapterType.SELECT))
+                    using (NpgsqlDataAdapter adapter = CreateAdapter(ref dt, conn, AdapterType.Select))
                         adapter.Fill(dt);
 
                     conn.Close();
                 }
 
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
 
         }
@@ -883,17 +882,17 @@ namespace SOLRIFEN.PgSQL
                 {
                     conn.Open();
 
-                    using (NpgsqlDataAdapter adapter = CreateAdapter(ref dt, conn, AdapterType.SELECT))
+                    using (NpgsqlDataAdapter adapter = CreateAdapter(ref dt, conn, AdapterType.Select))
                         adapter.Fill(ds, (pages * pagesize), pagesize, dt.TableName);
 
                     conn.Close();
                 }
 
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -911,15 +910,15 @@ namespace SOLRIFEN.PgSQL
                 // reader.
                 NpgsqlConnection connection = new NpgsqlConnection(_connection_string);
                 // An empty criteria collection produces no WHERE clause, so every row of the table
-                // is returned. The table name is lower-cased and quoted.
-                NpgsqlCommand cmd = BuildSearchCommand(tablename, connection, new Collection<SearchParameter>(), SearchUsing.And);
+                // is returned. The table name is quoted with its case kept.
+                NpgsqlCommand cmd = BuildSearchCommand(tablename, connection, new Collection<SearchParameter>(), SearchUsing.AND);
                 connection.Open();
                 reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
 
         }
@@ -935,17 +934,17 @@ namespace SOLRIFEN.PgSQL
             try
             {
                 NpgsqlConnection connection = new NpgsqlConnection(_connection_string);
-                // Criteria are joined with AND. Column and table names are lower-cased, and a
+                // Criteria are joined with AND. Column and table names keep their case, and a
                 // criteria collection that is null throws inside BuildSearchCommand and gives
                 // Failed.
-                NpgsqlCommand cmd = BuildSearchCommand(tablename, connection, criteria, SearchUsing.And);
+                NpgsqlCommand cmd = BuildSearchCommand(tablename, connection, criteria, SearchUsing.AND);
                 connection.Open();
                 reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
 
         }
@@ -967,11 +966,11 @@ namespace SOLRIFEN.PgSQL
                 NpgsqlCommand cmd = BuildSearchCommand(tablename, connection, criteria, searchusing);
                 connection.Open();
                 reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
 
         }
@@ -1005,11 +1004,11 @@ namespace SOLRIFEN.PgSQL
                     conn.Close();
                 }
 
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -1029,8 +1028,7 @@ namespace SOLRIFEN.PgSQL
                     using (NpgsqlDataAdapter adapter = new NpgsqlDataAdapter())
                     {
                         // The DataTable overload of BuildSearchCommand always joins terms with
-                        // AND. It quotes non-date column names with their case kept, and
-                        // lower-cases only the date columns.
+                        // AND. It quotes column names with their case kept.
                         adapter.SelectCommand = BuildSearchCommand(ref dt, conn, search);
                         adapter.Fill(dt);
                     }
@@ -1038,11 +1036,11 @@ namespace SOLRIFEN.PgSQL
                     conn.Close();
                 }
 
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -1069,11 +1067,11 @@ namespace SOLRIFEN.PgSQL
                     conn.Close();
                 }
 
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -1100,17 +1098,17 @@ namespace SOLRIFEN.PgSQL
                     using (NpgsqlDataAdapter adapter = new NpgsqlDataAdapter())
                     {
                         adapter.SelectCommand = BuildSearchCommand(ref dt, conn, search);
-                        adapter.Fill(dt);
+                        adapter.Fill(ds, pages * pagesize, pagesize, dt.TableName);
                     }
 
                     conn.Close();
                 }
 
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -1134,11 +1132,9 @@ namespace SOLRIFEN.PgSQL
                     {
                         command.ExecuteNonQuery();
                         // The same command, with its parameters still attached, is reused to read
-                        // the id back. currval returns the value nextval last produced for that
-                        // sequence in this session, so this must run on the same open connection.
-                        // For table Docs, the text is currval('"docs_id_seq"').
-                        command.CommandText = string.Format(CultureInfo.InvariantCulture, "SELECT id FROM {0} WHERE id = (SELECT currval('{1}'))",
-                            QuoteFoldedIdentifier(table.TableName), QuoteFoldedIdentifier(table.TableName + "_id_seq").Replace("'", "''"));
+                        // the id back. lastval returns the value nextval last produced in this
+                        // session, so this must run on the same open connection.
+                        command.CommandText = "SELECT lastval()";
                         // If the select finds no row, ExecuteScalar yields null and
                         // Convert.ToInt32 turns it into 0. An id above Int32.MaxValue throws and
                         // gives Failed, even though the row was already inserted.
@@ -1148,11 +1144,11 @@ namespace SOLRIFEN.PgSQL
                     connection.Close();
                 }
 
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
 
         }
@@ -1184,11 +1180,11 @@ namespace SOLRIFEN.PgSQL
                     connection.Close();
                 }
 
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -1213,11 +1209,11 @@ namespace SOLRIFEN.PgSQL
                     conn.Close();
                 }
 
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -1233,17 +1229,17 @@ namespace SOLRIFEN.PgSQL
                 using (NpgsqlConnection conn = new NpgsqlConnection(_connection_string))
                 {
                     conn.Open();
-                    using (NpgsqlCommand command = BuildDeleteCommand(tablename, conn, items, SearchUsing.And))
+                    using (NpgsqlCommand command = BuildDeleteCommand(tablename, conn, items, SearchUsing.AND))
                         command.ExecuteNonQuery();
 
                     conn.Close();
                 }
 
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -1265,11 +1261,11 @@ namespace SOLRIFEN.PgSQL
                     conn.Close();
                 }
 
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -1287,11 +1283,11 @@ namespace SOLRIFEN.PgSQL
                 NpgsqlCommand command = new NpgsqlCommand(statement, conn);
                 reader = command.ExecuteReader(CommandBehavior.CloseConnection);
 
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -1313,11 +1309,11 @@ namespace SOLRIFEN.PgSQL
                     conn.Close();
                 }
 
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -1341,11 +1337,11 @@ namespace SOLRIFEN.PgSQL
                 // The reader owns the connection from here on. Disposing the reader closes it,
                 // including a connection the caller supplied.
                 reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -1373,16 +1369,16 @@ namespace SOLRIFEN.PgSQL
                     conn.Close();
                 }
 
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
         /// <summary>
-        /// The command runs on the connection it already carries, not on the one opened here.
+        /// The command is rebound to the connection opened here.
         /// </summary>
         public ActionResult ExecuteCommand(IDbCommand command, ref object value)
         {
@@ -1394,16 +1390,19 @@ namespace SOLRIFEN.PgSQL
                     // The using disposes the caller's command once the scalar is read, so the
                     // command cannot be reused after this call.
                     using (NpgsqlCommand cmd = (NpgsqlCommand)command)
+                    {
+                        cmd.Connection = conn;
                         value = cmd.ExecuteScalar();
+                    }
 
                     conn.Close();
                 }
 
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -1427,11 +1426,11 @@ namespace SOLRIFEN.PgSQL
                 cmd.ExecuteNonQuery();
                 cmd.Connection.Close();
 
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch (Exception e)
             {
-                return new ActionResult(null, ResultType.Failed, e);
+                return new ActionResult(null, ResultType.Fail, e);
             }
         }
 
@@ -1444,7 +1443,7 @@ namespace SOLRIFEN.PgSQL
             NpgsqlConnection connection = new NpgsqlConnection(_connection_string);
             command = new NpgsqlCommand();
             command.Connection = connection;
-            return new ActionResult(ResultType.Ok);
+            return new ActionResult(ResultType.Success);
         }
 
         public PluginProperties PluginProperties
@@ -1465,7 +1464,7 @@ namespace SOLRIFEN.PgSQL
                     PassKey = SuperCryptor.Encrypt("PASSKEY_PLACEHOLDER", "SECRET_PLACEHOLDER"),
                     HasUI = false,
                     MenuText = "",
-                    Type = PluginType.Database,
+                    Type = PluginType.DataHost,
                     Image = Properties.Resources.PGSQL
                 };
             }
@@ -1538,7 +1537,7 @@ namespace SOLRIFEN.PgSQL
         /// </summary>
         public DataHostType DataHostType
         {
-            get { return DataHostType.Remote; }
+            get { return DataHostType.Server; }
         }
 
         /// <summary>
@@ -1597,8 +1596,7 @@ namespace SOLRIFEN.PgSQL
                 // table and creates the new one.
                 if (dropexisting) result = GetDropTableQuery(ref table);
 
-                // The table name is quoted with its case kept, so later folded references find the
-                // table only when its name is already lower-case.
+                // The table name is quoted with its case kept, as every later reference to it is.
                 result += string.Format(CultureInfo.InvariantCulture, "CREATE TABLE {0}\n(\n", QuoteIdentifier(table.TableName));
                 foreach (DataColumn column in table.Columns)
                 {
@@ -1617,7 +1615,7 @@ namespace SOLRIFEN.PgSQL
                     {
                         result += string.Format(CultureInfo.InvariantCulture, " {0} {1}",
                             table.PrimaryKey[0].Equals(column) ? "PRIMARY KEY" : "",
-                            column.AutoIncrement ? "AUTO_INCREMENT" : "");
+                            column.AutoIncrement ? "GENERATED BY DEFAULT AS IDENTITY" : "");
                     }
 
 
@@ -1626,7 +1624,7 @@ namespace SOLRIFEN.PgSQL
                     result += (table.Columns.IndexOf(column) < (table.Columns.Count - 1)) ? "," : "";
                 }
 
-                result += "\n)ENGINE =InnoDB;";
+                result += "\n);";
 
                 return result;
             }
@@ -1648,7 +1646,7 @@ namespace SOLRIFEN.PgSQL
             else if (value.Equals(typeof(DateTime))) return "DATE";
             else if (value.Equals(typeof(int)) || value.Equals(typeof(short)) || value.Equals(typeof(Int32))) return "INT";
             else if (value.Equals(typeof(Int64))) return "BIGINT";
-            else if (value.Equals(typeof(double))) return "DOUBLE";
+            else if (value.Equals(typeof(double))) return "DOUBLE PRECISION";
             else if (value.Equals(typeof(decimal))) return "NUMERIC(25,2)";
             else if (value.Equals(typeof(byte))) return "BYTEA";
             else return "TEXT";
@@ -1680,23 +1678,23 @@ namespace SOLRIFEN.PgSQL
             NpgsqlDataAdapter adapter = new NpgsqlDataAdapter();
             switch (adaptertype)
             {
-                case AdapterType.SELECT:
+                case AdapterType.Select:
                     adapter.SelectCommand = BuildSelectCommand(ref table, connection, null);
                     break;
-                case AdapterType.DELETE:
+                case AdapterType.Delete:
                     // Null items send BuildDeleteCommand to its adapter form. That form is keyed
                     // on the ID source column, so each deleted row supplies its own ID.
-                    adapter.DeleteCommand = BuildDeleteCommand(table.TableName, connection, null, SearchUsing.And);
+                    adapter.DeleteCommand = BuildDeleteCommand(table.TableName, connection, null, SearchUsing.AND);
                     break;
-                case AdapterType.INSERT:
+                case AdapterType.Insert:
                     adapter.InsertCommand = BuildInsertCommand(ref table, connection);
                     break;
-                case AdapterType.UPDATE:
+                case AdapterType.Update:
                     adapter.UpdateCommand = BuildUpdateCommand(ref table, connection, null);
                     break;
                 case AdapterType.ALL:
                     adapter.SelectCommand = BuildSelectCommand(ref table, connection, null);
-                    adapter.DeleteCommand = BuildDeleteCommand(table.TableName, connection, null, SearchUsing.And);
+                    adapter.DeleteCommand = BuildDeleteCommand(table.TableName, connection, null, SearchUsing.AND);
                     adapter.InsertCommand = BuildInsertCommand(ref table, connection);
                     adapter.UpdateCommand = BuildUpdateCommand(ref table, connection, null);
                     break;
@@ -1743,16 +1741,16 @@ namespace SOLRIFEN.PgSQL
                     if (param.ParseDate)
                     {
                         query += string.Format(CultureInfo.InvariantCulture, "Date({0}) {1} Date({2})",
-                            QuoteFoldedIdentifier(param.Column.ColumnName.Trim()), param.SearchType.GetSearchTypeEnumValue(), paramname);
-                        command.Parameters.Add(paramname, string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd}", DateTime.Parse(param.Value.ToString())));
+                            QuoteIdentifier(param.Column.ColumnName.Trim()), Search.GetSearchTypeEnumValue(param.SearchType), paramname);
+                        command.Parameters.AddWithValue(paramname, string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd}", DateTime.Parse(param.Value.ToString())));
                     }
                     else
                     {
                         query += string.Format(CultureInfo.InvariantCulture, "{0}{1} {2}",
-                            QuoteIdentifier(param.Column.ColumnName.Trim()), param.SearchType.GetSearchTypeEnumValue(), paramname);
+                            QuoteIdentifier(param.Column.ColumnName.Trim()), Search.GetSearchTypeEnumValue(param.SearchType), paramname);
                         // The value is bound as it is, and Npgsql infers its type. The operator
                         // text comes from GetSearchTypeEnumValue.
-                        command.Parameters.Add(paramname, param.Value);
+                        command.Parameters.AddWithValue(paramname, param.Value);
                     }
 
 
@@ -1765,16 +1763,15 @@ namespace SOLRIFEN.PgSQL
                 query = string.Format(CultureInfo.InvariantCulture, "WHERE {0}", query);
             }
 
-            // The table name is quoted with its case kept, unlike the string overload below, which
-            // lower-cases it.
+            // The table name is quoted with its case kept, as in the string overload below.
             command.CommandText = string.Format(CultureInfo.InvariantCulture, "SELECT * FROM {0} {1}", QuoteIdentifier(table.TableName), query);
             return command;
         }
 
         private NpgsqlCommand BuildSearchCommand(string tablename, NpgsqlConnection connection, Collection<SearchParameter> items, SearchUsing searchusing)
         {
-            // Same numbering scheme as the DataTable overload. Here, though, every column and the
-            // table name are lower-cased, and searchusing picks AND or OR between terms.
+            // Same numbering scheme as the DataTable overload. Here, though, searchusing picks AND
+            // or OR between terms.
             Hashtable paramlookup = new Hashtable();
             NpgsqlCommand command = new NpgsqlCommand("", connection);
             string query = "";
@@ -1801,26 +1798,26 @@ namespace SOLRIFEN.PgSQL
                     if (param.ParseDate)
                     {
                         query += string.Format(CultureInfo.InvariantCulture, "Date({0}) {1} Date({2})",
-                            QuoteFoldedIdentifier(param.Column.ColumnName.Trim()), param.SearchType.GetSearchTypeEnumValue(), paramname);
+                            QuoteIdentifier(param.Column.ColumnName.Trim()), Search.GetSearchTypeEnumValue(param.SearchType), paramname);
                         // As in the other overload, the value is parsed under the current culture
                         // and bound as yyyy-MM-dd text.
-                        command.Parameters.Add(paramname, string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd}", DateTime.Parse(param.Value.ToString())));
+                        command.Parameters.AddWithValue(paramname, string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd}", DateTime.Parse(param.Value.ToString())));
                     }
                     else
                     {
                         query += string.Format(CultureInfo.InvariantCulture, "{0} {1} {2}",
-                            QuoteFoldedIdentifier(param.Column.ColumnName.Trim()),
-                            param.SearchType.GetSearchTypeEnumValue(),
-                            param.SearchType.GetSearchTypeEnumValue().ToLowerInvariant() == "like" ? "'*' & [" + paramname + "] & '*'" : paramname);
+                            QuoteIdentifier(param.Column.ColumnName.Trim()),
+                            Search.GetSearchTypeEnumValue(param.SearchType),
+                            Search.GetSearchTypeEnumValue(param.SearchType).ToLowerInvariant() == "like" ? GetLikeString(param.SearchType, paramname) : paramname);
                         // The parameter is added under the same name that appears in the text,
                         // whichever form the term took.
-                        command.Parameters.Add(paramname, param.Value);
+                        command.Parameters.AddWithValue(paramname, param.Value);
                     }
 
 
                     // searchusing applies to every join in the list, so AND and OR cannot be mixed
                     // within one search.
-                    if (items.IndexOf(param) != (items.Count - 1)) query += searchusing == SearchUsing.And ? ") AND (" : ") OR (";
+                    if (items.IndexOf(param) != (items.Count - 1)) query += searchusing == SearchUsing.AND ? ") AND (" : ") OR (";
                     else query += ")";
                 }
 
@@ -1828,9 +1825,8 @@ namespace SOLRIFEN.PgSQL
 
             }
 
-            // The table name is lower-cased and quoted, so it matches tables the server stored in
-            // lower case.
-            command.CommandText = string.Format(CultureInfo.InvariantCulture, "SELECT * FROM {0} {1} ", QuoteFoldedIdentifier(tablename), query);
+            // The table name is quoted with its case kept, as CREATE TABLE stored it.
+            command.CommandText = string.Format(CultureInfo.InvariantCulture, "SELECT * FROM {0} {1} ", QuoteIdentifier(tablename), query);
             return command;
         }
 
@@ -1853,9 +1849,9 @@ namespace SOLRIFEN.PgSQL
                         continue;
                     }
 
-                    // The column is lower-cased and quoted, and the parameter name comes from
+                    // The column is quoted with its case kept, and the parameter name comes from
                     // General.GetValidName.
-                    query += string.Format(CultureInfo.InvariantCulture, "{0}= :{1}", QuoteFoldedIdentifier(column.ColumnName), General.GetValidName(column.ColumnName));
+                    query += string.Format(CultureInfo.InvariantCulture, "{0}= :{1}", QuoteIdentifier(column.ColumnName), General.GetValidName(column.ColumnName));
                     count += 1;
                     // count never exceeds the column count, so a comma follows every term and the
                     // TrimEnd below removes the last one. Columns id, name and note give "name"=
@@ -1874,17 +1870,23 @@ namespace SOLRIFEN.PgSQL
             query = query.TrimEnd(new char[] { ',', ' ' });
             foreach (int index in TableIndexLookup)
             {
-                // Rows[Rows.Count - 1] is the newest row. An empty table makes this index -1 and
-                // throws outside the per-column try, so the calling method returns Failed.
-                command.Parameters.Add(":" + General.GetValidName(table.Columns[index].ColumnName), table.Rows[table.Rows.Count - 1][index]);
+                // Rows[Rows.Count - 1] is the newest row; a DataAdapter takes each row's own value
+                // by SourceColumn. An empty table makes this index -1 and throws outside the
+                // per-column try, so the calling method returns Failed.
+                command.Parameters.AddWithValue(":" + General.GetValidName(table.Columns[index].ColumnName), table.Rows[table.Rows.Count - 1][index]).SourceColumn = table.Columns[index].ColumnName;
             }
 
             string where = "";
             try
             {
-                // Null items throw here. The exception is logged and CommandText stays empty.
+                // Null items (the DataAdapter's form) key the row on its ID, as the delete does.
                 // Empty items leave where blank, giving WHERE ().
-                if (items.Count > 0)
+                if (items == null)
+                {
+                    where = "\"ID\" = :ID";
+                    command.Parameters.Add(":ID", NpgsqlDbType.Bigint, 11, "ID");
+                }
+                else if (items.Count > 0)
                 {
                     foreach (SearchParameter item in items)
                     {
@@ -1899,14 +1901,14 @@ namespace SOLRIFEN.PgSQL
                             i++;
                         }
 
-                        where = where + string.Format(CultureInfo.InvariantCulture, "{0} = {1}", QuoteFoldedIdentifier(item.Column.ColumnName), parametername);
-                        command.Parameters.Add(parametername, item.Value);
+                        where = where + string.Format(CultureInfo.InvariantCulture, "{0} = {1}", QuoteIdentifier(item.Column.ColumnName), parametername);
+                        command.Parameters.AddWithValue(parametername, item.Value);
                         // WHERE terms are always joined with AND. A searchusing choice does not
                         // apply to updates.
                         if (items.IndexOf(item) < (items.Count - 1)) where = where + " AND ";
                     }
                 }
-                command.CommandText = string.Format(CultureInfo.InvariantCulture, "UPDATE {0} SET {1} WHERE ({2});", QuoteFoldedIdentifier(table.TableName), query, where);
+                command.CommandText = string.Format(CultureInfo.InvariantCulture, "UPDATE {0} SET {1} WHERE ({2});", QuoteIdentifier(table.TableName), query, where);
             }
             catch (Exception e)
             { SOLRIFEN.Shared.FileSystemLogger.WriteLog(MethodBase.GetCurrentMethod(), e, DateTime.Now); }
@@ -1937,8 +1939,7 @@ namespace SOLRIFEN.PgSQL
                         continue;
                     }
 
-                    // Insert column names are quoted with their case kept, while the table name
-                    // below is lower-cased.
+                    // Insert column and table names are quoted with their case kept.
                     cols += QuoteIdentifier(column.ColumnName);
                     vals += string.Format(CultureInfo.InvariantCulture, ":{0}", General.GetValidName(column.ColumnName));
                     count += 1;
@@ -1959,13 +1960,14 @@ namespace SOLRIFEN.PgSQL
 
             cols = cols.TrimEnd(new char[] { ',', ' ' });
             vals = vals.TrimEnd(new char[] { ',', ' ' });
-            command = new NpgsqlCommand(string.Format(CultureInfo.InvariantCulture, "INSERT INTO {0} ({1}) VALUES({2});", QuoteFoldedIdentifier(table.TableName), cols, vals), connection);
+            command = new NpgsqlCommand(string.Format(CultureInfo.InvariantCulture, "INSERT INTO {0} ({1}) VALUES({2});", QuoteIdentifier(table.TableName), cols, vals), connection);
 
             foreach (int index in TableIndexLookup)
             {
-                // Values come from the table's last row only. A table with no rows makes the index
-                // -1, throws, and fails the calling method.
-                command.Parameters.Add(":" + General.GetValidName(table.Columns[index].ColumnName), table.Rows[table.Rows.Count - 1][index]);
+                // Values come from the table's last row; a DataAdapter takes each row's own value by
+                // SourceColumn. A table with no rows makes the index -1, throws, and fails the
+                // calling method.
+                command.Parameters.AddWithValue(":" + General.GetValidName(table.Columns[index].ColumnName), table.Rows[table.Rows.Count - 1][index]).SourceColumn = table.Columns[index].ColumnName;
             }
 
             return command;
@@ -2014,13 +2016,13 @@ namespace SOLRIFEN.PgSQL
                 cols = cols.TrimEnd(new char[] { ',', ' ' });
                 vals = vals.TrimEnd(new char[] { ',', ' ' });
                 var comm = new NpgsqlCommand(string.Format(CultureInfo.InvariantCulture, "INSERT INTO {0}({1}) VALUES({2});",
-                    QuoteFoldedIdentifier(table.TableName), cols, vals), connection);
+                    QuoteIdentifier(table.TableName), cols, vals), connection);
 
                 foreach (int index in TableIndexLookup)
                 {
                     // row[index] reads the current row's value, so each command carries its own
                     // data rather than the last row's.
-                    comm.Parameters.Add(":" + General.GetValidName(table.Columns[index].ColumnName), row[index]);
+                    comm.Parameters.AddWithValue(":" + General.GetValidName(table.Columns[index].ColumnName), row[index]);
                 }
 
                 commands.Add(comm);
@@ -2042,13 +2044,12 @@ namespace SOLRIFEN.PgSQL
                     search += "(";
                     foreach (SearchParameter item in items)
                     {
-                        if (item.SearchType == ComparismType.EqualTo)
-                            search += string.Format(CultureInfo.InvariantCulture, "{0} {1} :{2} ",
-                                QuoteIdentifier(item.Column.ColumnName.Trim()), item.SearchType.GetSearchTypeEnumValue(), item.Column.ColumnName.GetValidName());
+                        search += string.Format(CultureInfo.InvariantCulture, "{0} {1} :{2} ",
+                                QuoteIdentifier(item.Column.ColumnName.Trim()), Search.GetSearchTypeEnumValue(item.SearchType), item.Column.ColumnName.GetValidName());
 
-                        command.Parameters.Add(string.Format(CultureInfo.InvariantCulture, ":{0}", item.Column.ColumnName.GetValidName()), item.Value);
+                        command.Parameters.AddWithValue(string.Format(CultureInfo.InvariantCulture, ":{0}", item.Column.ColumnName.GetValidName()), item.Value);
                         if (items.IndexOf(item) == (items.Count - 1)) search += ")";
-                        else search += searchusing == SearchUsing.And ? ") AND (" : ") OR (";
+                        else search += searchusing == SearchUsing.AND ? ") AND (" : ") OR (";
                         // CommandText is rewritten on every pass. Only the last write matters, and
                         // by then search holds every term and its closing parenthesis.
                         command.CommandText = string.Format(CultureInfo.InvariantCulture, "DELETE FROM {0} WHERE ({1});", QuoteIdentifier(tablename), search);
@@ -2058,9 +2059,9 @@ namespace SOLRIFEN.PgSQL
                 }
             }
 
-            // The unquoted ID is folded by the server to id. The parameter is bound to source
+            // The ID column is quoted with its case kept. The parameter is bound to source
             // column ID with size 11, so a DataAdapter fills it from each deleted row's ID value.
-            command.CommandText = string.Format(CultureInfo.InvariantCulture, "DELETE FROM {0} WHERE ID = :ID;", QuoteIdentifier(tablename));
+            command.CommandText = string.Format(CultureInfo.InvariantCulture, "DELETE FROM {0} WHERE \"ID\" = :ID;", QuoteIdentifier(tablename));
             command.Parameters.Add(":ID", NpgsqlDbType.Bigint, 11, "ID");
             return command;
         }
@@ -2076,7 +2077,7 @@ namespace SOLRIFEN.PgSQL
         public IDbCommand BuildSearchCommand(string cabinetname, Collection<SearchParameter> items)
         {
             // Uses AND to join terms.
-            return BuildSearchCommand(cabinetname, items, SearchUsing.And);
+            return BuildSearchCommand(cabinetname, items, SearchUsing.AND);
         }
 
         public IDbCommand BuildSearchCommand(string cabinetname, Collection<SearchParameter> items, SearchUsing searchusing)
@@ -2101,11 +2102,11 @@ namespace SOLRIFEN.PgSQL
                     if (!paramlookup.Contains(param.Column.ColumnName))
                     {
                         paramlookup.Add(param.Column.ColumnName, 0);
-                        paramname = "?" + General.GetValidName(param.Column.ColumnName);
+                        paramname = ":" + General.GetValidName(param.Column.ColumnName);
                     }
                     else
                     {
-                        paramname = "?" + General.GetValidName(param.Column.ColumnName) + Convert.ToString(Convert.ToInt32(paramlookup[param.Column.ColumnName], CultureInfo.InvariantCulture) + 1);
+                        paramname = ":" + General.GetValidName(param.Column.ColumnName) + Convert.ToString(Convert.ToInt32(paramlookup[param.Column.ColumnName], CultureInfo.InvariantCulture) + 1);
                         paramlookup[param.Column.ColumnName] = Convert.ToInt32(paramlookup[param.Column.ColumnName], CultureInfo.InvariantCulture) + 1;
                     }
 
@@ -2116,7 +2117,7 @@ namespace SOLRIFEN.PgSQL
                     if (param.ParseDate)
                     {
                         query += string.Format(CultureInfo.InvariantCulture, "Date({0}) {1} Date({2}) ",
-                          QuoteFoldedIdentifier(param.Column.ColumnName.Trim()), param.SearchType.GetSearchTypeEnumValue(), paramname);
+                          QuoteIdentifier(param.Column.ColumnName.Trim()), Search.GetSearchTypeEnumValue(param.SearchType), paramname);
                         var par = command.CreateParameter();
                         par.ParameterName = paramname;
                         par.Value = string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd}", DateTime.Parse(param.Value.ToString()));
@@ -2126,8 +2127,8 @@ namespace SOLRIFEN.PgSQL
                     {
                         query += string.Format(CultureInfo.InvariantCulture, "{0} {1} {2}",
                             QuoteIdentifier(param.Column.ColumnName.Trim()),
-                            param.SearchType.GetSearchTypeEnumValue(),
-                            param.SearchType.GetSearchTypeEnumValue().ToLowerInvariant() == "like" ? GetLikeString(param.SearchType, paramname) : paramname);
+                            Search.GetSearchTypeEnumValue(param.SearchType),
+                            Search.GetSearchTypeEnumValue(param.SearchType).ToLowerInvariant() == "like" ? GetLikeString(param.SearchType, paramname) : paramname);
                         var par = command.CreateParameter();
                         par.ParameterName = paramname;
                         par.Value = param.Value;
@@ -2161,9 +2162,9 @@ namespace SOLRIFEN.PgSQL
             // Each result is a Concat expression with spaces around it, so it can be placed
             // straight after the LIKE operator. Types other than the three listed get % on both
             // sides.
-            if (searctype == ComparismType.IsLike) return " Concat('%'," + parametername + ",'%') ";
-            if (searctype == ComparismType.StartsWith) return " Concat('%'," + parametername + ",'') ";
-            if (searctype == ComparismType.EndsWith) return " Concat(''," + parametername + ",'%') ";
+            if (searctype == ComparismType.Like) return " Concat('%'," + parametername + ",'%') ";
+            if (searctype == ComparismType.LikePost) return " Concat(''," + parametername + ",'%') ";
+            if (searctype == ComparismType.LikePre) return " Concat('%'," + parametername + ",'') ";
             return " Concat('%'," + parametername + ",'%') ";
         }
 
@@ -2174,11 +2175,11 @@ namespace SOLRIFEN.PgSQL
                 // Attached for the length of one DataAdapter.Update call. UpdateTable ignores the
                 // result returned here.
                 adapter.RowUpdated += new NpgsqlRowUpdatedEventHandler(Adapter_RowUpdated);
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch
             {
-                return new ActionResult(ResultType.Invalid);
+                return new ActionResult(ResultType.Fail);
             }
         }
 
@@ -2189,11 +2190,11 @@ namespace SOLRIFEN.PgSQL
                 // A new delegate instance can remove the earlier one because delegate equality
                 // compares target and method.
                 adapter.RowUpdated -= new NpgsqlRowUpdatedEventHandler(Adapter_RowUpdated);
-                return new ActionResult(ResultType.Ok);
+                return new ActionResult(ResultType.Success);
             }
             catch
             {
-                return new ActionResult(ResultType.Invalid);
+                return new ActionResult(ResultType.Fail);
             }
         }
 
@@ -2201,10 +2202,10 @@ namespace SOLRIFEN.PgSQL
         {
             // Only insert statements read an id. The lookup runs on the adapter's own connection,
             // which stays open during Update, so no extra connection is made per row.
-            if (e.StatementType == StatementType.Insert)
+            if (e.StatementType == System.Data.StatementType.Insert)
             {
-                using (NpgsqlCommand command = new NpgsqlCommand("SELECT LAST_INSERT_ID();", (NpgsqlConnection)e.Command.Connection))
-                    LastInsertID = (int)command.ExecuteScalar();
+                using (NpgsqlCommand command = new NpgsqlCommand("SELECT lastval();", (NpgsqlConnection)e.Command.Connection))
+                    LastInsertID = Convert.ToInt32(command.ExecuteScalar());
             }
         }
 
@@ -2219,8 +2220,8 @@ namespace SOLRIFEN.PgSQL
                 string resource = resources[i];
                 string extension = Path.GetExtension(resource).ToLower(CultureInfo.InvariantCulture);
                 string[] name = resource.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
-                // A resource named X.Scripts.table.sql matches SQLAction.TABLE because table
-                // equals TABLE when case is ignored. The first match wins.
+                // A resource named X.Scripts.create.sql matches SQLAction.Create because create
+                // equals Create when case is ignored. The first match wins.
                 if (extension == ".sql" && name[name.Length - 2].ToLowerInvariant() == action.ToString().ToLowerInvariant())
                     return asb.GetManifestResourceStream(resource);
             }

@@ -365,7 +365,7 @@ namespace SOLRIFEN.Workflow.Forms
                 {
                     foreach (ICabinet cab in cabinets)
                     {
-                        if (!CoreSingletonManager.CoreSecurity.IsAuthorized(SecurityActions.ViewCabinet, cab.ID))
+                        if (!CoreSingletonManager.CoreSecurity.HasPermission(CoreSingletonManager.CoreSecurity.ViewCabinet, cab.ID))
                             continue;
 
                         this._cmb_cabinet.Items.Add(cab);

@@ -22,6 +22,7 @@ namespace SOLRIFEN.Components.Toolkit
         private Image _image;
         private PaletteButtonSpecStyle _type;
         private bool _visible = true;
+        private PaletteRelativeEdgeAlign _edge;
         private Button _view;
 
         public event EventHandler Click;
@@ -37,7 +38,12 @@ namespace SOLRIFEN.Components.Toolkit
         public LabelStyle ToolTipStyle { get; set; }
         public PaletteButtonStyle Style { get; set; }
         public PaletteButtonOrientation Orientation { get; set; }
-        public PaletteRelativeEdgeAlign Edge { get; set; }
+
+        public PaletteRelativeEdgeAlign Edge
+        {
+            get { return _edge; }
+            set { _edge = value; UpdateView(); }
+        }
 
         public string Text
         {
@@ -82,6 +88,9 @@ namespace SOLRIFEN.Components.Toolkit
             _view.FlatAppearance.BorderSize = 0;
             _view.Click += (s, e) => OnClick(EventArgs.Empty);
             UpdateView();
+            // Keep a combo box's own drop-down arrow uncovered.
+            if (owner is ComboBox && owner.Padding.Right == 0)
+                owner.Padding = new Padding(0, 0, SystemInformation.VerticalScrollBarWidth, 0);
             owner.Controls.Add(_view);
         }
 
@@ -96,10 +105,10 @@ namespace SOLRIFEN.Components.Toolkit
             Owner = null;
         }
 
-        private void UpdateView()
+        internal void UpdateView()
         {
             if (_view == null) return;
-            bool near = Edge == PaletteRelativeEdgeAlign.Near;
+            bool near = _edge == PaletteRelativeEdgeAlign.Near;
             KryptonHeader header = Owner as KryptonHeader;
             bool vertical = header != null
                 && (header.Orientation == VisualOrientation.Left || header.Orientation == VisualOrientation.Right);

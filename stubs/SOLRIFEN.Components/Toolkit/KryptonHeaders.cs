@@ -21,7 +21,19 @@ namespace SOLRIFEN.Components.Toolkit
         public HeaderValues Values { get; }
         public ButtonSpecCollection<ButtonSpecAny> ButtonSpecs { get; }
         public HeaderStyle HeaderStyle { get; set; }
-        public VisualOrientation Orientation { get; set; }
+        private VisualOrientation _orientation;
+
+        /// <summary>Orientation of the header; decides on which edges its button specs sit.</summary>
+        public VisualOrientation Orientation
+        {
+            get { return _orientation; }
+            set
+            {
+                _orientation = value;
+                foreach (ButtonSpecAny spec in ButtonSpecs) spec.UpdateView();
+            }
+        }
+
         public PaletteBorderState StateCommon { get; } = new PaletteBorderState();
     }
 

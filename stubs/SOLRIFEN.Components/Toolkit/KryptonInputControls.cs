@@ -79,8 +79,24 @@ namespace SOLRIFEN.Components.Toolkit
     {
     }
 
+    /// <summary>Split container whose Panel1/Panel2 are KryptonSplitterPanels, each filling the
+    /// matching standard splitter panel.</summary>
     public class KryptonSplitContainer : SplitContainer
     {
+        public KryptonSplitContainer()
+        {
+            Panel1 = new KryptonSplitterPanel { Dock = DockStyle.Fill };
+            Panel2 = new KryptonSplitterPanel { Dock = DockStyle.Fill };
+            base.Panel1.Controls.Add(Panel1);
+            base.Panel2.Controls.Add(Panel2);
+        }
+
+        public new KryptonSplitterPanel Panel1 { get; }
+        public new KryptonSplitterPanel Panel2 { get; }
         public SeparatorStyle SeparatorStyle { get; set; }
+    }
+
+    public class KryptonSplitterPanel : KryptonPanel
+    {
     }
 }

@@ -70,7 +70,7 @@ namespace SOLRIFEN.Components.Toolkit
 
         public string Heading
         {
-            get { return _heading; }
+            get { return _target != null ? _target.Text : _heading; }
             set
             {
                 _heading = value;

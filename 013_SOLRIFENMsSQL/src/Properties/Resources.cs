@@ -1,0 +1,8 @@
+// Stands in for the part's Properties.Resources, which is not in the tree: its art is a placeholder icon.
+namespace SOLRIFEN.MsSQL.Properties
+{
+    internal static class Resources
+    {
+        internal static System.Drawing.Icon SQL { get { return System.Drawing.SystemIcons.Application; } }
+    }
+}

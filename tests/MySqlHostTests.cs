@@ -1,0 +1,11 @@
+using SOLRIFEN.Shared;
+
+namespace SOLRIFEN.Tests
+{
+    /// <summary>The data host jobs against the local MariaDB.</summary>
+    public class MySqlHostTests : DataHostTests
+    {
+        protected override IDataHost NewHost() { return new SOLRIFEN.MySQL.HostManager(); }
+        protected override string Port { get { return "3306"; } }
+    }
+}
