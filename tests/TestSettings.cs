@@ -1,5 +1,8 @@
 using System;
 
+// The program keeps its host, user and paths in statics (CoreGlobals), so tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace SOLRIFEN.Tests
 {
     /// <summary>Where the local database servers are: set by .ci/run, defaults for this machine.</summary>

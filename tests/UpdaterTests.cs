@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.CodeDom.Compiler;
 using System.Diagnostics;
 using System.IO;
@@ -13,9 +14,15 @@ namespace SOLRIFEN.Tests
     /// Runs `mono SOLRIFEN.Updater.exe [mode]` in a program folder of its own (the updater keeps its
     /// downloads beside itself), with ProductUpdateURL pointing at a source folder.
     /// </summary>
-    public class UpdaterTests
+    public class UpdaterTests : IDisposable
     {
         private static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
+        private readonly List<string> _folders = new List<string>();
+
+        public void Dispose()
+        {
+            _folders.ForEach(folder => Directory.Delete(folder, true));
+        }
 
         /// <summary>A small program that notes its arguments in &lt;its name&gt;.ran beside itself.</summary>
         private const string Noter = "class P { static void Main(string[] a) { string me = System.Reflection.Assembly.GetEntryAssembly().Location; System.IO.File.WriteAllText(me + \".ran\", string.Join(\" \", a)); } }";
@@ -31,10 +38,11 @@ namespace SOLRIFEN.Tests
         /// its source holds info.mgu (version, a patch, readme.txt) and the files; checkedBefore
         /// leaves info.mgu in the program's Update folder as an earlier check does.
         /// </summary>
-        private static string NewProgram(string version, bool badChecksum = false, bool checkedBefore = false)
+        private string NewProgram(string version, bool badChecksum = false, bool checkedBefore = false)
         {
             string program = Directory.CreateDirectory(FileSystem.GetTempFilename()).FullName;
             string source = Directory.CreateDirectory(FileSystem.GetTempFilename()).FullName;
+            _folders.AddRange(new[] { program, source });
             foreach (string pattern in new[] { "SOLRIFEN.Updater.exe", "SOLRIFEN.*.dll", "System.*.dll" })
                 foreach (string file in Directory.GetFiles(Bin, pattern))
                     File.Copy(file, Path.Combine(program, Path.GetFileName(file)));

@@ -12,15 +12,12 @@
 
 #region SOLRIFEN
 using SOLRIFEN.Shared;
-using SOLRIFEN.Shared.DataSource;
 using SOLRIFEN.Shared.Security;
-using SOLRIFEN.Shared.UI.Infragistics;
 using SOLRIFEN.Core;
 using SOLRIFEN.Components;
 using SOLRIFEN.Components.Toolkit;
 using SOLRIFEN.Imaging;
 using SOLRIFEN.Barcode.Properties;
-using SOLRIFEN.Shared.Extensions;
 #endregion
 
 #region Native

@@ -164,6 +164,7 @@ namespace SOLRIFEN.ScanSnap
             this._lst_users.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
                         | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
+            this._lst_users.ContextMenuStrip = this.contextMenuStrip1;
             this._lst_users.Location = new System.Drawing.Point(4, 30);
             this._lst_users.Name = "_lst_users";
             this._lst_users.Size = new System.Drawing.Size(341, 0);
@@ -392,15 +393,15 @@ namespace SOLRIFEN.ScanSnap
         }
 
         /// <summary>
-        /// Removes, for every listed user, the in-tray entry that points at the current user's
-        /// shared folder. Neither the folder on disk nor the stored setting is touched.
+        /// Removes, for the users selected in the list, the in-tray entry that points at the current
+        /// user's shared folder. Neither the folder on disk nor the stored setting is touched.
         /// </summary>
         private void _mnu_remove_Click(object sender, EventArgs e)
         {
             string _folder_name = GetSharedScanSnapFolder();
             UserIntrayPathManager _mgr = new UserIntrayPathManager();
 
-            foreach (IUser _user in this._lst_users.Items)
+            foreach (IUser _user in this._lst_users.SelectedItems)
             {
                 IUserIntrayPath _path = new UserIntrayPath(_user.ID, _folder_name, string.Empty);
                 _mgr.Delete(_path); 
@@ -487,7 +488,7 @@ namespace SOLRIFEN.ScanSnap
             {
                 //dont display inbuilt user or current user
                 if (ProductSettings.HideInbuiltUser && _user.Username.ToLowerInvariant() ==
-                    InbuiltAccess.Administrator.ToString()
+                    InbuiltAccess.Admin.ToString()
                         .ToLowerInvariant()) continue;
 
                 // This match is exact and case-sensitive on the username.
@@ -600,9 +601,9 @@ namespace SOLRIFEN.ScanSnap
             {
                 return new HashSet<ProductType>()
                        {
-                           ProductType.WORKGROUP,
-                           ProductType.SMALLBUSINESS,
-                           ProductType.ENTERPRISE,
+                           ProductType.Workgroup,
+                           ProductType.Small_Business,
+                           ProductType.Enterprise,
                            ProductType.MULTIUSER,
                            ProductType.ULTIMATE,
                            ProductType.SINGLEUSER_CAPTURE,

@@ -181,6 +181,10 @@ namespace SOLRIFEN.Shared
 		Advanced_Query,
 		Simple_Query,
 		Other,
-		Other_List
+		Other_List,
+		/// <summary>Filled from another data source through its trigger field (iBridge).</summary>
+		AutoBridged,
+		/// <summary>A bridged selection whose choice fills its dependent selection (iBridge cascade).</summary>
+		CascadeBridged
 	}
 }

@@ -10,6 +10,11 @@ namespace SOLRIFEN.Shared
 {
     public static class General
     {
+        /// <summary>The size of the small images on tool strips and in trees.</summary>
+        public static readonly System.Drawing.Size __16x16 = new System.Drawing.Size(16, 16);
+        /// <summary>The back colour of the panels the plug-ins add to the host's forms.</summary>
+        public static readonly System.Drawing.Color DefaultColor = System.Drawing.SystemColors.Control;
+
         /// <summary>The name with every character that is not a letter, digit or underscore dropped.</summary>
         public static string GetValidName(this string name)
         {

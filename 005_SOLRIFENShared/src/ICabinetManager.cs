@@ -15,6 +15,7 @@ namespace SOLRIFEN.Shared
         ICabinet Get(int id, bool loadfields);
         Collection<ICabinet> Get(Collection<SearchParameter> criteria, bool loadfields);
         Collection<ICabinet> GetAll(bool loadfields);
+        ICabinet CreateCabinet();
         ICabinet CreateCabinet(int id, string name, string displayname, string description, CabinetState state, bool isused, DateTime stamp, int userid, Collection<IField> fields);
     }
 }

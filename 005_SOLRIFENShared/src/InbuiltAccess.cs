@@ -1,5 +1,5 @@
 /*
- * Built-in access levels; SysAdmin is the only member.
+ * Built-in access levels and the administrator made with the system tables.
  */
 using System.Runtime.InteropServices;
 
@@ -8,6 +8,8 @@ namespace SOLRIFEN.Shared
     [ComVisible(false)]
     public enum InbuiltAccess
     {
-        SysAdmin
+        SysAdmin,
+        /// <summary>The administrator made with the system tables (username admin).</summary>
+        Admin
     }
 }

@@ -142,6 +142,8 @@ namespace SOLRIFEN.Core
         public Collection<ICabinet> GetAll(bool loadfields) { return Get(new Collection<SearchParameter>(), loadfields); }
         public Collection<ICabinet> GetAll(bool loadfields, bool loadpicklists) { return GetAll(loadfields); }
 
+        public ICabinet CreateCabinet() { return new Cabinet(); }
+
         public ICabinet CreateCabinet(int id, string name, string displayname, string description, CabinetState state, bool isused, DateTime stamp, int userid, Collection<IField> fields)
         {
             return new Cabinet(id, name, displayname, description, state, isused, stamp, userid) { Fields = fields };

@@ -5,11 +5,13 @@
  *   stops at the first barcode; ShowCheckDigit = 0 drops the check digit of EAN and UPC codes.
  *   LineJump is kept but unused: ZXing chooses its own scan lines.
  * - ScanBarCode(file) reads every page (each frame of a multi-page TIFF), keeps the finds in page
- *   order and returns their count, or -1 when the file cannot be opened as an image.
- * - The Get* members answer for a 1-based index. The rectangle is the box of the bars in page pixels
- *   (ZXing's result points, stretched across the bars' height). The direction is the way the code
- *   reads: 1 left to right, 2 top to bottom, 4 right to left, 8 bottom to top. The type is the
- *   setting's name: CODE128, CODE39, CODE25, EAN13, EAN8, UPCA or UPCE.
+ *   order and returns their count, or -1 when the file cannot be opened as an image. ZXing's
+ *   multiple read keeps one find per text on a page.
+ * - The Get* members answer for a 1-based index. The rectangle is the box of the bars in page
+ *   pixels: ZXing's result points, widened along their scan line to the outer bars and stretched
+ *   across the bars' height. The direction is the way the code reads: 1 left to right, 2 top to
+ *   bottom, 4 right to left, 8 bottom to top. The type is the setting's name: CODE128, CODE39,
+ *   CODE25, EAN13, EAN8, UPCA or UPCE.
  */
 using System;
 using System.Collections.Generic;
@@ -115,14 +117,18 @@ namespace SoftekBarcodeLib2
             if (across)
             {
                 find.Direction = last.X >= first.X ? 1 : 4;
-                int row = (y1 + y2) / 2;
+                int row = (y1 + y2) / 2, module = Module(black, row, x1, x2, false);
+                x1 = Edge(black, row, x1, -1, module, false);
+                x2 = Edge(black, row, x2, 1, module, false);
                 y1 = Stretch(black, row, x1, x2, -1, false);
                 y2 = Stretch(black, row, x1, x2, 1, false);
             }
             else
             {
                 find.Direction = last.Y >= first.Y ? 2 : 8;
-                int column = (x1 + x2) / 2;
+                int column = (x1 + x2) / 2, module = Module(black, column, y1, y2, true);
+                y1 = Edge(black, column, y1, -1, module, true);
+                y2 = Edge(black, column, y2, 1, module, true);
                 x1 = Stretch(black, column, y1, y2, -1, true);
                 x2 = Stretch(black, column, y1, y2, 1, true);
             }
@@ -131,9 +137,46 @@ namespace SoftekBarcodeLib2
         }
 
         /// <summary>
-        /// Walks from the scan line (a row, or a column when the code stands upright) one line at a
-        /// time in step's direction while the next line repeats the bars of the one before it, and
-        /// returns the last line that still belongs to the barcode.
+        /// Pixel i of a scan line: a row, or a column when the code stands upright.
+        /// </summary>
+        private static bool Dark(BitMatrix black, int line, int i, bool upright)
+        {
+            return upright ? black[line, i] : black[i, line];
+        }
+
+        /// <summary>
+        /// The narrowest bar or space between the result points, as the code's module width.
+        /// </summary>
+        private static int Module(BitMatrix black, int line, int from, int to, bool upright)
+        {
+            int min = int.MaxValue, run = 0;
+            for (int i = from + 1; i <= to; i++)
+            {
+                run++;
+                if (Dark(black, line, i, upright) == Dark(black, line, i - 1, upright)) continue;
+                if (run < i - from) min = Math.Min(min, run);
+                run = 0;
+            }
+            return min == int.MaxValue ? 1 : min;
+        }
+
+        /// <summary>
+        /// The result points sit inside the start and stop patterns: steps outward from end along
+        /// the scan line while the white run stays shorter than a quiet zone (5 modules), and
+        /// returns the outermost dark pixel.
+        /// </summary>
+        private static int Edge(BitMatrix black, int line, int end, int step, int module, bool upright)
+        {
+            int last = end, limit = upright ? black.Height : black.Width;
+            for (int i = end + step; i >= 0 && i < limit && Math.Abs(i - last) < 5 * module; i += step)
+                if (Dark(black, line, i, upright)) last = i;
+            return last;
+        }
+
+        /// <summary>
+        /// Walks from the scan line one line at a time in step's direction while the next line
+        /// repeats the bars of the one before it, and returns the last line that still belongs to
+        /// the barcode.
         /// </summary>
         private static int Stretch(BitMatrix black, int line, int from, int to, int step, bool upright)
         {
@@ -142,11 +185,7 @@ namespace SoftekBarcodeLib2
             {
                 int same = 0;
                 for (int i = from; i <= to; i++)
-                {
-                    bool a = upright ? black[line, i] : black[i, line];
-                    bool b = upright ? black[line + step, i] : black[i, line + step];
-                    if (a == b) same++;
-                }
+                    if (Dark(black, line, i, upright) == Dark(black, line + step, i, upright)) same++;
                 if (same * 10 < (to - from + 1) * 8) break;
                 line += step;
             }

@@ -174,7 +174,7 @@ namespace SOLRIFEN.Bridge.Forms
 
             if (_cmb_host.Items.Count > 1)
                 _cmb_host.Items.Insert(0, "Please Select Host...");
-            _cmb_host.SelectedIndex = 0;
+            if (_cmb_host.Items.Count > 0) _cmb_host.SelectedIndex = 0;
         }
 
         /// <summary>
@@ -183,6 +183,7 @@ namespace SOLRIFEN.Bridge.Forms
         private void InitializerWorkers()
         {
             _worker = new BackgroundWorker();
+            _worker.WorkerSupportsCancellation = true;
             _worker.DoWork += _worker_DoWork;
             _worker.RunWorkerCompleted += _worker_RunWorkerCompleted;
         }
@@ -288,26 +289,28 @@ namespace SOLRIFEN.Bridge.Forms
             Form wf = StateManager.ShowStatus(string.Format(CultureInfo.InvariantCulture, "Contacting {0} Based Host. Please Wait...",_cmb_host.Text));
             IDataHost hostmanager = _cmb_host.SelectedItem as IDataHost;
 
-            DataHostAuthentication auth = new DataHostAuthentication();
-
-            auth.Username = hostmanager.DataHostType == DataHostType.File
-                                ? _txt_file_username.Text
-                                : _txt_username.Text;
-            auth.Password = hostmanager.DataHostType == DataHostType.File
-                                ? _txt_file_password.Text
-                                : _txt_password.Text;
-            auth.Host = _txt_host.Text;
-            auth.Database = hostmanager.DataHostType == DataHostType.File
-                                ? _txt_database_file.Text
-                                : _txt_database.Text;
-            auth.Port = _txt_port.Text;
-
             if (hostmanager != null)
             {
+                DataHostAuthentication auth = new DataHostAuthentication();
+
+                auth.Username = hostmanager.DataHostType == DataHostType.File
+                                    ? _txt_file_username.Text
+                                    : _txt_username.Text;
+                auth.Password = hostmanager.DataHostType == DataHostType.File
+                                    ? _txt_file_password.Text
+                                    : _txt_password.Text;
+                auth.Host = hostmanager.DataHostType == DataHostType.File
+                                    ? _txt_database_file.Text
+                                    : _txt_host.Text;
+                auth.Database = hostmanager.DataHostType == DataHostType.File
+                                    ? _txt_database_file.Text
+                                    : _txt_database.Text;
+                auth.Port = _txt_port.Text;
+
                 hostmanager.Initialize(auth);
                 ActionResult result = hostmanager.TestConnection();
                 wf.Close();
-                if (result.Result == ResultType.Successfull)
+                if (result.Result == ResultType.Success)
                 {
                     return true;
                 }
@@ -368,7 +371,7 @@ namespace SOLRIFEN.Bridge.Forms
         /// </summary>
         internal bool CheckTables()
         {
-            Collection<SOLRIFENTable> TABLES = XMLSerializer.ReadXML<Collection<SOLRIFENTable>>(Properties.Resources.Tables);
+            Collection<SOLRIFENTable> TABLES = XMLSerializer.ReadXML<Collection<SOLRIFENTable>>((object)Properties.Resources.Tables);
             return SOLRIFENTableManager.CheckTables(TABLES);
         }
 
@@ -377,7 +380,7 @@ namespace SOLRIFEN.Bridge.Forms
         /// </summary>
         internal bool InstallSystemTables()
         {
-            Collection<SOLRIFENTable> TABLES = XMLSerializer.ReadXML<Collection<SOLRIFENTable>>(Properties.Resources.Tables);
+            Collection<SOLRIFENTable> TABLES = XMLSerializer.ReadXML<Collection<SOLRIFENTable>>((object)Properties.Resources.Tables);
             return SOLRIFENTableManager.CreateTables(TABLES, true);
         }
         /// <summary>
@@ -403,7 +406,6 @@ namespace SOLRIFEN.Bridge.Forms
         private void ClearBridge()
         {            
             _rad_selection.Checked = true;
-            _chk_cascade.Checked = false;
             _cmb_connection.SelectedIndex =
             _cmb_trigger_field.SelectedIndex =    
             _cmb_table.SelectedIndex = 
@@ -450,6 +452,7 @@ namespace SOLRIFEN.Bridge.Forms
                 }
             }
             e.Result = indexlist;
+            e.Cancel = ((BackgroundWorker)sender).CancellationPending;
         }
         #endregion
 
@@ -461,9 +464,9 @@ namespace SOLRIFEN.Bridge.Forms
         private void _btn_test_connection_Click(object sender, EventArgs e)
         {
             if (TestConnection())
-                SOLRIFENMessage.ShowMessage("A connection has been successfully established with the host." , "" , "Connection Successful" , MessageResponseType.Single , false);
+                SOLRIFENMessage.ShowMessage("A connection has been successfully established with the host." , "" , "Connection Successful" , MessageResponseType.OK , false);
             else
-                SOLRIFENMessage.ShowMessage("Unable to established connection with the host." , "" , "Connection Failed" , MessageResponseType.Single , false);
+                SOLRIFENMessage.ShowMessage("Unable to established connection with the host." , "" , "Connection Failed" , MessageResponseType.OK , false);
         }
         /// <summary>
         /// Removes currently selected connection from list of connections.
@@ -500,7 +503,7 @@ namespace SOLRIFEN.Bridge.Forms
         {
             if (!TestConnection())
             {
-                SOLRIFENMessage.ShowMessage("Unable to established connection with the host." , "" , "Connection Failed" , MessageResponseType.Single , false);               
+                SOLRIFENMessage.ShowMessage("Unable to established connection with the host." , "" , "Connection Failed" , MessageResponseType.OK , false);               
                 return;
             }
 
@@ -539,7 +542,7 @@ namespace SOLRIFEN.Bridge.Forms
 
             if (StateManager.ShowMessage("BRG78"))
             {
-                SOLRIFENMessage.ShowMessage(string.Format(CultureInfo.InvariantCulture, "Connection [{0}] Successfully created",_txt_alias.Text), "BRG78", "Success", MessageResponseType.Single, true);
+                SOLRIFENMessage.ShowMessage(string.Format(CultureInfo.InvariantCulture, "Connection [{0}] Successfully created",_txt_alias.Text), "BRG78", "Success", MessageResponseType.OK, true);
             }
             ClearConnection();
         }
@@ -556,7 +559,7 @@ namespace SOLRIFEN.Bridge.Forms
                 Size = new Size(599, 565);
 
                 _nav_config.BringToFront();
-                SOLRIFENMessage.ShowMessage("Installation Successful!", "BRD08", "Success", MessageResponseType.Single, false);
+                SOLRIFENMessage.ShowMessage("Installation Successful!", "BRD08", "Success", MessageResponseType.OK, false);
             }
         }
         /// <summary>
@@ -610,7 +613,7 @@ namespace SOLRIFEN.Bridge.Forms
 
             if (StateManager.ShowMessage("BRG19"))
                 SOLRIFENMessage.ShowMessage("Bridge Successfully Created!", "BRG19", "Brige Created",
-                                       MessageResponseType.Single, SOLRIFENMessageBoxIcon.None, true);
+                                       MessageResponseType.OK, SOLRIFENMessageBoxIcon.None, true);
             ClearBridge();
         }
         /// <summary>
@@ -771,7 +774,7 @@ namespace SOLRIFEN.Bridge.Forms
 
                 //load pretrigger data
                 if (_worker.IsBusy)
-                    _worker.CancelAsync();
+                { _worker.CancelAsync(); InitializerWorkers(); }
 
                 //pack all field ids into table and pass it into worker
                 var hashtable = new Hashtable();

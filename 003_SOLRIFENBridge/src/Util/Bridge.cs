@@ -124,7 +124,7 @@ namespace SOLRIFEN.Bridge.Util
 			Collection<SearchParameter> search = new Collection<SearchParameter>();
 			// Matches on exact equality of the Alias column, so every row with that alias is
 			// removed.
-			search.Add(new SearchParameter(new DataColumn("Alias"), title, ComparismType.EqualTo));
+			search.Add(new SearchParameter(new DataColumn("Alias"), title, ComparismType.Equal));
 
 			UISideFunctions.CurrentHost.DeleteRecord(BaseTable, search);
 		}
@@ -132,7 +132,7 @@ namespace SOLRIFEN.Bridge.Util
 		{
 			IDataReader reader = null;
 			Collection<SearchParameter> search = new Collection<SearchParameter>();
-			search.Add(new SearchParameter(new DataColumn("Alias"), title, ComparismType.EqualTo));
+			search.Add(new SearchParameter(new DataColumn("Alias"), title, ComparismType.Equal));
 
 			UISideFunctions.CurrentHost.GetRecords(ref reader, BaseTable, search);
 

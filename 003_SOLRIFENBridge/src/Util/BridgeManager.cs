@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using SOLRIFEN.Shared;
-using SOLRIFEN.Shared.Events;
 using SOLRIFEN.Bridge.Properties;
 using System.Collections.Generic;
 using System.Reflection;
@@ -106,13 +105,13 @@ namespace SOLRIFEN.Bridge.Util
             Collection<SearchParameter> _parameters = new Collection<SearchParameter>();
             
             if (cabinetid > 0)
-                _parameters.Add(new SearchParameter("CabinetID", cabinetid, ComparismType.Equals));
+                _parameters.Add(new SearchParameter("CabinetID", cabinetid, ComparismType.Equal));
 
             if (fieldid > 0) 
-                _parameters.Add(new SearchParameter("FieldID", fieldid, ComparismType.Equals));
+                _parameters.Add(new SearchParameter("FieldID", fieldid, ComparismType.Equal));
             
             if(triggerid > 0) 
-                _parameters.Add(new SearchParameter("TriggerID", triggerid, ComparismType.Equals));
+                _parameters.Add(new SearchParameter("TriggerID", triggerid, ComparismType.Equal));
            
             UISideFunctions.CurrentHost.DeleteRecord(BaseTable, _parameters); 
         }
@@ -124,15 +123,15 @@ namespace SOLRIFEN.Bridge.Util
 
             Collection<SearchParameter> _parameters = new Collection<SearchParameter>();
             if (cabinetid > 0) 
-                _parameters.Add(new SearchParameter("CabinetID", cabinetid, ComparismType.Equals));
+                _parameters.Add(new SearchParameter("CabinetID", cabinetid, ComparismType.Equal));
 
 
             if (fieldid > 0) 
-                _parameters.Add(new SearchParameter("FieldID", fieldid, ComparismType.Equals));
+                _parameters.Add(new SearchParameter("FieldID", fieldid, ComparismType.Equal));
             
 
             if (triggerid > 0) 
-                _parameters.Add(new SearchParameter("TriggerID", triggerid, ComparismType.Equals));
+                _parameters.Add(new SearchParameter("TriggerID", triggerid, ComparismType.Equal));
             
             Collection<Bridge> _bridges = new Collection<Bridge>();
             UISideFunctions.CurrentHost.GetRecords(ref _reader, BaseTable, _parameters);
@@ -239,7 +238,7 @@ namespace SOLRIFEN.Bridge.Util
                     ProductType.Professional,
                     ProductType.Launcher,
                     ProductType.Enterprise,
-                    ProductType.Workflow,
+                    ProductType.WorkFlow,
                     ProductType.Free
                 };
             }
@@ -263,7 +262,7 @@ namespace SOLRIFEN.Bridge.Util
                 {
                     if (_field.DefaultValue.ToString() == this.UniqueID)
                     {
-                        if (_field.Type == FieldType.MultiLineField)
+                        if (_field.Type == FieldType.AutoBridged)
                         {
                             if (IsTriggerField(Cabinet.ID, _field.ID))
                             {
@@ -300,7 +299,7 @@ namespace SOLRIFEN.Bridge.Util
                             }
                             
                         }
-                        else if (_field.Type == FieldType.SelectionField)
+                        else if (_field.Type == FieldType.CascadeBridged)
                         {
                             if (IsTriggerField(Cabinet.ID, _field.ID))
                             {
@@ -311,7 +310,7 @@ namespace SOLRIFEN.Bridge.Util
                                     KryptonComboBox _combo = _control as KryptonComboBox;
 
                                     if (CascadeManager.IsCascadeCabinet(_field.CabinetID) && position == 0)                                  
-                                        LoadComboBoxList(String.Format(CultureInfo.InvariantCulture, "SELECT DISTINCT `{0}` FROM `{1}`", _field.Name, Cabinet.Name), _combo);
+                                        LoadComboBoxList(String.Format(CultureInfo.InvariantCulture, "SELECT DISTINCT `{0}` FROM `{1}`", _field.Name, Cabinet.Name), _combo, CoreSingletonManager.CoreGlobals.Current_Host);
                                     _combo.SelectedIndexChanged += new EventHandler(Combo_TextChanged);
                                 }
                             }
@@ -342,7 +341,7 @@ namespace SOLRIFEN.Bridge.Util
             }
         }
 
-        private void LoadComboBoxList(string query, KryptonComboBox _combo)
+        private void LoadComboBoxList(string query, KryptonComboBox _combo, IDataHost host)
         {
             _combo.Items.Clear();
             _combo.Text = "";
@@ -351,7 +350,7 @@ namespace SOLRIFEN.Bridge.Util
             IDataReader _reader = null;
             Collection<string> _list = new Collection<string>();
 
-            CoreSingletonManager.CoreGlobals.Current_Host.ExecuteCommand(query, ref _reader);
+            host.ExecuteCommand(query, ref _reader);
 
             if (_reader != null)
             {
@@ -395,7 +394,7 @@ namespace SOLRIFEN.Bridge.Util
                         KryptonComboBox parentfield = _panel.Controls["__cnt_" + xfield.Name] as KryptonComboBox;
                         KryptonComboBox fieldtopopulate = _panel.Controls["__cnt_" + _field.Name] as KryptonComboBox;
                         String query = String.Format(_bridge.Query, EscapeSqlValue(parentfield.Text));
-                        LoadComboBoxList(query, fieldtopopulate);
+                        LoadComboBoxList(query, fieldtopopulate, _host);
                         break;
                     }
                 }

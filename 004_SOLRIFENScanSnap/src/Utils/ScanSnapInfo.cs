@@ -10,7 +10,6 @@ using System.Data;
 using System.Globalization;
 using SOLRIFEN.Core;
 using SOLRIFEN.Shared;
-using SOLRIFEN.Core.DataAccess;
 
 namespace SOLRIFEN.ScanSnap.Utils
 {
@@ -68,7 +67,7 @@ namespace SOLRIFEN.ScanSnap.Utils
         public ActionResult Delete(int userid)
         {
             Collection<SearchParameter> _criteria = new Collection<SearchParameter>();
-            _criteria.Add(new SearchParameter("UserId", userid, ComparismType.EQUAL_TO));
+            _criteria.Add(new SearchParameter("UserId", userid, ComparismType.Equal));
 
             return CoreSingletonManager.CoreGlobals.Current_Host.DeleteRecord(BaseTable, _criteria);
         }
@@ -80,12 +79,12 @@ namespace SOLRIFEN.ScanSnap.Utils
         public ScanSnapInfo Get(int userid)
         {
             Collection<SearchParameter> _criteria = new Collection<SearchParameter>();
-            _criteria.Add(new SearchParameter("UserId", userid, ComparismType.EQUAL_TO));
+            _criteria.Add(new SearchParameter("UserId", userid, ComparismType.Equal));
 
             Collection<ScanSnapInfo> _apps = Get(_criteria);
             if (_apps.Count > 0)
                 return _apps[0];
-            return new ScanSnapInfo(CoreSingletonManager.CoreGlobals.Current_User.ID, string.Empty);
+            return new ScanSnapInfo(userid, string.Empty);
         }
 
         private Collection<ScanSnapInfo> Get(Collection<SearchParameter> criteria)

@@ -425,7 +425,7 @@ namespace SOLRIFEN.Workflow.Forms
             {
                 _lst_users.Items.Clear();
 
-                string lnameAdmin = InbuiltAccess.Administrator.ToString().ToLowerInvariant();
+                string lnameAdmin = InbuiltAccess.Admin.ToString().ToLowerInvariant();
 
                 Collection<IUser> users = (Collection<IUser>)e.Result;
                 foreach (IUser user in users)
@@ -462,7 +462,7 @@ namespace SOLRIFEN.Workflow.Forms
 
             if (e.Result != null)
             {
-                var lnameAdmin = InbuiltAccess.Administrator.ToString().ToLowerInvariant();
+                var lnameAdmin = InbuiltAccess.Admin.ToString().ToLowerInvariant();
 
                 Collection<IGroup> groups = (Collection<IGroup>)e.Result;
                 foreach (Core.Group group in groups)
@@ -624,7 +624,7 @@ namespace SOLRIFEN.Workflow.Forms
                 FillList(_lst_activity_list_2);
         }
 
-        private void FillList(Components.Toolkit.KryptonListBox listbox)
+        private void FillList(SOLRIFEN.Components.Toolkit.KryptonListBox listbox)
         {
             foreach (Utils.Activity activity in CurrentActivities)
             {
@@ -840,7 +840,7 @@ namespace SOLRIFEN.Workflow.Forms
                 if (WorkflowManager.CheckTables())
                 {
                     this._pan_configuration.BringToFront();
-                    SOLRIFEN.Components.SOLRIFENMessage.ShowMessage("Installation Successful!", "WKF08", "Success", MessageResponseType.Information, false);
+                    SOLRIFENMessage.ShowMessage("Installation Successful!", "WKF08", "Success", MessageResponseType.Information, false);
                 }
             }
         }

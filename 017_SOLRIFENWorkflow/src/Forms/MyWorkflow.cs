@@ -22,10 +22,10 @@ using SOLRIFEN.Components;
 using SOLRIFEN.Components.Toolkit;
 using SOLRIFEN.Core;
 using SOLRIFEN.Shared;
-using SOLRIFEN.Shared.Exceptions;
 using SOLRIFEN.Workflow.Forms;
 using SOLRIFEN.Workflow.Properties;
 using SOLRIFEN.Workflow.Utils;
+using Document = SOLRIFEN.Workflow.Utils.Document;
 
 #endregion
 
@@ -545,7 +545,7 @@ namespace SOLRIFEN.Workflow.Forms
             SOLRIFEN.Workflow.Utils.DocumentManager manager = new SOLRIFEN.Workflow.Utils.DocumentManager();
             // SearchUsing.Or means a document matches if its field equals any one of the batch's
             // values.
-            foreach (Document document in manager.Get(criteria,SearchUsing.Or))
+            foreach (Document document in manager.Get(criteria,SearchUsing.OR))
             {
                 documents.Add(document);
 
@@ -574,7 +574,7 @@ namespace SOLRIFEN.Workflow.Forms
         private static void GetData(Collection<SearchParameter> criteria , Hashtable workflows , Hashtable workflows_map  )
         {
             SOLRIFEN.Workflow.Utils.WorkflowManager manager = new SOLRIFEN.Workflow.Utils.WorkflowManager();
-            foreach (SOLRIFEN.Workflow.Utils.Workflow w in manager.Get(criteria,SearchUsing.Or))
+            foreach (SOLRIFEN.Workflow.Utils.Workflow w in manager.Get(criteria,SearchUsing.OR))
             {
                 // workflows_map holds the documents grouped by the document overload, keyed by the
                 // same workflow id.

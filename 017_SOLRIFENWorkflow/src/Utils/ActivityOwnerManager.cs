@@ -41,7 +41,7 @@ namespace SOLRIFEN.Workflow.Utils
 		public ActionResult Delete(int id)
 		{
 			Collection<SearchParameter> criteria = new Collection<SearchParameter>();
-			criteria.Add(new SearchParameter("Id", id));
+			criteria.Add(new SearchParameter("Id", id, ComparismType.Equal));
 
 			return CoreSingletonManager.CoreGlobals.Current_Host.DeleteRecord(BaseTable, criteria);
 		}
@@ -51,9 +51,9 @@ namespace SOLRIFEN.Workflow.Utils
 			// Only positive values become criteria, so Delete(0, 7) filters on OwnerId 7 alone.
 			// With both at zero or below, the criteria collection is empty.
 			if (activityid > 0)
-				criteria.Add(new SearchParameter("ActivityId", activityid));
+				criteria.Add(new SearchParameter("ActivityId", activityid, ComparismType.Equal));
 			if (ownerid > 0)
-				criteria.Add(new SearchParameter("OwnerId", ownerid));
+				criteria.Add(new SearchParameter("OwnerId", ownerid, ComparismType.Equal));
 
 			return CoreSingletonManager.CoreGlobals.Current_Host.DeleteRecord(BaseTable, criteria);
 		}
@@ -63,9 +63,9 @@ namespace SOLRIFEN.Workflow.Utils
 		public Collection<ActivityOwner> Get(int ownerid, ActivityOwner.OwnerType type)
 		{
 			Collection<SearchParameter> criteria = new Collection<SearchParameter>();
-			criteria.Add(new SearchParameter("OwnerId", ownerid));
+			criteria.Add(new SearchParameter("OwnerId", ownerid, ComparismType.Equal));
 			// The owner type is matched by its name text, such as "User".
-			criteria.Add(new SearchParameter("OwnerType", type.ToString()));
+			criteria.Add(new SearchParameter("OwnerType", type.ToString(), ComparismType.Equal));
 
 			return Get(criteria);
 		}
@@ -74,7 +74,7 @@ namespace SOLRIFEN.Workflow.Utils
 			Collection<SearchParameter> criteria = new Collection<SearchParameter>();
 			// The Guid is sent in its string form, the same text ReadData later turns back into a
 			// Guid.
-			criteria.Add(new SearchParameter("ActivityId", activityid.ToString()));
+			criteria.Add(new SearchParameter("ActivityId", activityid.ToString(), ComparismType.Equal));
 
 			return Get(criteria);
 		}

@@ -70,14 +70,14 @@ namespace SOLRIFEN.Workflow.Utils
 			// The criteria pick the record to update by the path's Id, the same value written into
 			// the row above.
 			Collection<SearchParameter> criteria = new Collection<SearchParameter>();
-			criteria.Add(new SearchParameter(new DataColumn("Id"), activitypath.Id));
+			criteria.Add(new SearchParameter(new DataColumn("Id"), activitypath.Id, ComparismType.Equal));
 
 			return CoreSingletonManager.CoreGlobals.Current_Host.UpdateRecord(ref dataTable, criteria);
 		}
 		public ActionResult Delete(int id)
 		{
 			Collection<SearchParameter> criteria = new Collection<SearchParameter>();
-			criteria.Add(new SearchParameter("Id", id));
+			criteria.Add(new SearchParameter("Id", id, ComparismType.Equal));
 
 			return CoreSingletonManager.CoreGlobals.Current_Host.DeleteRecord(BaseTable, criteria);
 		}
@@ -91,7 +91,7 @@ namespace SOLRIFEN.Workflow.Utils
 		public ActivityPath Get(int id)
 		{
 			Collection<SearchParameter> criteria = new Collection<SearchParameter>();
-			criteria.Add(new SearchParameter("Id", id));
+			criteria.Add(new SearchParameter("Id", id, ComparismType.Equal));
 
 			Collection<ActivityPath> Paths = Get(criteria);
 
@@ -107,7 +107,7 @@ namespace SOLRIFEN.Workflow.Utils
 		public Collection<ActivityPath> Get(Guid activityid)
 		{
 			Collection<SearchParameter> criteria = new Collection<SearchParameter>();
-			criteria.Add(new SearchParameter("ActivityId", activityid));
+			criteria.Add(new SearchParameter("ActivityId", activityid.ToString(), ComparismType.Equal));
 			return Get(criteria);
 		}
 		public Collection<ActivityPath> Get(Collection<SearchParameter> criteria)

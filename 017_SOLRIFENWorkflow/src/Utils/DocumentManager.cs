@@ -88,7 +88,7 @@ namespace SOLRIFEN.Workflow.Utils
 
 		public Collection<Document> Get(Collection<SOLRIFEN.Shared.SearchParameter> criteria)
 		{
-			return Get(criteria, SOLRIFEN.Shared.SearchUsing.And);
+			return Get(criteria, SOLRIFEN.Shared.SearchUsing.AND);
 		}
 
 		/// <summary>

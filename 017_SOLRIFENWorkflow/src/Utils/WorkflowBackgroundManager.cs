@@ -540,7 +540,7 @@ namespace SOLRIFEN.Workflow.Utils
                                 Link = ProductSettings.ProductPluginURL,
                                 Author = ProductSettings.ProductCompany,
                                 Image = Resources.workflow,
-                                Type = PluginType.BackgroundProcess,
+                                Type = PluginType.BackgroundService,
                                 HasUI = false,
                                 MenuText = "",
                                 PassKey = SuperCryptor.Encrypt("PASSKEY_PLACEHOLDER", "SECRET_PLACEHOLDER"),

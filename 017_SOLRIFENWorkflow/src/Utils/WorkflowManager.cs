@@ -333,7 +333,7 @@ namespace SOLRIFEN.Workflow.Utils
         public Collection<Workflow> Get(Collection<SearchParameter> criteria)
         {
             // Several criteria are combined with AND.
-            return Get(criteria, SearchUsing.And);
+            return Get(criteria, SearchUsing.AND);
         }
         /// <summary>
         /// Get workflows by criteria
