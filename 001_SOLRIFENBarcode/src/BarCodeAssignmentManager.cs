@@ -32,9 +32,9 @@ namespace SOLRIFEN.Barcode
 			// The job ID is written as a string, and Get searches with the same string form.
 			_row["JobID"] = job.JobID.ToString();
 			_row["FieldID"] = job.FieldID;
-			// Stored as serialized bytes; ReadData casts the column back to byte[] and
-			// deserializes it.
-			_row["Rectangle"] = Serializer.Serialize<Rectangle>(job.Rectangle);
+			// Stored as serialized bytes in Base64 text; ReadData turns the column back to bytes
+			// and deserializes it.
+			_row["Rectangle"] = Convert.ToBase64String(Serializer.Serialize<Rectangle>(job.Rectangle));
 
 			_data.Rows.Add(_row);
             UISideFunctions.CurrentHost.AddRecord(ref _data);
@@ -64,7 +64,7 @@ namespace SOLRIFEN.Barcode
 		public void Delete(Guid id)
 		{
 			Collection<SearchParameter> _search = new Collection<SearchParameter>();
-			_search.Add(new SearchParameter(new DataColumn("JobID"), id, ComparismType.Equals));
+			_search.Add(new SearchParameter(new DataColumn("JobID"), id.ToString(), ComparismType.Equal));
 			UISideFunctions.CurrentHost.DeleteRecord(BaseTable, _search);
 		}
 
@@ -73,7 +73,7 @@ namespace SOLRIFEN.Barcode
 			IDataReader _reader = null;
 		
 			Collection<SearchParameter> _search = new Collection<SearchParameter>();
-			_search.Add(new SearchParameter(new DataColumn("JobID"), jobid.ToString(), ComparismType.Equals, false));
+			_search.Add(new SearchParameter(new DataColumn("JobID"), jobid.ToString(), ComparismType.Equal, false));
 
             UISideFunctions.CurrentHost.GetRecords(ref _reader, BaseTable, _search);
 
@@ -87,7 +87,7 @@ namespace SOLRIFEN.Barcode
 			// closed only after every row has been read.
 			while (_reader.Read())
 			{
-				BarcodeJobAssignment _jobassignment = new BarcodeJobAssignment(new Guid(System.Convert.ToString(_reader["JobID"])), System.Convert.ToInt32(_reader["FieldID"]), Serializer.Deserialize<Rectangle>((byte[])_reader["Rectangle"]));
+				BarcodeJobAssignment _jobassignment = new BarcodeJobAssignment(new Guid(System.Convert.ToString(_reader["JobID"])), System.Convert.ToInt32(_reader["FieldID"]), Serializer.Deserialize<Rectangle>(Convert.FromBase64String(_reader["Rectangle"].ToString())));
 				_returner.Add(_jobassignment);
 			}
 			_reader.Close();

@@ -44,8 +44,8 @@ namespace SOLRIFEN.Barcode
 		public string BarcodeType { get => _barcodetype; set => _barcodetype = value; }
 		public Rectangle Rectangle { get => _rectangle; set => _rectangle = value; }
 		/// <summary>
-		/// Only the left and top edges move outward; the right and bottom edges stay put. For
-		/// example, (100, 200, 50, 20) becomes (62, 162, 88, 58), and its right edge is still 150.
+		/// Every edge moves outward by Adjustment. For example, (100, 200, 50, 20) becomes
+		/// (62, 162, 126, 96).
 		/// </summary>
 		public Rectangle AdjustedRectangle { get 
             {
@@ -53,24 +53,20 @@ namespace SOLRIFEN.Barcode
                 {
                     X = Rectangle.X - Adjustment,
                     Y = Rectangle.Y - Adjustment,
-                    Width = Rectangle.Width + Adjustment,
-                    Height = Rectangle.Height + Adjustment
+                    Width = Rectangle.Width + 2 * Adjustment,
+                    Height = Rectangle.Height + 2 * Adjustment
                 };
                 return actualRectangle;
             } }
 		public int Direction { get => _direction; set => _direction = value; }
 
 		/// <summary>
-		/// True when each difference between the adjusted value and the given value is at most
-		/// Adjustment. Against (80, 180, 60, 40), the adjusted (62, 162, 88, 58) gives -18, -18, 28
-		/// and 18, so the result is true. Negative differences always pass.
+		/// True when the adjusted rectangle holds the given one. (80, 180, 60, 40) lies within the
+		/// adjusted (62, 162, 126, 96), so the result is true; (800, 1200, 50, 20) does not.
 		/// </summary>
 		public bool IsRectangleAround(Rectangle rectangle)
 		{
-			return ((AdjustedRectangle.X - rectangle.X <= Adjustment) &&
-				(AdjustedRectangle.Y - rectangle.Y <= Adjustment) &&
-				(AdjustedRectangle.Width - rectangle.Width <= Adjustment) &&
-				(AdjustedRectangle.Height - rectangle.Height <= Adjustment));
+			return AdjustedRectangle.Contains(rectangle);
 		}
 	}
 }

@@ -46,7 +46,7 @@ namespace SOLRIFEN.Barcode
             row["BatchSource"] = job.Source.ToString();
             row["SourcePathOrID"] = job.SourcePathOrID;
             row["CabinetID"] = job.CabinetID;
-            row["TemplateImage"] = Serializer.Serialize<System.Drawing.Image>(job.TemplateImage);
+            row["TemplateImage"] = Convert.ToBase64String(Serializer.Serialize<System.Drawing.Image>(job.TemplateImage));
             // The save time is stamped here; the job's own LastModified value is not written.
             row["LastModified"] = DateTime.Now;
 
@@ -124,9 +124,10 @@ namespace SOLRIFEN.Barcode
                         (BarcodeJob.BatchMode)Enum.Parse(typeof(BarcodeJob.BatchMode), Convert.ToString(_reader["BatchMode"])),
                         (BarcodeJob.BatchSource)Enum.Parse(typeof(BarcodeJob.BatchSource), Convert.ToString(_reader["BatchSource"])),
                         Convert.ToInt32(_reader["CabinetId"]),
-                        Serializer.Deserialize<System.Drawing.Image>((byte[])_reader["TemplateImage"]),
+                        Serializer.Deserialize<System.Drawing.Image>(Convert.FromBase64String(_reader["TemplateImage"].ToString())),
                         Convert.ToDateTime(_reader["LastModified"] == DBNull.Value ? DateTime.Now : _reader["LastModified"])
                     );
+                    job.SourcePathOrID = Convert.ToString(_reader["SourcePathOrID"]);
                     
                     if(loadassignments)
                         job.FieldAssignments = bcam.Get(job.ID);

@@ -363,7 +363,7 @@ namespace SOLRIFEN.Barcode
         /// </summary>
         internal bool CheckTables()
         {
-             Collection<SOLRIFENTable> tables = XMLSerializer.ReadXML<Collection<SOLRIFENTable>>(Resources.Tables);
+             Collection<SOLRIFENTable> tables = XMLSerializer.ReadXML<Collection<SOLRIFENTable>>((object)Resources.Tables);
              SystemSetup =  SOLRIFENTableManager.CheckTables(tables);
              return SystemSetup;
         }
@@ -374,7 +374,7 @@ namespace SOLRIFEN.Barcode
         /// </summary>
         internal bool InstallSystemTables()
         {
-            Collection<SOLRIFENTable> tables = XMLSerializer.ReadXML<Collection<SOLRIFENTable>>(Resources.Tables);
+            Collection<SOLRIFENTable> tables = XMLSerializer.ReadXML<Collection<SOLRIFENTable>>((object)Resources.Tables);
             return SOLRIFENTableManager.CreateTables(tables, true);
         }
         #endregion
@@ -393,7 +393,8 @@ namespace SOLRIFEN.Barcode
       
         #region Saving
         /// <summary>
-        /// Builds the field values from Barcodes, makes a document for FilePath, stores it through
+        /// Merges the received pages of a batch into one file (FilePath) and reads its barcodes,
+        /// builds the field values from Barcodes, makes a document for FilePath, stores it through
         /// DocumentManager and then empties ReceivedFiles. Because processpages is false, the
         /// attachment branch never runs. The cabinet is loaded here and loaded again inside
         /// GetDataItems.
@@ -401,6 +402,8 @@ namespace SOLRIFEN.Barcode
         private void SaveFiles()
         {
             IDocument document = null;
+            if (ReceivedFiles.Count > 0)
+                Barcodes = ReadBarcodes(new TiffManager().MergeFiles(new Collection<string>(ReceivedFiles)));
             ICabinet cabinet = new CabinetManager().Get(ActiveJob.CabinetID, true);
             Collection<DataParameter> dataitems = GetDataItems();
             bool processpages = false;
@@ -561,7 +564,7 @@ namespace SOLRIFEN.Barcode
                     Link = ProductSettings.ProductPluginURL,
                     Author = ProductSettings.ProductCompany,
                     Image = Resources.barcode,
-                    Type = PluginType.Background,
+                    Type = PluginType.BackgroundService,
                     HasUI = false,
                     MenuText = "",
                     PassKey = SuperCryptor.Encrypt("YOUR_PASSKEY", "YOUR_SECRET"),
@@ -603,9 +606,9 @@ namespace SOLRIFEN.Barcode
                 HashSet<ProductType> supported_product = new HashSet<ProductType>();
                 supported_product.Add(ProductType.SOLRIFENCore);
                 supported_product.Add(ProductType.SOLRIFENSelfService);
-                supported_product.Add(ProductType.SOLRIFENServer);
+                supported_product.Add(ProductType.Server);
                 supported_product.Add(ProductType.SOLRIFENServices);
-                supported_product.Add(ProductType.SOLRIFENWorkflow);
+                supported_product.Add(ProductType.WorkFlow);
                 supported_product.Add(ProductType.SOLRIFENSmart);
                 return supported_product;
             }
@@ -755,7 +758,7 @@ namespace SOLRIFEN.Barcode
         {
             Imaging.Util.SOLRIFENAcquireEventArgs ex = e.GetActualObject<Imaging.Util.SOLRIFENAcquireEventArgs>();
             FilePath = ex.SavedFilename;
-            ReadBarcodes();
+            Barcodes = ReadBarcodes();
             if (ActiveJob.Source == BarcodeJob.BatchSource.Scan)
             {
                 ProcessScanInput(ex);
@@ -811,7 +814,8 @@ namespace SOLRIFEN.Barcode
         }
         /// <summary>
         /// In BatchFirst mode a page with barcodes opens a batch. With pages B1, P, B2, the counter
-        /// reaches 2 at B2, so SaveFiles runs before B2 is added and B2 starts the next list. In
+        /// reaches 2 at B2, so SaveFiles runs before B2 is added and B2 starts the next list as
+        /// its first barcode page. In
         /// BatchLast mode the page is added first and any page with barcodes closes the batch, so
         /// with pages P, P, B the save runs after B. In MultiRead mode every page with barcodes is
         /// saved on its own.
@@ -828,7 +832,7 @@ namespace SOLRIFEN.Barcode
                 if (_received_counter == 2)
                 { 
                     SaveFiles();
-                    _received_counter = 0;
+                    _received_counter = 1;
                 }
                 ReceivedFiles.Add(ex.SavedFilename);
             }
@@ -868,15 +872,15 @@ namespace SOLRIFEN.Barcode
         }
 
         /// <summary>
-        /// Collects the distinct batch IDs in the user's main intray and sorts them with
+        /// Collects the distinct batch IDs in the intray of the job's user and sorts them with
         /// ArrayList's default comparer. For each batch it queues the paths of items whose type is
         /// a compatible image and then calls SaveFiles once. For example, items in batches B2, B1
         /// and B2 give batches B1 and B2 and therefore two saves.
         /// </summary>
         private void ProcessIntrayInput(SOLRIFEN.Imaging.Util.SOLRIFENAcquireEventArgs ex)
         {
-            Collection<IIntray> trays = new IntrayManager().Get(CoreSingletonManager.CoreGlobals.Current_User.ID,
-                                            TrayType.Main);
+            Collection<IIntray> trays = new IntrayManager().Get(Convert.ToInt32(ActiveJob.SourcePathOrID),
+                                            TrayType.Intray);
 
             ArrayList batchlist = new ArrayList();
             foreach (IIntray intray in trays)
@@ -899,7 +903,7 @@ namespace SOLRIFEN.Barcode
                         int type = SOLRIFENFileType.IsCompatibleImageType(intray.DocumentType) ? 3 : 5;
                         if (type == 3)
                         {
-                            ReceivedFiles.Add(Path.Combine(fpath, intray.DocumentID));
+                            ReceivedFiles.Add(intray.FilePath);
                         }
                     }
                 }
@@ -927,7 +931,7 @@ namespace SOLRIFEN.Barcode
                 file = _intray.DocumentID;
                 if (_intray.Type == TrayType.Forwarded)
                     dir = CoreSingletonManager.CoreGlobals.Paths.ForwardedPath;
-                else if (_intray.Type == TrayType.Main)
+                else if (_intray.Type == TrayType.Intray)
                     dir = Path.Combine(CoreSingletonManager.CoreGlobals.Paths.IntrayPath, CoreSingletonManager.CoreGlobals.Current_User.Username);
                 else if (_intray.Type == TrayType.Shared)
                     dir = CoreSingletonManager.CoreGlobals.Paths.SharedPath;

@@ -1,6 +1,7 @@
 /*
- * Starts the barcode application on a single-threaded apartment thread with visual styles enabled
- * and runs the BarcodeUI form until it closes.
+ * Starts the barcode application on a single-threaded apartment thread with visual styles enabled,
+ * starts the program's session (data source, data host, login) and runs the BarcodeUI form on it
+ * until it closes.
  */
 using System;
 using System.Windows.Forms;
@@ -17,7 +18,8 @@ namespace SOLRIFEN.Barcode
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);            
-            Application.Run(new Forms.BarcodeUI());
+            if (Session.Start() != null)
+                Application.Run(new Forms.BarcodeUI { UISideFunctions = Session.Current });
         }
     }
 }

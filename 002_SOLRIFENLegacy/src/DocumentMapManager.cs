@@ -52,8 +52,9 @@ namespace SOLRIFEN.Legacy
 
             try
             {
-                // The schema is fetched again until a new row accepts a DMSID value.
-                while (!done)
+                // The schema is fetched again (three tries) until a new row accepts a DMSID value;
+                // without one the row below throws and no row is added.
+                for (int tries = 0; !done && tries < 3; tries++)
                 {
                     data_host.GetSchema(ref schema);
                     try
@@ -90,7 +91,7 @@ namespace SOLRIFEN.Legacy
             // Removes rows whose DMSID equals the argument. It goes through
             // UISideFunctions.CurrentHost, so UISideFunctions must be set, unlike Get.
             Collection<SearchParameter> args = new Collection<SearchParameter>();
-            args.Add(new SearchParameter(new DataColumn("DMSID"), dmsid, ComparismType.Equal_To));
+            args.Add(new SearchParameter(new DataColumn("DMSID"), dmsid, ComparismType.Equal));
 
             UISideFunctions.CurrentHost.DeleteRecord(BaseTable, args);
         }
@@ -101,7 +102,7 @@ namespace SOLRIFEN.Legacy
             // gives no reader or no row matches.
             IDataReader reader = null;
             Collection<SearchParameter> args = new Collection<SearchParameter>();
-            args.Add(new SearchParameter(new DataColumn("DMSID"), dmsid, ComparismType.Equal_To));
+            args.Add(new SearchParameter(new DataColumn("DMSID"), dmsid, ComparismType.Equal));
             CoreSingletonManager.CoreGlobals.Current_Host.GetRecords(ref reader, BaseTable, args);
 
             if (reader != null)
@@ -225,8 +226,11 @@ namespace SOLRIFEN.Legacy
                 }
                 else
                 {
-                    // When a binary host exists, the attachments are read from the BINSTOR table.
+                    // When a binary host exists, the attachments are read from the BINSTOR table;
+                    // for an image reference the first of them is the document's file.
                     attachment_list = GetAttachments(DiskID);
+                    if (image_file)
+                        CoreSingletonManager.CoreGlobals.Paths.CandidateTiffImagePath = attachment_list.Count > 0 ? attachment_list[0] : "";
                 }
 
                 string tif_path = CoreSingletonManager.CoreGlobals.Paths.CandidateTiffImagePath;

@@ -178,7 +178,7 @@ namespace SOLRIFEN.Legacy
                         _tmr_elapsed.Start();
                         _data_packer.RunWorkerAsync();
                     }
-                    else SOLRIFEN.Components.SOLRIFENMessage.ShowMessage("Please select cabinet(s) to import.", ProductSettings.ProductName, "No Cabinets Selected", MessageResponseType.Ok, false);
+                    else SOLRIFENMessage.ShowMessage("Please select cabinet(s) to import.", ProductSettings.ProductName, "No Cabinets Selected", MessageResponseType.OK, false);
                 }
             }
             catch (System.Exception __e)
@@ -515,8 +515,7 @@ namespace SOLRIFEN.Legacy
             {
                 _lvw_cabinet_list.Items.Clear();
 
-                Core.Import __imp = new Core.Import();
-                __imp.Paths = CoreSingletonManager.CoreGlobals.Paths;
+                LegacyImport __imp = new LegacyImport();
                 Collection<ICabinet> __cabs = __imp.GetImportCabinets(_importtype);
                 foreach (ICabinet __cab in __cabs)
                 {

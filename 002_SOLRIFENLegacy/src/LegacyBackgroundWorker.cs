@@ -1,6 +1,6 @@
 /*
  * Adds legacy-migration behaviour to the host's windows. At startup a background worker checks the
- * plugin's tables, and once they check out it adds a right-aligned toolbar button to the
+ * plugin's tables (installing them when missing), and once they check out it adds a right-aligned toolbar button to the
  * tool-strip MDI window. When the host passes in a search result form, the plugin hides that
  * form's own open items, inserts look-alikes in their place, and sends list double-clicks to
  * Cabinet_Document_Open_In_Workspace. That handler uses DocumentMapManager to move a document that
@@ -37,8 +37,8 @@ namespace SOLRIFEN.Legacy
         private Form MDI;
 
         /// <summary>
-        /// The host's original open button, the second tool-strip item. The double-click path
-        /// clicks it because a list view sender carries no tag that leads back to it.
+        /// The host's original open button of the last form set up, the second tool-strip item.
+        /// The double-click path finds the button of the list's own form instead.
         /// </summary>
         private ToolStripItem OpenButton;
 
@@ -166,7 +166,7 @@ namespace SOLRIFEN.Legacy
         /// </summary>
         internal bool CheckTables()
         {
-            Collection<SOLRIFENTable> tables = XMLSerializer.ReadXML<Collection<SOLRIFENTable>>(SOLRIFEN.Legacy.Properties.Resources.Tables);
+            Collection<SOLRIFENTable> tables = XMLSerializer.ReadXML<Collection<SOLRIFENTable>>((object)SOLRIFEN.Legacy.Properties.Resources.Tables);
             SystemSetup = SOLRIFENTableManager.CheckTables(tables);
             return SystemSetup;
         }
@@ -175,7 +175,7 @@ namespace SOLRIFEN.Legacy
         {
             // Reads the same resource as CheckTables, so the tables created are the ones the check
             // looks for.
-            Collection<SOLRIFENTable> tables = XMLSerializer.ReadXML<Collection<SOLRIFENTable>>(SOLRIFEN.Legacy.Properties.Resources.Tables);
+            Collection<SOLRIFENTable> tables = XMLSerializer.ReadXML<Collection<SOLRIFENTable>>((object)SOLRIFEN.Legacy.Properties.Resources.Tables);
             return SOLRIFENTableManager.CreateTables(tables, true);
         }
 
@@ -216,7 +216,7 @@ namespace SOLRIFEN.Legacy
                 properties.Image = SOLRIFEN.Legacy.Properties.Resources.legacy;
                 // Registers the plugin as a UI-function plugin with no UI of its own, which is why
                 // MenuText is empty.
-                properties.Type = PluginType.IDMSUIFUNCTION;
+                properties.Type = PluginType.Interface;
                 properties.HasUI = false;
                 properties.MenuText = "";
                 properties.PassKey = SOLRIFEN.Shared.Security.SuperCryptor.Encrypt("PASSKEY_PLACEHOLDER", "SECRET_PLACEHOLDER");
@@ -298,6 +298,7 @@ namespace SOLRIFEN.Legacy
             BackgroundWorker integration_worker = new BackgroundWorker();
             integration_worker.DoWork += new DoWorkEventHandler(_integration_worker_DoWork);
             integration_worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_integration_worker_RunWorkerCompleted);
+            integration_worker.RunWorkerAsync(mdi);
         }
 
         public void SetupForm(Form form)
@@ -349,8 +350,10 @@ namespace SOLRIFEN.Legacy
         private void _integration_worker_DoWork(object sender, DoWorkEventArgs e)
         {
             // The managers are set here because CreateWorkflowButton later reads SettingManager.
+            // Tables that are missing are installed, and SystemSetup then tells whether that worked.
             InitializeManagers();
-            CheckTables();
+            if (!CheckTables())
+                SystemSetup = InstallSystemTables();
             e.Result = e.Argument;
         }
         #endregion
@@ -367,9 +370,9 @@ namespace SOLRIFEN.Legacy
 
             if (null != listview)
             {
-                // For a double-click, the original open button captured during setup is the one
-                // clicked.
-                button = this.OpenButton;
+                // For a double-click, the original open button of the list's own form is the one
+                // clicked, found through its look-alike's Tag.
+                button = ((ISearchResultForm)listview.FindForm()).ToolStrip.Items["_tsb_open_leg"].Tag as ToolStripItem;
             }
             else
             {

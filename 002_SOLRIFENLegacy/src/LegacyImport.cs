@@ -172,12 +172,14 @@ namespace SOLRIFEN.Legacy
 			// whether a binary host gets loaded.
 			bool bwasfound = false;
 
-			if (importtype == ImportType.Default)
+			if (importtype == ImportType.SOLRIFEN5)
 			{
 				// Starts from the default credentials and then points Database at the file chosen
 				// for import.
 				tempDataHost = Default_Authentication;
 				tempDataHost.Database = CoreSingletonManager.CoreGlobals.Paths.CandidateImportFile;
+				// A file host opens the file named as its host, as for IDX files below.
+				tempDataHost.Host = tempDataHost.Database;
 			}
 			else //IDX
 			{
@@ -203,12 +205,12 @@ namespace SOLRIFEN.Legacy
 			}
 
 			//Load and set the DataHost as the current datahost
-			CoreSingletonManager.CoreGlobals.Current_Import_Host		= CoreSingletonManager.CoreGlobals.LoadDataHost(Application.StartupPath, importtype == ImportType.Default ? ProductSettings.DefaultDataHostID : "{C9546EA4-C171-4589-8A1B-178A3487FC39}", tempDataHost);
+			CoreSingletonManager.CoreGlobals.Current_Import_Host		= CoreSingletonManager.CoreGlobals.LoadDataHost(AppDomain.CurrentDomain.BaseDirectory, importtype == ImportType.SOLRIFEN5 ? ProductSettings.DefaultDataHostID : "{C9546EA4-C171-4589-8A1B-178A3487FC39}", tempDataHost);
 
             // Current_Binary_Host is assigned here only when BIN.LIB exists; GetDocumentsX tests
             // it for null to decide how to treat records whose files would come from it.
             if (bwasfound)
-                CoreSingletonManager.CoreGlobals.Current_Binary_Host = CoreSingletonManager.CoreGlobals.LoadDataHost(Application.StartupPath, "{C9546EA4-C171-4589-8A1B-178A3487FC39}", tempBinaryDataHost);
+                CoreSingletonManager.CoreGlobals.Current_Binary_Host = CoreSingletonManager.CoreGlobals.LoadDataHost(AppDomain.CurrentDomain.BaseDirectory, "{C9546EA4-C171-4589-8A1B-178A3487FC39}", tempBinaryDataHost);
 			
 			//Get all Tables (cabinets) from the current datahost
 			CoreSingletonManager.CoreGlobals.Current_Import_Host.GetTables(ref tables);
@@ -222,22 +224,23 @@ namespace SOLRIFEN.Legacy
 				{
 					// IDX imports leave out tables whose names start with "ppl_" in any letter
 					// case.
-					if(importtype == SOLRIFEN.Shared.ImportType.IDX && r[2].ToString().Length >= 4 && r[2].ToString().Substring(0, 4).ToLowerInvariant() == "ppl_")
+					if(importtype == SOLRIFEN.Shared.ImportType.SOLRIFEN4 && r[2].ToString().Length >= 4 && r[2].ToString().Substring(0, 4).ToLowerInvariant() == "ppl_")
 						continue;
 
-                    // IDX imports also leave out table names of six characters or fewer, so a
-                    // table named "ABCDEF" is skipped while "ABCDEFG" is kept.
-                    if (importtype == SOLRIFEN.Shared.ImportType.IDX && r[2].ToString().Length <= 6)
+                    // IDX imports also leave out table names of more than six characters (legacy
+                    // cabinet names fit the 8.3 folder "yy" + name), so "ABCDEF" is kept while
+                    // "ABCDEFG" is skipped.
+                    if (importtype == SOLRIFEN.Shared.ImportType.SOLRIFEN4 && r[2].ToString().Length > 6)
                         continue;
 
 					// Default imports leave out tables whose names start with "__".
-					if(importtype == SOLRIFEN.Shared.ImportType.Default && r[2].ToString().Length >= 2 && r[2].ToString().Substring(0, 2).ToLowerInvariant() == "__")
+					if(importtype == SOLRIFEN.Shared.ImportType.SOLRIFEN5 && r[2].ToString().Length >= 2 && r[2].ToString().Substring(0, 2).ToLowerInvariant() == "__")
 						continue;
 
 					// The table name serves as both the name and the display name; the ID starts
 					// at 0 and is filled in when the cabinet is created or found in the target.
 					SOLRIFEN.Shared.ICabinet c = new Cabinet(0, r[2].ToString(), r[2].ToString(),
-						"", CabinetState.Committed, true, DateTime.Now, 1);
+						"", CabinetState.Active, true, DateTime.Now, 1);
 
 					//Get the schema informatiuon of each cabinet
 					DataTable t = new DataTable(c.Name);
@@ -256,7 +259,7 @@ namespace SOLRIFEN.Legacy
 						tempColumnName = dc.ColumnName;
 						tempIsUnique = dc.Unique;
 
-						if(importtype == SOLRIFEN.Shared.ImportType.IDX)
+						if(importtype == SOLRIFEN.Shared.ImportType.SOLRIFEN4)
 						{
 							// The IDX column "disk" becomes the unique field "__disk";
 							// GetDocuments and GetDocumentsX map "__disk" back to "disk" when they
@@ -268,7 +271,7 @@ namespace SOLRIFEN.Legacy
 							}
 						}
 					
-						if(importtype == SOLRIFEN.Shared.ImportType.Default)
+						if(importtype == SOLRIFEN.Shared.ImportType.SOLRIFEN5)
 						{
 							// For Default sources, __dmsid and __filetype are not turned into
 							// cabinet fields; ProcessImport reads them straight from the source
@@ -283,7 +286,7 @@ namespace SOLRIFEN.Legacy
 
 						//Convert the Temporary column to Field, and add it to list of fields that belong to the temporaty cabinet
                         SOLRIFEN.Shared.IField f = new Field(0, 0, tempColumnName, tempColumnName,
-                          FieldType.DataField, dc.AllowDBNull, false, tempIsUnique,
+                          FieldType.Default, dc.AllowDBNull, false, tempIsUnique,
 							dc.AutoIncrement, dc.DefaultValue, d, !(dc.MaxLength > 0 || dc.DataType != typeof(string)) ? 255 : 0, dc.ColumnName);
 
 						// The size argument is 255 only for string columns without a positive
@@ -296,6 +299,9 @@ namespace SOLRIFEN.Legacy
 					// Tag holds the source folder with a trailing backslash; GetDocumentsX puts
 					// this string in front of the image paths it builds.
 					c.Tag			= Path.GetDirectoryName(CoreSingletonManager.CoreGlobals.Paths.CandidateImportFile) + @"\";
+					// LegacyTag keeps the source table, which the import reads even after the
+					// cabinet has been renamed in the list.
+					c.LegacyTag		= r[2].ToString();
 
 					cabinets.Add(c);
 				}
@@ -314,7 +320,7 @@ namespace SOLRIFEN.Legacy
 		{
             // IDX imports go through the placeholder-image path in ImportData(cabinets); the
             // Default path below is never used for them.
-            if (importtype == SOLRIFEN.Shared.ImportType.IDX)
+            if (importtype == SOLRIFEN.Shared.ImportType.SOLRIFEN4)
             {
                 ImportData(cabinets);
                 return;
@@ -371,10 +377,10 @@ namespace SOLRIFEN.Legacy
 			string temppath = "";
 			// GetRecordCount reads the whole table once just to count it, before the records are
 			// read again for the import.
-			int rcount = GetRecordCount(cabinet.Name);
+			int rcount = GetRecordCount(cabinet.LegacyTag.ToString());
 			IDataReader dr = null;
 			SOLRIFEN.Core.DocumentManager dman = new DocumentManager();
-			CoreSingletonManager.CoreGlobals.Current_Import_Host.GetRecords(ref dr, cabinet.Name);
+			CoreSingletonManager.CoreGlobals.Current_Import_Host.GetRecords(ref dr, cabinet.LegacyTag.ToString());
 
 			// Destination folder for image copies when a record is re-imported into a document
 			// that already exists.
@@ -449,7 +455,7 @@ namespace SOLRIFEN.Legacy
 					
 					//Is this the one?
 					string tiffpath = Path.Combine(Path.Combine(Path.GetDirectoryName(CoreSingletonManager.CoreGlobals.Paths.CandidateImportFile),
-						cabinet.Name), (string) diskid);
+						cabinet.LegacyTag.ToString()), (string) diskid);
 
 					//Create the document
 					SOLRIFEN.Shared.IDocument doc = new SOLRIFEN.Core.Document();
@@ -473,8 +479,8 @@ namespace SOLRIFEN.Legacy
 
 					// A document that already has this ID in this cabinet means the record was
 					// imported before, so the import updates it instead of adding it again.
-					sparams.Add(new SOLRIFEN.Shared.SearchParameter("ID", diskid, SOLRIFEN.Shared.ComparismType.EqualTo));
-					sparams.Add(new SOLRIFEN.Shared.SearchParameter("CabinetID", cabinet.ID, SOLRIFEN.Shared.ComparismType.EqualTo));
+					sparams.Add(new SOLRIFEN.Shared.SearchParameter("ID", diskid, SOLRIFEN.Shared.ComparismType.Equal));
+					sparams.Add(new SOLRIFEN.Shared.SearchParameter("CabinetID", cabinet.ID, SOLRIFEN.Shared.ComparismType.Equal));
 
 					// When the document exists, dt is written with AddRecord and the image is
 					// copied again; dt keeps every row added so far in this loop, not just the
@@ -590,7 +596,7 @@ namespace SOLRIFEN.Legacy
                 // For an existing cabinet, only its ID is taken over by looking the cabinet up by
                 // name; the fields of the existing cabinet are not compared with the source.
                 Collection<SearchParameter> sp = new Collection<SOLRIFEN.Shared.SearchParameter>();
-                sp.Add(new SOLRIFEN.Shared.SearchParameter(new DataColumn("Name"), cabinet.Name, ComparismType.EqualTo));
+                sp.Add(new SOLRIFEN.Shared.SearchParameter(new DataColumn("Name"), cabinet.Name, ComparismType.Equal));
 
                 try
                 {
@@ -652,7 +658,7 @@ namespace SOLRIFEN.Legacy
             else    //Get CabinetID
             {
                 Collection<SearchParameter> sp = new Collection<SOLRIFEN.Shared.SearchParameter>();
-                sp.Add(new SOLRIFEN.Shared.SearchParameter(new DataColumn("Name"), c.Name, ComparismType.EqualTo));
+                sp.Add(new SOLRIFEN.Shared.SearchParameter(new DataColumn("Name"), c.Name, ComparismType.Equal));
 
                 try
                 {
@@ -678,7 +684,7 @@ namespace SOLRIFEN.Legacy
                 this.StatusChanged(null, new SOLRIFEN.Shared.StatusEventArgs(0, string.Format("[{0}] - Fetching Records For Import...", cabinet.DisplayName), 0));
             // The reader is opened twice: the first pass only counts rows so that every progress
             // message can show the total.
-            CoreSingletonManager.CoreGlobals.Current_Import_Host.GetRecords(ref dr, cabinet.Name);
+            CoreSingletonManager.CoreGlobals.Current_Import_Host.GetRecords(ref dr, cabinet.LegacyTag.ToString());
 
             int icountall = 0;
             while (dr.Read())
@@ -691,7 +697,7 @@ namespace SOLRIFEN.Legacy
 
             // A new reader is needed because the counting pass has already consumed and closed the
             // first one.
-            CoreSingletonManager.CoreGlobals.Current_Import_Host.GetRecords(ref dr, cabinet.Name);
+            CoreSingletonManager.CoreGlobals.Current_Import_Host.GetRecords(ref dr, cabinet.LegacyTag.ToString());
 
             DocumentManager dman = new DocumentManager();
 
@@ -721,7 +727,7 @@ namespace SOLRIFEN.Legacy
                     Collection<SearchParameter> spa = new Collection<SOLRIFEN.Shared.SearchParameter>();
                     // The source disk value is looked up in the cabinet's "__disk" field, which is
                     // the renamed "disk" column.
-                    spa.Add(new SOLRIFEN.Shared.SearchParameter(new DataColumn("__disk"), strdisk, ComparismType.EqualTo));
+                    spa.Add(new SOLRIFEN.Shared.SearchParameter(new DataColumn("__disk"), strdisk, ComparismType.Equal));
 
                     if (blcabexist == true)
                     {
@@ -845,7 +851,7 @@ namespace SOLRIFEN.Legacy
             else    //Get CabinetID
             {
                 Collection<SearchParameter> sp = new Collection<SOLRIFEN.Shared.SearchParameter>();
-                sp.Add(new SOLRIFEN.Shared.SearchParameter(new DataColumn("Name"), c.Name, ComparismType.EqualTo));
+                sp.Add(new SOLRIFEN.Shared.SearchParameter(new DataColumn("Name"), c.Name, ComparismType.Equal));
 
                 try
                 {
@@ -894,7 +900,7 @@ namespace SOLRIFEN.Legacy
             else    //Get CabinetID
             {
                 Collection<SearchParameter> sp = new Collection<SOLRIFEN.Shared.SearchParameter>();
-                sp.Add(new SOLRIFEN.Shared.SearchParameter(new DataColumn("Name"), c.Name, ComparismType.EqualTo));
+                sp.Add(new SOLRIFEN.Shared.SearchParameter(new DataColumn("Name"), c.Name, ComparismType.Equal));
 
                 try
                 {
@@ -980,7 +986,7 @@ namespace SOLRIFEN.Legacy
                             strdisk = dr["disk"].ToString();
 
                             Collection<SearchParameter> spa = new Collection<SOLRIFEN.Shared.SearchParameter>();
-                            spa.Add(new SOLRIFEN.Shared.SearchParameter(new DataColumn("__disk"), strdisk, ComparismType.EqualTo));
+                            spa.Add(new SOLRIFEN.Shared.SearchParameter(new DataColumn("__disk"), strdisk, ComparismType.Equal));
 
                             if (blcabexist == true)
                             {

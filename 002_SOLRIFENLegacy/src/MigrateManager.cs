@@ -227,8 +227,8 @@ namespace SOLRIFEN.Legacy
             /// <summary>
             /// Runs on the worker thread with the Hashtable that PackNodes built on the UI thread.
             /// Handlers are attached before the migration starts so every status and cabinet event
-            /// is routed through ReportProgress. Exceptions are logged and not rethrown, so
-            /// RunWorkerCompleted sees a normal finish.
+            /// is routed through ReportProgress. Exceptions are logged and not rethrown; they mark
+            /// the run cancelled, so RunWorkerCompleted reports it as such.
             /// </summary>
             private void _data_packer_DoWork(object sender, DoWorkEventArgs e)
             {
@@ -253,6 +253,8 @@ namespace SOLRIFEN.Legacy
                 }
                 catch (Exception ex)
                 {
+                    // A failed run ends as a cancelled one, not as a completed import.
+                    e.Cancel = true;
                     FileSystemLogger.WriteLog(MethodBase.GetCurrentMethod(), ex, DateTime.Now);
                 }
             }
@@ -564,6 +566,7 @@ namespace SOLRIFEN.Legacy
                         _authentication.Password = _txt_password.Text;
                         _authentication.Host = _txt_host.Text;
                         _authentication.Database = _txt_database.Text;
+                        _authentication.Port = _txt_port.Text;
                     }
                     else
                     {

@@ -1,10 +1,10 @@
 /*
  * Shows either a cabinet's search results or one record's attachments as pages in the _wsc_display
  * navigator, and opens viewer tabs from those lists. The constructor chosen sets the mode. The
- * item constructors build the attachment page at once. The cabinet constructors only store the
- * cabinet and criteria, and Record_Load runs Search after it has fetched the managers from
- * UISideFunctions. Search adds a Visible filter to the criteria (false in recycle view), has the
- * form setup manager build the pages, and replaces their open commands with "Open In Tab". In
+ * constructors only store the item, or the cabinet and criteria, and Record_Load builds the
+ * attachment page or runs Search after it has fetched the managers from UISideFunctions. Search
+ * adds a Visible filter to the criteria (false in recycle view), has the form setup manager build
+ * the pages, and replaces their open commands with "Open In Tab". In
  * recycle view, pages inserted later get Restore and Delete Completely buttons instead of their
  * own toolbar items.
  */
@@ -51,7 +51,6 @@ namespace SOLRIFEN.Legacy
         /// attachment page "__cnt_pag_"+ID and its list view "__cnt_lvw_"+ID.
         /// </summary>
         private ListViewItem _item;
-        private SearchResultHelper _helper;
         /// <summary>
         /// Search appends its Visible filter to this same collection, so the caller's collection
         /// changes and refreshes reuse the filter.
@@ -89,14 +88,13 @@ namespace SOLRIFEN.Legacy
 
         }
         /// <summary>
-        /// Builds the attachment page during construction, before Load runs.
+        /// Only stores state; Record_Load builds the attachment page, once UISideFunctions is set.
         /// </summary>
         public Record(ListViewItem item, bool recycle_view)
             : this()
         {
             _item = item;
             this._recycle_view = recycle_view;
-            this.GetAttachments();
         }
         public Record(ICabinet cabinet, Collection<SearchParameter> criteria)
             : this(cabinet, criteria, false)
@@ -182,7 +180,10 @@ namespace SOLRIFEN.Legacy
 
             this._form_manager = UISideFunctions.Managers[typeof(IFormSetupManager).ToString()] as IFormSetupManager;
             this._setting_manager = UISideFunctions.Managers[typeof(ISettingManager).ToString()] as ISettingManager;
-            this.Search();
+            if (_item != null)
+                this.GetAttachments();
+            else
+                this.Search();
 
         }
 
@@ -237,7 +238,8 @@ namespace SOLRIFEN.Legacy
             {
                 try
                 {
-                    ListViewItem item = null;
+                    // A viewer page carries its record's list item in its first tool strip item.
+                    ListViewItem item = _page.ToolStrip.Items[0].Tag as ListViewItem;
 
                     foreach (ToolStripItem itm in _page.ToolStrip.Items)
                         itm.Visible = false;
@@ -377,9 +379,10 @@ namespace SOLRIFEN.Legacy
 
                 Shared.FileSystem.DeleteFile(doc.Path);
 
-                _item.Remove();
-
+                // The navigator is found through the item's list view, so before the item leaves it.
                 KryptonNavigator _tcr = _item.ListView.Parent.Parent.Parent as KryptonNavigator;
+
+                _item.Remove();
 
                 KryptonPage _tbp = _tcr.Pages["__cnt_pag_" + doc.ID];
 
@@ -388,6 +391,24 @@ namespace SOLRIFEN.Legacy
                 SOLRIFENMessage.ShowMessage("The record(s) have deleted from the system and will not appear here again when you refresh", "SOLRIFEN 5", "Delete Record(s)", MessageResponseType.Information, false);
             }
             catch { }
+        }
+        /// <summary>
+        /// Shows the record taken from the sender's Tag again (Visible true) and takes it off the
+        /// recycle list.
+        /// </summary>
+        private void RestoreItem(object sender, EventArgs e)
+        {
+            ListViewItem _item = (ListViewItem)((ToolStripItem)sender).Tag;
+            SlimDocument doc = _item.Tag as SlimDocument;
+            DataTable _visible = new DataTable("__Document");
+            _visible.Columns.Add("Visible", typeof(bool));
+            _visible.Rows.Add(true);
+
+            Collection<SearchParameter> parameters = new Collection<SearchParameter>();
+            parameters.Add(new SearchParameter(new DataColumn("ID"), doc.ID, ComparismType.Equal));
+            CoreSingletonManager.CoreGlobals.Current_Host.UpdateRecord(ref _visible, parameters);
+
+            _item.Remove();
         }
         /// <summary>
         /// The navigator is both a drag target and the receiver of page-drag notifications, which
@@ -474,16 +495,19 @@ namespace SOLRIFEN.Legacy
                         // For an unsupported type the file is copied to a fresh temp path with the
                         // type appended, for example "tmp3F.tmp" + ".docx". The method then
                         // returns, so no tab opens for any item selected in that click.
-                        if (supported == SupportedFileTypeCategory.Other)
+                        if (supported == SupportedFileTypeCategory.Unknown)
                         {
                             string otherFile = System.IO.Path.GetTempFileName() + doc.Type;
                             System.IO.File.Copy(doc.Path, otherFile);
                             return;
                         }
 
-                        string _file;
+                        // A record still in the legacy store is shown from a temp copy, any other
+                        // from its own file.
+                        string _file = doc.Path;
                         Collection<string> keys;
-                        new DocumentMapManager().GetTempFile(doc.ID, out _file, out keys);
+                        if (new DocumentMapManager().Get(doc.ID) != null)
+                            new DocumentMapManager().GetTempFile(doc.ID, out _file, out keys);
                         _krp_pages[ctr] = this._form_manager.CreateViewerPage(_file, l.Text, l, 0, supported);
                     }
                     ctr++;

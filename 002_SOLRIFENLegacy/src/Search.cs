@@ -15,13 +15,10 @@ using System.Windows.Forms;
 using SOLRIFEN.Components;
 using SOLRIFEN.Components.Toolkit;
 using SOLRIFEN.Core;
-using SOLRIFEN.Core.DocumentObjects;
 using SOLRIFEN.Shared;
-using SOLRIFEN.Validations;
 using System.Collections.ObjectModel;
 using System.Data.Common;
 
-using Db = SOLRIFEN.Shared.DBFactory;
 
 namespace SOLRIFEN.Legacy
 {
@@ -346,7 +343,7 @@ namespace SOLRIFEN.Legacy
             Control ctrl = sender as Control;
             // Is the user pressing the ENTER button
             //
-            if (e.KeyCode == Keys.Return && e.KeyCode != Keys.Return)
+            if (e.KeyCode == Keys.Return)
             {
                 //Load Record here
                 _btn_save_document.PerformClick();

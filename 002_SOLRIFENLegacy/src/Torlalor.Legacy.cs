@@ -22,8 +22,8 @@ using SOLRIFEN.Core;
 namespace SOLRIFEN.Legacy
 {
     /// <summary>
-    /// Implements both migration interfaces over one legacy source. Only the SOLRIFENLegacy_V5Networked
-    /// and SOLRIFENLegacy_V5Standalone import types produce data. Networked reads the old PPL_SYS_*
+    /// Implements both migration interfaces over one legacy source. SOLRIFEN4 (a networked legacy
+    /// store) and SOLRIFEN5 (a standalone one) both produce data. Networked reads the old PPL_SYS_*
     /// configuration tables through the migrate host, while Standalone mostly reads the current
     /// store's own managers.
     /// </summary>
@@ -49,6 +49,11 @@ namespace SOLRIFEN.Legacy
         public Collection<ICabinet> Cabinets { get; set; }
         public Collection<IUser> Users { get; set; }
         public Collection<IGroup> Groups { get; set; }
+        /// <summary>
+        /// The legacy pick list items of each PickList field, keyed by the field: IField.PickList
+        /// holds only a saved list link, so GetCabinets keeps the items here for GetDocumentsV.
+        /// </summary>
+        private readonly Hashtable PickLists = new Hashtable();
 
         private void CreateMigrateInfo(Collection<ICabinet> cabinets)
         {
@@ -64,7 +69,7 @@ namespace SOLRIFEN.Legacy
             return ret;
         }
         /// <summary>
-        /// Loads a data host from the application's startup folder for the given manager id and
+        /// Loads a data host from the program's folder (its assemblies') for the given manager id and
         /// credentials, and stores it globally as Current_Migrate_Host. GetCabinets, GetUsers,
         /// GetGroups, GetReminders, GetSets and GetDocumentsV all dereference that host, so this
         /// call has to come first.
@@ -72,7 +77,9 @@ namespace SOLRIFEN.Legacy
         public void Initialize(ImportType importtype, DataHostAuthentication _authentication, string managerid)
         {
             SOLRIFEN.Core.CoreSingletonManager.CoreGlobals.Current_Migrate_Host =
-                SOLRIFEN.Core.CoreSingletonManager.CoreGlobals.LoadDataHost(Application.StartupPath, managerid, _authentication);
+                SOLRIFEN.Core.CoreSingletonManager.CoreGlobals.LoadDataHost(AppDomain.CurrentDomain.BaseDirectory, managerid, _authentication);
+            // The legacy files are looked for beside the source database (its folder for a file host).
+            SOLRIFEN.Core.CoreSingletonManager.CoreGlobals.Paths.CandidateImportFile = _authentication.Database;
             this.ImportType = importtype;
         }
         /// <summary>
@@ -126,7 +133,7 @@ namespace SOLRIFEN.Legacy
                     // cabinets and are passed over.
                     if (tables_type != "system table" && tables_type != "access table")
                     {
-                        if (this.ImportType == ImportType.SOLRIFENLegacy_V5Networked)
+                        if (this.ImportType == ImportType.SOLRIFEN4)
                         {
                             // In networked sources the PPL_ prefix marks the configuration tables
                             // this class queries itself (fields, config, reminders, sets), so they
@@ -134,7 +141,7 @@ namespace SOLRIFEN.Legacy
                             if (name.Substring(0, 4).ToLowerInvariant() == "ppl_")
                                 continue;
                         }
-                        if (this.ImportType == ImportType.SOLRIFENLegacy_V5Networked)
+                        if (this.ImportType == ImportType.SOLRIFEN4)
                         {
                             // Networked cabinet tables are kept only when the name is at most six
                             // characters long. For example, "INVOIC" stays and "INVOICES" is
@@ -142,7 +149,7 @@ namespace SOLRIFEN.Legacy
                             if (name.Length > 6)
                                 continue;
                         }
-                        if (this.ImportType == ImportType.SOLRIFENLegacy_V5Standalone)
+                        if (this.ImportType == ImportType.SOLRIFEN5)
                         {
                             // Standalone tables whose names begin with two underscores are
                             // skipped.
@@ -165,7 +172,7 @@ namespace SOLRIFEN.Legacy
                         {
                             f_name = dc.ColumnName;
                             f_unique = dc.Unique;
-                            if (this.ImportType == ImportType.SOLRIFENLegacy_V5Networked)
+                            if (this.ImportType == ImportType.SOLRIFEN4)
                             {
                                 // The networked "disk" column is renamed "__disk" and marked
                                 // unique. Record import maps "__disk" back to the source column
@@ -177,7 +184,7 @@ namespace SOLRIFEN.Legacy
                                     f_unique = true;
                                 }
                             }
-                            if (this.ImportType == ImportType.SOLRIFENLegacy_V5Standalone)
+                            if (this.ImportType == ImportType.SOLRIFEN5)
                             {
                                 // The standalone __dmsid column gets no field of its own;
                                 // MigrateData reads it separately as the old record id.
@@ -222,11 +229,11 @@ namespace SOLRIFEN.Legacy
                                         if (rego == null)
                                             break;
                                         dfield.Type = FieldType.PickList;
-                                        dfield.PickList = new Collection<IPickListItem>();
+                                        PickLists[dfield] = new Collection<IPickListItem>();
                                         while (rego.Read())
                                         {
                                             IPickListItem p_item = new PickListItem(0, rego["VALUE"].ToString(), rego["VALUE"].ToString(), DateTime.Now);
-                                            dfield.PickList.Add(p_item);
+                                            ((Collection<IPickListItem>)PickLists[dfield]).Add(p_item);
                                         }
                                         break;
                                     // The SQL source text is kept in DefaultValue and the field is
@@ -239,12 +246,12 @@ namespace SOLRIFEN.Legacy
                                         dfield.DefaultValue = rtns.ToString();
                                         break;
                                     // The loopback text is kept in DefaultValue and the field is
-                                    // typed FieldType.LoopUp.
+                                    // typed FieldType.LookUp.
                                     case "loopbackv":
                                         sql = string.Format(CultureInfo.InvariantCulture, "SELECT VALUE FROM PPL_SYS_FIELDS WHERE DEF = 'LOOPBACK' AND FIELD = '{0}'", EscapeSql(dfield.Name));
                                         rtns = "";
                                         SOLRIFEN.Core.CoreSingletonManager.CoreGlobals.Current_Migrate_Host.ExecuteCommand(sql, ref rtns);
-                                        dfield.Type = FieldType.LoopUp;
+                                        dfield.Type = FieldType.LookUp;
                                         dfield.DefaultValue = rtns.ToString();
                                         break;
                                 }
@@ -291,7 +298,7 @@ namespace SOLRIFEN.Legacy
             string sql = "";
             Collection<IUser> pickusers = new Collection<IUser>();
 
-            if (this.ImportType == ImportType.SOLRIFENLegacy_V5Networked)
+            if (this.ImportType == ImportType.SOLRIFEN4)
             {
                 ///Select USERDEFs in Config
                 sql = "SELECT DATA1,DATA3 FROM PPL_SYS_CONFIG_DAT WHERE DEF = 'USERDEF'";
@@ -308,7 +315,7 @@ namespace SOLRIFEN.Legacy
                     }
                 }
             }
-            if (this.ImportType == ImportType.SOLRIFENLegacy_V5Standalone)
+            if (this.ImportType == ImportType.SOLRIFEN5)
             {
                 pickusers = new UserManager().GetAll();
             }
@@ -326,7 +333,7 @@ namespace SOLRIFEN.Legacy
             string sql = "";
             Collection<IGroup> pickgroups = new Collection<IGroup>();
 
-            if (this.ImportType == ImportType.SOLRIFENLegacy_V5Networked)
+            if (this.ImportType == ImportType.SOLRIFEN4)
             {
                 sql = "SELECT DEF,DATA1 FROM PPL_SYS_CONFIG_DAT WHERE DEF = 'GROUPDEF'";
                 IDataReader rego = null;
@@ -353,7 +360,7 @@ namespace SOLRIFEN.Legacy
                     rego.Close();
                 }
             }
-            if (this.ImportType == ImportType.SOLRIFENLegacy_V5Standalone)
+            if (this.ImportType == ImportType.SOLRIFEN5)
             {
                 pickgroups = new GroupManager().GetAll();
             }
@@ -383,8 +390,8 @@ namespace SOLRIFEN.Legacy
         public Collection<TreeNode> GetMigrationList()
         {
             Collection<TreeNode> docstree = new Collection<TreeNode>();
-            if (this.ImportType == ImportType.SOLRIFENLegacy_V5Networked ||
-                this.ImportType == ImportType.SOLRIFENLegacy_V5Standalone)
+            if (this.ImportType == ImportType.SOLRIFEN4 ||
+                this.ImportType == ImportType.SOLRIFEN5)
             {
 
 
@@ -486,7 +493,7 @@ namespace SOLRIFEN.Legacy
             string sql = "";
             Collection<IReminder> reminders = new Collection<IReminder>();
 
-            if (this.ImportType == ImportType.SOLRIFENLegacy_V5Networked)
+            if (this.ImportType == ImportType.SOLRIFEN4)
             {
 
                 sql = "SELECT * FROM PPL_SYS_REMINDERS";
@@ -505,7 +512,7 @@ namespace SOLRIFEN.Legacy
                     }
                 }
             }
-            if (this.ImportType == ImportType.SOLRIFENLegacy_V5Standalone)
+            if (this.ImportType == ImportType.SOLRIFEN5)
             {
                 ReminderManager repo = new ReminderManager();
                 reminders = repo.GetAll();
@@ -525,11 +532,11 @@ namespace SOLRIFEN.Legacy
             string sql = "";
             Collection<SOLRIFEN.Shared.ISet> sets = new Collection<SOLRIFEN.Shared.ISet>();
 
-            if (this.ImportType == ImportType.SOLRIFENLegacy_V5Networked)
+            if (this.ImportType == ImportType.SOLRIFEN4)
             {
                 Hashtable setcontainer = new Hashtable();
 
-                sql = "Select * From PPL_SYS_LINKS As LINKS, PPL_SYS_SETS As SETS ;";
+                sql = "Select * From PPL_SYS_LINKS As LINKS, PPL_SYS_SETS As SETS Where LINKS.SET_ID = SETS.SET_ID ;";
                 IDataReader rego = null;
                 SOLRIFEN.Core.CoreSingletonManager.CoreGlobals.Current_Migrate_Host.ExecuteCommand(sql, ref rego);
 
@@ -571,7 +578,7 @@ namespace SOLRIFEN.Legacy
                 }
             }
             // In standalone mode the sets come from SetManager.GetAll(true).
-            if (this.ImportType == ImportType.SOLRIFENLegacy_V5Standalone)
+            if (this.ImportType == ImportType.SOLRIFEN5)
             {
                 SetManager setmanager = new SetManager();
                 sets = setmanager.GetAll(true);
@@ -592,7 +599,7 @@ namespace SOLRIFEN.Legacy
         }
 
         /// <summary>
-        /// Imports each cabinet listed under "cabinets" from Current_Import_Host. A missing cabinet
+        /// Imports each cabinet listed under "cabinets" from Current_Migrate_Host. A missing cabinet
         /// is created; an existing one gets its ID looked up by name. Each record's __dmsid becomes
         /// the new document's ID, its other columns become DataItems, and its page files are
         /// expected under the import file's folder. The outer catch swallows any failure, which
@@ -650,7 +657,7 @@ namespace SOLRIFEN.Legacy
                     IDataReader rego = null;
                     // A data reader only moves forward, so this first pass just counts rows for
                     // the progress total, and the records are fetched again for the import itself.
-                    SOLRIFEN.Core.CoreSingletonManager.CoreGlobals.Current_Import_Host.GetRecords(ref rego, triab.Name);
+                    SOLRIFEN.Core.CoreSingletonManager.CoreGlobals.Current_Migrate_Host.GetRecords(ref rego, triab.Name);
 
                     int real = 0;
                     while (rego.Read())
@@ -658,7 +665,7 @@ namespace SOLRIFEN.Legacy
                         real++;
                     }
                     rego.Close();
-                    SOLRIFEN.Core.CoreSingletonManager.CoreGlobals.Current_Import_Host.GetRecords(ref rego, triab.Name);
+                    SOLRIFEN.Core.CoreSingletonManager.CoreGlobals.Current_Migrate_Host.GetRecords(ref rego, triab.Name);
 
                     DocumentManager mng = new DocumentManager();
                     string source_path = Path.Combine(SOLRIFEN.Core.CoreSingletonManager.CoreGlobals.Paths.IndexedPath, triab.Name);
@@ -915,7 +922,7 @@ namespace SOLRIFEN.Legacy
                         object outs = null;
                         if (cabinetTable)
                         {
-                            String sql = string.Format(CultureInfo.InvariantCulture, "Select __DMSID From {0} Where __disk = '{1}'", helper.Cabinet, EscapeSql(helper.DocumentID));
+                            String sql = string.Format(CultureInfo.InvariantCulture, "Select __DMSID From {0} Where __disk = '{1}'", helper.Cabinet, EscapeSql(doc.ID));
                             SOLRIFEN.Core.CoreSingletonManager.CoreGlobals.Current_Host.ExecuteCommand(sql, ref outs);
                         }
                         // A document is linked only when a __DMSID was found; otherwise nothing is
@@ -993,10 +1000,10 @@ namespace SOLRIFEN.Legacy
                 {
                     if (field.Type == FieldType.PickList || field.Type == FieldType.LookUp)
                     {
-                        if (field.PickList != null)
+                        if (PickLists[field] != null)
                         {
                             Collection<IPickList> pts = new Collection<IPickList>();
-                            foreach (IPickListItem item in field.PickList)
+                            foreach (IPickListItem item in (Collection<IPickListItem>)PickLists[field])
                             {
                                 if (item.ID == 0)
                                 {
@@ -1256,7 +1263,7 @@ namespace SOLRIFEN.Legacy
         }
 
         /// <summary>
-        /// Imports one cabinet from Current_Import_Host without copying any pages. Every record
+        /// Imports one cabinet from Current_Migrate_Host without copying any pages. Every record
         /// that has a disk value is saved with a one-page placeholder image as its content and the
         /// cabinet's field values as data. A DocumentMap is then recorded, pairing the new document
         /// ID with the old disk value, the cabinet name and the import file's folder. More than 100
@@ -1277,11 +1284,11 @@ namespace SOLRIFEN.Legacy
             IDataReader rego = null;
             if (StatusChanged != null)
                 StatusChanged(null, new StatusEventArgs(0, "Fetching Records For Import...", 0));
-            SOLRIFEN.Core.CoreSingletonManager.CoreGlobals.Current_Import_Host.GetRecords(ref rego, cabinet.Name);
+            SOLRIFEN.Core.CoreSingletonManager.CoreGlobals.Current_Migrate_Host.GetRecords(ref rego, cabinet.Name);
             // The total comes from a separate counting pass in GetRecordCount, which opens its own
             // reader.
             int realticks = GetRecordCount(cabinet.Name);
-            SOLRIFEN.Core.CoreSingletonManager.CoreGlobals.Current_Import_Host.GetRecords(ref rego, cabinet.Name);
+            SOLRIFEN.Core.CoreSingletonManager.CoreGlobals.Current_Migrate_Host.GetRecords(ref rego, cabinet.Name);
 
             DocumentManager mng = new DocumentManager();
             while (rego.Read())
@@ -1369,7 +1376,7 @@ namespace SOLRIFEN.Legacy
         private static int GetRecordCount(string cabinetname)
         {
             IDataReader rego = null;
-            SOLRIFEN.Core.CoreSingletonManager.CoreGlobals.Current_Import_Host.GetRecords(ref rego, cabinetname);
+            SOLRIFEN.Core.CoreSingletonManager.CoreGlobals.Current_Migrate_Host.GetRecords(ref rego, cabinetname);
             int realticks = 0;
             while (rego.Read())
             {
@@ -1432,9 +1439,9 @@ namespace SOLRIFEN.Legacy
             _authentication.Host = _authentication.Database;
             _authentication.Username = "Admin";
             _authentication.Password = "<binary-store-password>";
-            if (exists == true)
-                SOLRIFEN.Core.CoreSingletonManager.CoreGlobals.Current_Binary_Host =
-                    SOLRIFEN.Core.CoreSingletonManager.CoreGlobals.LoadDataHost(Application.StartupPath, SOLRIFEN.Shared.ProductSettings.DefaultDataHostID, _authentication);
+            // A cabinet without a BIN.LIB leaves no binary host, rather than the previous cabinet's.
+            SOLRIFEN.Core.CoreSingletonManager.CoreGlobals.Current_Binary_Host = exists == true ?
+                    SOLRIFEN.Core.CoreSingletonManager.CoreGlobals.LoadDataHost(AppDomain.CurrentDomain.BaseDirectory, SOLRIFEN.Shared.ProductSettings.DefaultDataHostID, _authentication) : null;
         }
 
         /// <summary>

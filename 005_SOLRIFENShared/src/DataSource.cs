@@ -24,6 +24,7 @@ namespace SOLRIFEN.Shared
         public string Database { get; set; }
         public string Host { get; set; }
         public string Password { get; set; }
+        /// <summary>The source's data folder: its files lie under DatabaseFolder\IndexedFolder there (the synchroniser copies them by it).</summary>
         public string Path { get; set; }
         public string Port { get; set; }
         /// <summary>The UniqueID of the data host plug-in that serves this source.</summary>

@@ -112,7 +112,24 @@ namespace SOLRIFEN.Shared
 		SetupCabinet,
 		Setup,
 		SystemConfiguration,
-		Annotate
+		Annotate,
+		// The document and store actions the synchroniser's statistics count (015).
+		Upload,
+		Remove,
+		LogicDelete,
+		LogicUndelete,
+		DeleteAttachment,
+		DeleteContents,
+		LogicDeleteAttachment,
+		LogicDeleteContents,
+		UpdateRights,
+		SetContents,
+		Download,
+		Conflict,
+		ClearLogs,
+		DBSwitch,
+		Syncronize,
+		EmailSent
 	}
 
 	/// <summary>
@@ -137,7 +154,9 @@ namespace SOLRIFEN.Shared
 		Private,
 		Public,
 		Hidden,
-		Locked
+		Locked,
+		/// <summary>In use: open for filing and searching.</summary>
+		Active
 	}
 
 	[ComVisible( false )]
@@ -185,6 +204,12 @@ namespace SOLRIFEN.Shared
 		/// <summary>Filled from another data source through its trigger field (iBridge).</summary>
 		AutoBridged,
 		/// <summary>A bridged selection whose choice fills its dependent selection (iBridge cascade).</summary>
-		CascadeBridged
+		CascadeBridged,
+		/// <summary>Offers the values of its pick list (legacy PICKLIST fields).</summary>
+		PickList,
+		/// <summary>Filled by the SQL text in its default value (legacy SQLSOURC fields).</summary>
+		SQL,
+		/// <summary>Looked up through the text in its default value (legacy LOOPBACK fields).</summary>
+		LookUp
 	}
 }

@@ -16,5 +16,7 @@ namespace SOLRIFEN.Shared
         }
 
         public ToolStrip ToolStrip { get; private set; }
+        /// <summary>The page's main control (a result list, a viewer).</summary>
+        public Control Viewer { get; set; }
     }
 }

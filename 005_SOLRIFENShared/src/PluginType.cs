@@ -27,6 +27,8 @@ namespace SOLRIFEN.Shared
         /// <summary>Runs unseen beside the main window (a watcher or worker).</summary>
         BackgroundService,
         /// <summary>A module with a window of its own, opened from the Modules menu.</summary>
-        Application
+        Application,
+        /// <summary>A control panel that opens a module of its own choosing.</summary>
+        SystemControl
     }
 }

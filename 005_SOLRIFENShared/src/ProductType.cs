@@ -71,6 +71,27 @@ namespace SOLRIFEN.Shared
         LCE,
         DesktopElite,
         DesktopEnterprise,
-        DesktopUltimate
+        DesktopUltimate,
+        SOLRIFENCore,
+        SOLRIFENSelfService,
+        SOLRIFENServices,
+        SOLRIFENSmart,
+        Main,
+        Front,
+        Admin,
+        Config,
+        Editor,
+        Full,
+        ClearView,
+        Custodian,
+        // Product lines of the legacy plug-in (002) and the Exchange editions its migration checks.
+        PersonnelManagement,
+        DynamicHospitalManagement,
+        BillingManagementSystem,
+        PharmacyManagementSystem,
+        DocumentManagementSystem,
+        DynamicMedicalPracticeManagementSystem,
+        Exchange,
+        ExchangeList
     }
 }

@@ -11,6 +11,8 @@ namespace SOLRIFEN.Shared
         Intray,
         Shared,
         Forwarded,
-        Misc
+        Misc,
+        /// <summary>A mail or mail attachment sent to the tray by the Email Manager.</summary>
+        Mail
     }
 }

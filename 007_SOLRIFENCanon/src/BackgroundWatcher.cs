@@ -21,7 +21,7 @@ using SOLRIFEN.Shared.Security;
 
 namespace SOLRIFEN.Canon
 {
-    public class BackgroundWatcher
+    public class BackgroundWatcher : IPlugin, IIntegrateMDIWithoutRibbon, IIntegrateMDIWithRibbon, INotifyIntrayRefresh, INotifyScanFileProcessed, IDMSUIFunctions
     {
         #region Attributes
         /// <summary>
@@ -142,7 +142,7 @@ namespace SOLRIFEN.Canon
         /// <summary>
         /// Plugin's Properties
         /// </summary>
-        public PluginProperties PluginInformation
+        public PluginProperties PluginProperties
         {
             // Builds a new PluginProperties on every read. Version follows this assembly's
             // version, and PassKey is computed again by SuperCryptor.Encrypt each time.

@@ -4,7 +4,7 @@
  * form loads. Load fills the user list through the user manager, and Shown reads the path list
  * from a file under the startup folder. Saving fills two placeholders in a fixed job template from
  * the radio buttons and the text box, then creates a fixed set of registry keys and writes the job
- * values. The Remove menu deletes the last browsed path from every listed user's intake record,
+ * values. The Remove menu deletes the selected path from every listed user's intake record,
  * drops it from the path list and raises the refresh event.
  */
 using SOLRIFEN.Shared;
@@ -20,8 +20,7 @@ namespace SOLRIFEN.Canon
     public partial class P150Manager : SOLRIFEN.Components.Toolkit.KryptonForm, IPlugin, INotifyIntrayRefresh, IPluginWithUI, IDMSUIFunctions
     {
         /// <summary>
-        /// Holds the folder last chosen in the browse dialog and stays null until then; the Remove
-        /// menu acts on this value, not on the list selection.
+        /// Holds the folder last chosen in the browse dialog and stays null until then.
         /// </summary>
         private string _path;
 
@@ -241,8 +240,8 @@ SMTP_PortNum=dword*00000019";
         public object CreateInstance()
         {
             // Returns a fresh form rather than this one, so each instance loads its own users and
-            // paths.
-            return new P150Manager();
+            // paths, from the host's startup folder given to this one.
+            return new P150Manager { HostStartupPath = HostStartupPath };
         }
 
         public DMSUIFunctionalities UISideFunctions
@@ -288,7 +287,7 @@ SMTP_PortNum=dword*00000019";
                 ofd.ShowNewFolderButton = true;
                 ofd.ShowDialog();
                 // The chosen folder feeds both the text box, which SaveRegSettingEx writes as
-                // save_path, and _path, which the Remove menu uses.
+                // save_path, and _path.
                 _path = ofd.SelectedPath;
                 _txt_shared_path.Text = _path;
                 ofd.Dispose();
@@ -320,6 +319,7 @@ SMTP_PortNum=dword*00000019";
         {
             // The manager is looked up using the interface's full type name as the key.
             IUserIntrayPathManager upathmgr = (IUserIntrayPathManager)UISideFunctions.Managers[typeof(IUserIntrayPathManager).ToString()];
+            string _path = Convert.ToString(_lst_paths.SelectedItem, CultureInfo.InvariantCulture);
             // Every user in the list gets a delete, whether or not the user is checked.
             foreach (IUser item in _lst_users.Items)
             {
@@ -339,7 +339,8 @@ SMTP_PortNum=dword*00000019";
             }
             // Raised only after both the stored records and the list have changed, so listeners
             // refresh against the final state.
-            _notifyEvent(this);
+            if (_notifyEvent != null)
+                _notifyEvent(this);
         }
 
         private void Plugin_Load(object sender, EventArgs e)

@@ -1,9 +1,11 @@
 /*
  * Enables visual styles and GDI-based text rendering, which must come before any window exists,
- * then runs a P150Manager form as the main window.
+ * then runs Info, which hands the scanned files passed on the command line on to the program, or
+ * else starts the product's session and runs a P150Manager form on it as the main window.
  */
 using System;
 using System.Windows.Forms;
+using SOLRIFEN.Shared;
 
 namespace SOLRIFEN.Canon
 {
@@ -19,11 +21,18 @@ namespace SOLRIFEN.Canon
         /// The main entry point for the application.
         /// </summary>
         [STAThread]
-        static void Main()
+        static void Main(string[] args)
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new P150Manager());
+            if (args.Length > 0)
+                Application.Run(new Info(args));
+            else
+            {
+                DMSUIFunctionalities session = Session.Start();
+                if (session != null)
+                    Application.Run(new P150Manager { UISideFunctions = session, HostStartupPath = Application.StartupPath });
+            }
         }
     }
 }

@@ -1,9 +1,9 @@
 /*
- * Writes subkeys and values directly under HKEY_LOCAL_MACHINE\SOFTWARE from newline-separated text
- * and reports the outcome as an Operations value instead of throwing. Each method opens SOFTWARE
- * for writing, handles the text one line at a time, and flushes the key in finally whether or not
- * a line failed. Writing there needs administrative rights; without them the open fails and the
- * method returns ErrorModifyingRegistryKey.
+ * Writes subkeys under HKEY_LOCAL_MACHINE\SOFTWARE, and values into a given key under it, from
+ * newline-separated text and reports the outcome as an Operations value instead of throwing. Each
+ * method opens its key for writing, handles the text one line at a time, and flushes the key in
+ * finally whether or not a line failed. Writing there needs administrative rights; without them
+ * the open fails and the method returns ErrorModifyingRegistryKey.
  */
 using System;
 using System.Collections.Generic;
@@ -95,7 +95,7 @@ namespace SOLRIFEN.Canon
             RegistryKey _ctl_scheme = null;
             try
             {
-                _ctl_scheme = Registry.LocalMachine.OpenSubKey("SOFTWARE", true);
+                _ctl_scheme = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\" + path, true);
                 using (StringReader _string_reader = new StringReader(list))
                 {
                     string[] _strA;
@@ -115,12 +115,14 @@ namespace SOLRIFEN.Canon
                             case 1: _ctl_scheme.SetValue(_strA[0], _strB[0], RegistryValueKind.String); break;
                             case 2:
                                 RegistryValueKind _rvk = RegistryValueKind.String;
+                                object _value = _strB[1];
                                 // With two parts, the kind is chosen by comparing the first part
                                 // case-insensitively with dword or hex; anything else stays
-                                // String.
-                                if (_strB[0].ToLowerInvariant() == "dword") _rvk = RegistryValueKind.DWord;
-                                else if (_strB[0].ToLowerInvariant() == "hex") _rvk = RegistryValueKind.Binary;
-                                _ctl_scheme.SetValue(_strA[0], _strB[0], _rvk);
+                                // String. A dword is written in hexadecimal digits, hex as bytes
+                                // (dword*000000c8 is 200, hex*00 one zero byte).
+                                if (_strB[0].ToLowerInvariant() == "dword") { _rvk = RegistryValueKind.DWord; _value = Convert.ToInt32(_strB[1], 16); }
+                                else if (_strB[0].ToLowerInvariant() == "hex") { _rvk = RegistryValueKind.Binary; _value = Array.ConvertAll(_strB[1].Split(','), b => Convert.ToByte(b, 16)); }
+                                _ctl_scheme.SetValue(_strA[0], _value, _rvk);
                                 break;
                             default: break;
                         }

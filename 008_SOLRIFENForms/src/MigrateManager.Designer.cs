@@ -21,7 +21,7 @@ namespace SOLRIFEN.Forms
         #region Private Fields
         private DataHostAuthentication _authentication;
         private string _manager_id;
-        private Migrate _migrate;
+        private SOLRIFEN.Legacy.LegacyMigrate _migrate;
         private DateTime _start_time;
         private ImageList _iml_cabinet_16;
         private BackgroundWorker _data_packer;

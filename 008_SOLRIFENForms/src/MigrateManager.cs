@@ -113,12 +113,12 @@ namespace SOLRIFEN.Forms
                 if (e.Cancelled ||
                     this._migrate.CancelImport)
                 {
-                    SOLRIFENMessage.ShowMessage("The Migration process has been cancelled!", ProductSettings.ProductName, "Migration Cancelled", MessageResponseType.Ok, false);
+                    SOLRIFENMessage.ShowMessage("The Migration process has been cancelled!", ProductSettings.ProductName, "Migration Cancelled", MessageResponseType.OK, false);
                     this.Close();
                 }
                 else if (!this._migrate.HasErrors)
                 {
-                    DialogResult result = SOLRIFENMessage.ShowMessage("Import Process Has Completed.", ProductSettings.ProductName, "Import Completed", MessageResponseType.Ok, false);
+                    DialogResult result = SOLRIFENMessage.ShowMessage("Import Process Has Completed.", ProductSettings.ProductName, "Import Completed", MessageResponseType.OK, false);
                     this.Close();
                 }
                 this._tmr_elapsed.Stop();
@@ -187,7 +187,7 @@ namespace SOLRIFEN.Forms
             try
             {
                 Hashtable htbl_nodes = (Hashtable)e.Argument;
-                this._migrate = new Migrate();
+                this._migrate = new SOLRIFEN.Legacy.LegacyMigrate();
 
                 this._migrate.CabinetCreated += new CabinetManagementEventHandler(_migrater_CabinetCreated);
                 this._migrate.StatusChanged += new SOLRIFENStatusEventHandler(_migrater_StatusChanged);
@@ -436,7 +436,7 @@ namespace SOLRIFEN.Forms
 
                 // This instance only reads the list; _data_packer_DoWork replaces it with a new
                 // one for the actual run.
-                this._migrate = new Migrate();
+                this._migrate = new SOLRIFEN.Legacy.LegacyMigrate();
 
                 this._migrate.Initialize(this._importtype, this._authentication, this._manager_id);
 
@@ -517,15 +517,15 @@ namespace SOLRIFEN.Forms
                 ActionResult connection = CoreSingletonManager.CoreGlobals.Current_Migrate_Host.TestConnection();
                 // A failure message is shown even in silent mode; silentonconnect only suppresses
                 // the success message.
-                if (connection.Result == ResultType.Sucessful)
+                if (connection.Result == ResultType.Success)
                 {
                     if( !silentonconnect )
-                        SOLRIFENMessage.ShowMessage("A connection has been successfully established with the host.", "", "Connection Successful", MessageResponseType.Ok, false);
+                        SOLRIFENMessage.ShowMessage("A connection has been successfully established with the host.", "", "Connection Successful", MessageResponseType.OK, false);
                     return true;
                 }
                 else
                 {
-                    SOLRIFENMessage.ShowMessage("Unable to established connection with the host.", "", "Connection Failed", MessageResponseType.Ok, false);
+                    SOLRIFENMessage.ShowMessage("Unable to established connection with the host.", "", "Connection Failed", MessageResponseType.OK, false);
                 }
             }
             return false;

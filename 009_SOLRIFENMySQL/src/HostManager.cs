@@ -1319,11 +1319,12 @@ namespace SOLRIFEN.MySQL
                 query += string.Format(CultureInfo.InvariantCulture, "CREATE TABLE IF NOT EXISTS `{0}`\n(\n", table.TableName);
                 foreach (DataColumn column in table.Columns)
                 {
-                    query += string.Format(CultureInfo.InvariantCulture, "`{0}` {1} {2} {3}", 
+                    query += string.Format(CultureInfo.InvariantCulture, "`{0}` {1} {2} {3}{4}", 
                         column.ColumnName, 
                         this.GetMySQLType(column.DataType),
                         (column.AllowDBNull) ? "NULL" : "NOT NULL",
-                        (column.Unique) ? "UNIQUE" : "");
+                        (column.Unique) ? "UNIQUE" : "",
+                        (column.ColumnName.ToLowerInvariant() == "stamp") ? " DEFAULT CURRENT_TIMESTAMP" : "");
 
                     if (table.PrimaryKey.Length != 0)
                         query += string.Format(CultureInfo.InvariantCulture, " {0} {1}",

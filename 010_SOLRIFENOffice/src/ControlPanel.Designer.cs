@@ -68,6 +68,7 @@ namespace SOLRIFEN.Office
             this._btn_close.Size = new System.Drawing.Size(115, 35);
             this._btn_close.TabIndex = 2;
             this._btn_close.Values.Text = "Close";
+            this._btn_close.Click += new System.EventHandler(this._btn_close_Click);
             // 
             // _lbl_title
             // 

@@ -5,6 +5,7 @@
  * OutlookManager.
  */
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Reflection;
@@ -15,14 +16,14 @@ using SOLRIFEN.Shared.Security;
 
 namespace SOLRIFEN.Office
 {
-    public partial class ControlPanel : KryptonForm
+    public partial class ControlPanel : KryptonForm, IPlugin, IPluginWithUI, IDMSUIFunctions
     {
         public ControlPanel()
         {
             InitializeComponent();
         }
 
-		public PluginProperties PluginInformation
+		public PluginProperties PluginProperties
 		{
 			get
 			{
@@ -30,7 +31,7 @@ namespace SOLRIFEN.Office
                 // pass key is encrypted again each time.
                 return new PluginProperties
                 {
-                    Name = ProductSettings.ProductName + "Office Manager",
+                    Name = ProductSettings.ProductName + " Office Manager",
                     Description = "Tools for Manging Mails, Events, etc.",
                     Version = Assembly.GetExecutingAssembly().GetName().Version,
                     Link = ProductSettings.ProductPluginURL,
@@ -48,6 +49,19 @@ namespace SOLRIFEN.Office
         /// Only code inside this class can read the value back.
         /// </summary>
         public string HostStartupPath { private get; set; }
+
+        /// <summary>
+        /// Set by the host; GO hands it to the OutlookManager it opens.
+        /// </summary>
+        public DMSUIFunctionalities UISideFunctions { get; set; }
+
+        /// <summary>
+        /// The products of the Email Manager it opens.
+        /// </summary>
+        public HashSet<ProductType> SupportedProducts
+        {
+            get { return new HashSet<ProductType> { ProductType.ClearView, ProductType.Custodian, ProductType.Desktop, ProductType.Enterprise, ProductType.Express, ProductType.Professional }; }
+        }
         
 		public string UniqueID
 		{
@@ -71,12 +85,18 @@ namespace SOLRIFEN.Office
             // one normally taken.
             if(_rad_outlook.Checked)
             {
-                Form outlookManager = new OutlookManager();
+                Form outlookManager = new OutlookManager { UISideFunctions = UISideFunctions, MdiParent = MdiParent };
+                outlookManager.Show();
             }
             else
             {
 
             }
+        }
+
+        private void _btn_close_Click(object sender, EventArgs e)
+        {
+            Close();
         }
 
         private void ControlPanel_Load(object sender, EventArgs e)

@@ -23,6 +23,7 @@ using SOLRIFEN.Shared;
 using Microsoft.Office.Interop.Outlook;
 
 using CabinetManager = SOLRIFEN.Core.CabinetManager;
+using Attachment = Microsoft.Office.Interop.Outlook.Attachment;
 using Timer = System.Windows.Forms.Timer;
 using ToolStripButton = System.Windows.Forms.ToolStripButton;
 

@@ -559,7 +559,7 @@ namespace SOLRIFEN.Office
 
                     break;
 
-                case SOLRIFENAction.New:
+                case SOLRIFENAction.Save:
 
                     break;
 
@@ -1418,7 +1418,7 @@ namespace SOLRIFEN.Office
                     image_file = image.ImageFile;
                     // Each extra file of a merge result is named by the helper whose Filename
                     // equals its OriginalFilename, and the name stays empty when none matches.
-                    // Here the Tag is the merge result's IAttachment itself, not a path.
+                    // Its Tag is the path the merge result tags the file with.
                     foreach (IAttachment other in image.OtherFiles)
                     {
                         string file = "";
@@ -1432,7 +1432,7 @@ namespace SOLRIFEN.Office
                         }
 
                         IAttachment _attach = new SOLRIFEN.Core.Attachment("", file, "", DateTime.Now, CoreSingletonManager.CoreGlobals.Current_User.ID, System.IO.Path.GetExtension(other.Tag.ToString()), 1);
-                        _attach.Tag = other;
+                        _attach.Tag = other.Tag;
                         attachs.Add(_attach);
                     }
                 }
@@ -1475,7 +1475,7 @@ namespace SOLRIFEN.Office
             _audit.Action = SOLRIFENAction.Delete;
             _audit.Description = string.Format(CultureInfo.InvariantCulture, "Mail {0} Deleted", _mail_item.Subject);
             _audit.Source = UISideFunctions.CurrentUser;
-            _audit.Status = ResultType.Passed;
+            _audit.Status = ResultType.Success;
             _audit.PreviousState = Serializer.Serialize(string.Format(CultureInfo.InvariantCulture, "From:{0};Subject:{1};Date:{2};Sensitivity{3}", _mail_item.SenderEmail, 
                 _mail_item.Subject, _mail_item.SentOn, _mail_item.Sensitivity));
 
@@ -1695,10 +1695,10 @@ namespace SOLRIFEN.Office
                     string.Format(CultureInfo.InvariantCulture, @"Mail Items (Created by {0})", PluginProperties.Name), CabinetState.Active, false, 
                     DateTime.Now, 1, new Collection<IField>());
 
-                _new_cabinet.Fields.Add(_fieldmanager.CreateField(0, 0, "Subject", "Subject", FieldType.Text, true, false, false, false, string.Empty, SOLRIFENDataType.ShortText, 255, "Name of item"));
-                _new_cabinet.Fields.Add(_fieldmanager.CreateField(0, 0, "From", "From", FieldType.Text, true, false, false, false, string.Empty, SOLRIFENDataType.ShortText, 255, "Name of item"));
-                _new_cabinet.Fields.Add(_fieldmanager.CreateField(0, 0, "Date", "Date", FieldType.Text, true, false, false, false, string.Empty, SOLRIFENDataType.Date, 0, "Description of item"));
-                _new_cabinet.Fields.Add(_fieldmanager.CreateField(0, 0, "Sensitivity", "Sensitivity", FieldType.Text, true, false, false, false, string.Empty, SOLRIFENDataType.ShortText, 255, "Name of item"));
+                _new_cabinet.Fields.Add(_fieldmanager.CreateField(0, 0, "Subject", "Subject", FieldType.Default, true, false, false, false, string.Empty, SOLRIFENDataType.ShortText, 255, "Name of item"));
+                _new_cabinet.Fields.Add(_fieldmanager.CreateField(0, 0, "From", "From", FieldType.Default, true, false, false, false, string.Empty, SOLRIFENDataType.ShortText, 255, "Name of item"));
+                _new_cabinet.Fields.Add(_fieldmanager.CreateField(0, 0, "Date", "Date", FieldType.Default, true, false, false, false, string.Empty, SOLRIFENDataType.Date, 0, "Description of item"));
+                _new_cabinet.Fields.Add(_fieldmanager.CreateField(0, 0, "Sensitivity", "Sensitivity", FieldType.Default, true, false, false, false, string.Empty, SOLRIFENDataType.ShortText, 255, "Name of item"));
 
 
                 _cabinetmanager.Add(ref _new_cabinet);
@@ -2017,7 +2017,7 @@ namespace SOLRIFEN.Office
                     Link = ProductSettings.ProductPluginURL,
                     Author = ProductSettings.ProductCompany,
                     Image = Resources.Email,
-                    Type = PluginType.Tray,
+                    Type = PluginType.TrayPlugin,
                     HasUI = true,
                     MenuText = "Email",
                     PassKey = SuperCryptor.Encrypt("PASSKEY_PLACEHOLDER", "SECRET_PLACEHOLDER")
@@ -2066,7 +2066,7 @@ namespace SOLRIFEN.Office
                 _products.Add(ProductType.Desktop);
                 _products.Add(ProductType.Enterprise);
                 _products.Add(ProductType.Express);
-                _products.Add(ProductType.Pro);
+                _products.Add(ProductType.Professional);
 
                 return _products;
             }

@@ -2,7 +2,7 @@
  * Describes one progress report: a current and total count, the ProcessedItem it concerns, and a
  * Status value naming the stage. StatusText turns the stage name into a label by replacing
  * underscores with spaces and appends a bracketed detail taken from the item: the cabinet's
- * display name from Page.Tag for cabinet stages, the item's ID for document stages, and nothing
+ * display name from Page.Tag (if any) for cabinet stages, the item's ID for document stages, and nothing
  * for the plain stages. All values are set once in the constructor and are read-only afterwards.
  */
 using System;
@@ -67,9 +67,9 @@ namespace SOLRIFEN.Syncronize
                     case Status.Starting_Cabninet:
                     case Status.Processing_Cabinet:
                     case Status.Completed_Cabinet:
-                        // Page.Tag must hold an ICabinet, or the cast throws; a null ProcessedItem
-                        // or Page throws as well.
-                        id = ((ICabinet)this.ProcessedItem.Page.Tag).DisplayName;
+                        // Page.Tag must hold an ICabinet, or the cast throws; helpers built by the
+                        // statistics dialog have no page, and give no detail.
+                        id = this.ProcessedItem.Page == null ? "" : ((ICabinet)this.ProcessedItem.Page.Tag).DisplayName;
                         break;
                     case Status.Starting_Document:
                     case Status.Processing_Document:

@@ -165,7 +165,7 @@ namespace SOLRIFEN.Syncronize {
                 id_params.Add(new SearchParameter("ID", _id, ComparismType.Equal));
                 // A batch is flushed once it reaches 91 IDs, which caps the size of each OR query.
                 if (id_params.Count > 90) {
-                    foreach (IDocument d in docs.Get(id_params, SearchUsing.Or))
+                    foreach (IDocument d in docs.Get(id_params, SearchUsing.OR))
                         try {
                             ((SyncSaveHelper)tmp[d.CabinetID]).SearchParameters.Add(
                                 new SearchParameter("__DMSID", d.ID, ComparismType.Equal));
@@ -181,8 +181,9 @@ namespace SOLRIFEN.Syncronize {
                 }
             }
 
-            // Queries the IDs left over after the last full batch.
-            foreach (IDocument d in docs.Get(id_params, SearchUsing.Or))
+            // Queries the IDs left over after the last full batch (none asks for every document).
+            if (id_params.Count > 0)
+            foreach (IDocument d in docs.Get(id_params, SearchUsing.OR))
                 try {
                     ((SyncSaveHelper)tmp[d.CabinetID]).SearchParameters.Add(
                         new SearchParameter("__DMSID", d.ID, ComparismType.Equal));
@@ -285,9 +286,9 @@ namespace SOLRIFEN.Syncronize {
             audits.CustomDataHost = host;
 
             Collection<SearchParameter> parameters = new Collection<SearchParameter>();
-            parameters.Add(new SearchParameter("Stamp", from.ToShortDateString(), ComparismType.GreaterThanOrEqual, true));
-            parameters.Add(new SearchParameter("Stamp", to.AddDays(1).ToShortDateString(), ComparismType.LessThanOrEqual, true));
-            parameters.Add(new SearchParameter("EntityType", SOLRIFENEntityType.Document.ToString(), ComparismType.Equal));
+            parameters.Add(new SearchParameter("Stamp", from.ToShortDateString(), ComparismType.GreaterThanOrEqualTo, true));
+            parameters.Add(new SearchParameter("Stamp", to.AddDays(1).ToShortDateString(), ComparismType.LessThanOrEqualTo, true));
+            parameters.Add(new SearchParameter("EntityType", (int)SOLRIFENEntityType.Document, ComparismType.Equal));
 
             Collection<IApplicationAudit> logs = audits.Get(parameters);
             return logs;
@@ -412,7 +413,7 @@ namespace SOLRIFEN.Syncronize {
 
                 // Only a document whose last online action was New is bold with the new-online
                 // icon. A New followed by other actions does not count here.
-                if (audit.Action == SOLRIFENAction.New) {
+                if (audit.Action == SOLRIFENAction.Save) {
                     item.Font = new Font("Verdana", 7f, FontStyle.Bold);
                     item.ImageIndex = 10;
                 }
@@ -452,7 +453,7 @@ namespace SOLRIFEN.Syncronize {
 
             foreach (IApplicationAudit audit in _ofraw)
                 switch (audit.Action) {
-                    case SOLRIFENAction.New:
+                    case SOLRIFENAction.Save:
                     case SOLRIFENAction.Upload:
                         _total_nd++;
                         break;
@@ -468,7 +469,7 @@ namespace SOLRIFEN.Syncronize {
                         if (!_deletedoffline.Contains(audit.TargetID))
                             _deletedoffline.Add(audit.TargetID, audit);
                         break;
-                    case SOLRIFENAction.Modify:
+                    case SOLRIFENAction.Update:
                     case SOLRIFENAction.UpdateRights:
                     case SOLRIFENAction.SetContents:
                         _total_md++;
@@ -538,7 +539,7 @@ namespace SOLRIFEN.Syncronize {
 
             foreach (IApplicationAudit audit in _onraw)
                 switch (audit.Action) {
-                    case SOLRIFENAction.New:
+                    case SOLRIFENAction.Save:
                     case SOLRIFENAction.Upload:
                         _total_nd++;
                         if (!_newonline.Contains(audit.TargetID))
@@ -554,7 +555,7 @@ namespace SOLRIFEN.Syncronize {
                     case SOLRIFENAction.LogicDeleteContents:
                         _total_dd++;
                         break;
-                    case SOLRIFENAction.Modify:
+                    case SOLRIFENAction.Update:
                     case SOLRIFENAction.UpdateRights:
                     case SOLRIFENAction.SetContents:
                         _total_md++;

@@ -329,13 +329,13 @@ namespace SOLRIFEN.Syncronize
                 // skips it when empty or when it is the current user, who is appended separately.
                 string username = GetOnlineAdminUsername();
                 Collection<SearchParameter> p = new Collection<SearchParameter>();
-                p.Add(new SearchParameter("Username", InbuiltAccess.Administrator.ToString(), ComparismType.Equal));
+                p.Add(new SearchParameter("Username", InbuiltAccess.Admin.ToString(), ComparismType.Equal));
                 if(username!=null && username!=string.Empty && username!=this.UISideFunctions.CurrentUser.Username)
                 p.Add(new SearchParameter("Username", username, ComparismType.Equal));
                 // The parameters are combined with Or. For example, with the stored admin "jsmith"
                 // the query returns the built-in administrator and jsmith, and then the current
                 // user is added.
-                Collection<IUser> users = um.Get(p, SearchUsing.Or);
+                Collection<IUser> users = um.Get(p, SearchUsing.OR);
                 users.Add(UISideFunctions.CurrentUser);
                 int k = 1;
                 // Home folders for copied users go under <offline path>/Cabinets/Users/<username>.
@@ -345,11 +345,14 @@ namespace SOLRIFEN.Syncronize
                 {
                     if(SwitchStatusChanged!=null)
                         SwitchStatusChanged(this, new SwitchStatus(k++, users.Count, "Saving User " + u.Username));
+                    // The online rights are read with the online ID, before Add gives the record
+                    // its offline ID.
+                    Collection<IUserRight> rights = rmgr.Get(u.ID);
                     IUser m_user = m_mgr.Get(u.Username);
                     string hpath = Path.Combine(fpath, u.Username);
                     // A user missing offline, or found with ID 0, is added from the online record.
                     // Add takes the user by ref, so m_user holds what Add returns, and that ID is
-                    // used for the rights below.
+                    // given to the rights below.
                     if(m_user==null)
                     {
                         m_user = u;
@@ -361,7 +364,6 @@ namespace SOLRIFEN.Syncronize
                         m_mgr.Add(ref m_user,hpath);
                     }
 
-                    Collection<IUserRight> rights = rmgr.Get(m_user.ID);
                     Collection<IUserRight> m_rights = new Collection<IUserRight>();
 
                     int j = 1;
@@ -520,7 +522,7 @@ namespace SOLRIFEN.Syncronize
                     if (SwitchStatusChanged != null)
                         this.SwitchStatusChanged(this, new SwitchStatus(i, fpath.Length - 1, string.Format(CultureInfo.InvariantCulture,"Processing Module {0}...", fpath[i])));
 
-                    File.Copy(fpath[i], Path.Combine(Path.Combine(OfflineDataSource.Path, "Modules"),
+                    File.Copy(fpath[i], Path.Combine(FileSystem.CreateFolder(Path.Combine(OfflineDataSource.Path, "Modules")),
                         Path.GetFileName(fpath[i])), true);                
                 }
             }
@@ -535,8 +537,6 @@ namespace SOLRIFEN.Syncronize
         {
             ISystemSettingManager mgr = new SystemSettingManager();
             mgr.CustomDataHost = OfflineDataHost;
-
-            int sessionid = Convert.ToInt32(Serializer.Deserialize<string>((byte[])mgr.Get(SystemSettingTitles.CurrentSessionID.ToString()).Value));
 
             int count = new UserManager().GetAll().Count;
 
@@ -734,7 +734,7 @@ namespace SOLRIFEN.Syncronize
             if (StateManager.ShowMessage("SNC032"))
             {
                 res = SOLRIFENMessage.ShowMessage(string.Format(CultureInfo.InvariantCulture,"Are you sure you want to switch to {1} Mode?", ProductSettings.ProductName, Mode == SyncMode.Online ? "Offline" : "Online"), "SNC032", "Please Restart",
-                    MessageResponseType.Information, true);
+                    MessageResponseType.YesNo, true);
             }
 
             if (res == DialogResult.No)

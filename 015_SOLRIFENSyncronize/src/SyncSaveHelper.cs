@@ -68,9 +68,9 @@ namespace SOLRIFEN.Syncronize
                         spbuffers = new Collection<SearchParameter>();
                     }
                 }
-                // The last buffer is always added, even when empty: 0 pairs give one empty batch,
-                // and 194 pairs give 97, 97 and an empty batch.
-                list.Add(spbuffers);
+                // The last buffer is added when it holds pairs: 194 pairs give 97 and 97 (an empty
+                // batch would ask for the whole cabinet).
+                if (spbuffers.Count > 0) list.Add(spbuffers);
                 return list;
             }
         }

@@ -27,7 +27,7 @@ using SOLRIFEN.Core;
 using SOLRIFEN.Components;
 using SOLRIFEN.Components.Components;
 using SOLRIFEN.Components.Toolkit;
-using SOLRIFEN.Components.ViewSwitch;
+using static SOLRIFEN.Components.ViewSwitch;
 using SOLRIFEN.Shared;
 using SOLRIFEN.Shared.Security;
 using CabinetFields = SOLRIFEN.Shared.IField;
@@ -438,7 +438,7 @@ namespace SOLRIFEN.Syncronize
             if (IsValid())
             {
                 // testconnection 
-                if (((IDataHost)_cmb_host.SelectedItem).DataHostType == DataHostType.MsAccess)
+                if (((IDataHost)_cmb_host.SelectedItem).DataHostType == DataHostType.Server)
                 {
                     // test the connection
                     if (!TestConnection())
@@ -523,13 +523,13 @@ namespace SOLRIFEN.Syncronize
                     ICabinet cabinet = _cal_cabinets.ListView.SelectedItems[0].Tag as ICabinet;
 
                     // read the serach parameters
-                    Collection<SearchParameter> parameters = FormManager.ReadSearchParams(_pan_controls.Controls[0], cabinet.Fields);
+                    Collection<SearchParameter> parameters = FormManager.ReadSearchParams(_pan_controls.Controls[0], cabinet.Fields, FormType.Edit);
 
                     // add visible as one of the realtime parameters
                     parameters.Add(new SearchParameter("Visible", true, ComparismType.Equal));
 
                     // create the records page
-                    KryptonPageEx page = FormManager.CreateRecordPageAndFillData(cabinet, parameters);
+                    KryptonPageEx page = FormManager.CreateRecordPageAndFillData(new Collection<ICabinet> { cabinet }, new Hashtable { { cabinet.ID, parameters } })[0];
 
                     // suspend the control
                     _nav_main.SuspendLayout();
@@ -652,7 +652,7 @@ namespace SOLRIFEN.Syncronize
                 if (plugin != null) _lbl_description.Text = plugin.PluginProperties.Description;
 
                 // if local database then show ODBC
-                if (host.DataHostType == DataHostType.MsAccess) _pan_server.Visible = true;
+                if (host.DataHostType == DataHostType.Server) _pan_server.Visible = true;
                 else _pan_server.Visible = false;
 
                 // Server fields (host, user, password, database, port) are shown only for the
@@ -707,7 +707,7 @@ namespace SOLRIFEN.Syncronize
             if (exconfig != null)
             {
                 // select the data host
-                DataHostType ExDataType = DataHostType.HostManager;
+                DataHostType ExDataType = DataHostType.File;
                 // ExDataType starts as HostManager, so when no host matches only the storage path
                 // is filled.
                 foreach (var item in _cmb_host.Items)
@@ -730,7 +730,7 @@ namespace SOLRIFEN.Syncronize
                 // fill the text boxes
                 _txt_path_server.Text = exconfig.Path;
 
-                if (ExDataType == DataHostType.MsAccess)
+                if (ExDataType == DataHostType.Server)
                 {
                     _txt_database.Text = exconfig.Database;
                     _txt_host.Text = exconfig.Host;
@@ -740,9 +740,9 @@ namespace SOLRIFEN.Syncronize
                     _txt_username.Text = exconfig.Username;
                     // A null port becomes an empty string so the text box never receives null.
                     _txt_datahost_port.Text = exconfig.Port != null ? exconfig.Port : "";
-                    // The stored password is decrypted with CRYPTOR_KEY, the same key
-                    // CreateDatabase encrypts with.
-                    _txt_password.Text = SuperCryptor.Decrypt(exconfig.Password, CRYPTOR_KEY);
+                    // The stored password is decrypted the way the data host reads it, with the
+                    // key CreateDatabase encrypts with (DataHostAuthentication's).
+                    _txt_password.Text = new DataHostAuthentication(exconfig).Password;
                 }
             }
             else
@@ -929,8 +929,8 @@ namespace SOLRIFEN.Syncronize
                     foreach (var item in syncSaveHelper.ComplexSearchParameters)
                     {
                         // get the table
-                        System.Data.DataTable newtable = _BackgroundService.Mode == SyncMode.Online ? manager.Get(cabinetName, item, SearchUsing.Database) :
-                            manager2.Get(cabinetName, item, SearchUsing.Database);
+                        System.Data.DataTable newtable = _BackgroundService.Mode == SyncMode.Online ? manager.Get(cabinetName, item, SearchUsing.OR) :
+                            manager2.Get(cabinetName, item, SearchUsing.OR);
 
                         // merge the tables
                         table.Merge(newtable);
@@ -941,8 +941,8 @@ namespace SOLRIFEN.Syncronize
                     // Plain helpers run one query with all their __DMSID parameters; complex
                     // helpers run one query per parameter set and merge the results into the table
                     // named after the cabinet.
-                    table = _BackgroundService.Mode == SyncMode.Online ? manager.Get(cabinetName, syncSaveHelper.SearchParameters, SearchUsing.Database) :
-                                                        manager2.Get(cabinetName, syncSaveHelper.SearchParameters, SearchUsing.Database);
+                    table = _BackgroundService.Mode == SyncMode.Online ? manager.Get(cabinetName, syncSaveHelper.SearchParameters, SearchUsing.OR) :
+                                                        manager2.Get(cabinetName, syncSaveHelper.SearchParameters, SearchUsing.OR);
                 }
 
                 // save records
@@ -965,17 +965,17 @@ namespace SOLRIFEN.Syncronize
         /// The last sync date is saved first, on every completion. In Offline mode with Send and
         /// Receive checked and _temp_switch false, the first run has just copied offline records
         /// into the online host; the mode is then set to Online and a second run copies NewOline
-        /// from online to offline, and the method returns so the form stays busy. The closing
-        /// message names the mode opposite the current one: with Mode Online it says to switch to
-        /// Offline mode.
+        /// from online to offline, and the method returns so the form stays busy; its completion
+        /// sets the mode back to Offline. The closing message names the mode opposite the current
+        /// one: with Mode Online it says to switch to Offline mode.
         /// </summary>
         void _save_worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // save the last synchronized date
             _BackgroundService.SaveLastSyncDate();
 
-            // if it is offline mode     
-            if (_BackgroundService.Mode == SyncMode.Offline)
+            // if it is offline mode, or the second run of a send and receive
+            if (_BackgroundService.Mode == SyncMode.Offline || _temp_switch)
             {
                 // Checked if sending and receiving                   
                 if (_tsm_send_and_receive.Checked)
@@ -1078,8 +1078,8 @@ namespace SOLRIFEN.Syncronize
                 System.Data.DataTable table = new System.Data.DataTable(cabinetName);
 
                 // get the table
-                table = _BackgroundService.Mode == SyncMode.Online ? manager.Get(cabinetName, new Collection<SearchParameter>(), SearchUsing.Database) :
-                    manager2.Get(cabinetName, new Collection<SearchParameter>(), SearchUsing.Database);
+                table = _BackgroundService.Mode == SyncMode.Online ? manager.Get(cabinetName, new Collection<SearchParameter>(), SearchUsing.OR) :
+                    manager2.Get(cabinetName, new Collection<SearchParameter>(), SearchUsing.OR);
 
                 // save records
                 SaveRecords(_save_direct_worker, table, cabinet);
@@ -1669,14 +1669,15 @@ namespace SOLRIFEN.Syncronize
                     // The service's CabinetMap turns the source cabinet's ID into the target
                     // host's cabinet ID; the unboxing cast needs an int entry for this ID.
                     document.CabinetID = (int)_BackgroundService.CabinetMap[cabinet.ID];
-                    // IsPrivate, OriginalDate, Stamp and Type are cast directly, so these columns
-                    // must hold the matching non-null types.
-                    document.IsPrivate = (bool)row["IsPrivate"];
-                    document.OriginalDate = (DateTime)row["OriginalDate"];
-                    document.Stamp = (DateTime)row["Stamp"];
-                    document.UserID = Convert.ToInt32(row["UserID"]);
-                    document.Type = (string)row["Type"];
-                    document.PageCount = Convert.ToInt32(row["PageCount"]);
+                    // IsPrivate, OriginalDate, Stamp, UserID, Type and PageCount are the source
+                    // host's document record (the cabinet's rows hold only the field values).
+                    IDocument source = new DocumentManager { CustomDataHost = _BackgroundService.Mode == SyncMode.Offline ? OfflineDataHost : OnlineDataHost }.Get(DMSID);
+                    document.IsPrivate = source.IsPrivate;
+                    document.OriginalDate = source.OriginalDate;
+                    document.Stamp = source.Stamp;
+                    document.UserID = source.UserID;
+                    document.Type = source.Type;
+                    document.PageCount = source.PageCount;
                     document.Visible = true;
                     // Tag carries the source file path along with the document.
                     document.Tag = document_path;
@@ -1828,9 +1829,9 @@ namespace SOLRIFEN.Syncronize
         #region GetFilePath
         /// <summary>
         /// Returns the file path of a document in the chosen side's data folder, with no extension
-        /// added. The offline path is built by joining "\Database\Indexed\", while the online path
-        /// uses Path.Combine with the GlobalPaths folder names. For ID A1 in Invoices, offline
-        /// gives the offline data path followed by \Database\Indexed\Invoices\A1.
+        /// added. Both sides use the GlobalPaths folder names under their data path. For ID A1 in
+        /// Invoices, offline gives the offline data path followed by
+        /// DatabaseFolder\IndexedFolder\Invoices\A1.
         /// </summary>
         string GetFilePath(ICabinet cabinet, string _dmsid, SyncMode mode)
         {
@@ -1839,12 +1840,14 @@ namespace SOLRIFEN.Syncronize
             switch (mode)
             {
                 case SyncMode.Offline:
-                    path = OfflineDataSource.Path + @"\Database\Indexed\" + cabinet.Name + @"\" + _dmsid;
+                    path = Path.Combine(OfflineDataSource.Path, GlobalPaths.FolderNames.DatabaseFolder.ToString());
+                    path = Path.Combine(path, GlobalPaths.FolderNames.IndexedFolder.ToString());
+                    path = Path.Combine(Path.Combine(path, cabinet.Name), _dmsid);
                     break;
                 case SyncMode.Online:
                     path = Path.Combine(OnlineDataSource.Path, GlobalPaths.FolderNames.DatabaseFolder.ToString());
                     path = Path.Combine(path, GlobalPaths.FolderNames.IndexedFolder.ToString());
-                    path = Path.Combine(path, cabinet.Name + @"\" + _dmsid);
+                    path = Path.Combine(Path.Combine(path, cabinet.Name), _dmsid);
                     break;
             }
             
@@ -1995,13 +1998,13 @@ namespace SOLRIFEN.Syncronize
             }
 
             // create the data source  and password
-            if (OfflineDataHost.DataHostType == DataHostType.HostManager)
+            if (OfflineDataHost.DataHostType == DataHostType.File)
             {
                 // build the path
                 string path = Path.Combine(_txt_path_server.Text, @"Database\Localhost");
 
                 // generate the database
-                string SuperPassword = SuperCryptor.Encrypt(SUPER_PASSWORD, CRYPTOR_KEY);
+                string SuperPassword = DataHostAuthentication.EncryptPassword(SUPER_PASSWORD);
                 // Host and database are the same path under the chosen folder, and Path keeps the
                 // folder itself.
                 dataSource = new DataSource("Admin", SuperPassword, path, path);
@@ -2011,7 +2014,7 @@ namespace SOLRIFEN.Syncronize
             else
             {
                 // create the password
-                string password = SuperCryptor.Encrypt(_txt_password.Text, CRYPTOR_KEY);
+                string password = DataHostAuthentication.EncryptPassword(_txt_password.Text);
 
                 // create the datasource
                 dataSource = new DataSource(_txt_username.Text, password, _txt_host.Text, _txt_database.Text);
@@ -2043,10 +2046,11 @@ namespace SOLRIFEN.Syncronize
 
         #region InstallSyncTables
         /// <summary>
-        /// Creates two tables on the offline host, each with two non-null columns and invariant
-        /// locale: __SNC_Cabinet with DMSID text and an Int32 Action, and __SNC_Document with DMSID
-        /// text and a DateTime OriginalStamp. Any exception is logged and false is returned, which
-        /// makes CreateSyncDataStore report failure.
+        /// Sets up the program's system tables on the offline host, then creates two tables there,
+        /// each with two non-null columns and invariant locale: __SNC_Cabinet with DMSID text and an
+        /// Int32 Action, and __SNC_Document with DMSID text and a DateTime OriginalStamp. Any
+        /// exception is logged and false is returned, which makes CreateSyncDataStore report
+        /// failure.
         /// </summary>
         private bool InstallSyncTables()
         {
@@ -2095,6 +2099,8 @@ namespace SOLRIFEN.Syncronize
                 column2.DataType = typeof(DateTime);
                 Btable.Columns.Add(column2);
 
+                // the store also holds the program's own tables, which the copies are written to
+                SOLRIFENTableManager.SetupSystemTables(OfflineDataHost);
                 OfflineDataHost.CreateTable(ref Atable, false);
                 OfflineDataHost.CreateTable(ref Btable, false);
 
@@ -2156,7 +2162,7 @@ namespace SOLRIFEN.Syncronize
             if (_cmb_host.Items.Count > 1) _cmb_host.Items.Insert(0, "Please Select Host...");
 
             // select the first item
-            _cmb_host.SelectedIndex = 0;
+            if (_cmb_host.Items.Count > 0) _cmb_host.SelectedIndex = 0;
         }
         #endregion
 
@@ -2183,7 +2189,7 @@ namespace SOLRIFEN.Syncronize
 
                 // OfflineDataHost is the selected host here because _cmb_host_SelectedIndexChanged
                 // assigned it.
-                if (OfflineDataHost.DataHostType == DataHostType.MsAccess)
+                if (OfflineDataHost.DataHostType == DataHostType.Server)
                 {
                     // test the connection
                     if (!TestConnection())
@@ -2388,11 +2394,11 @@ namespace SOLRIFEN.Syncronize
                 manager.SearchButtonClicked += new EventHandler(_btn_search_documents_Click);
                 manager.RefreshButtonClicked += new EventHandler(_btn_search_documents_Click);
 
-                TableLayoutPanel panel;
+                Panel panel;
                 // With ProductSettings.UseWinControls the overload that also takes "Search" and
                 // "Cancel" labels is used.
-                if (ProductSettings.UseWinControls) panel = manager.SetupInputPanel(Fields, FormType.Edit, withAttachment, true, "Search", "Cancel", true);
-                else panel = manager.SetupInputPanel(Fields, FormType.Edit, withAttachment, true);
+                if (ProductSettings.UseWinControls) panel = manager.SetupInputPanel(new Cabinet { Fields = Fields }, FormType.Edit, withAttachment, true, "Search", "Cancel", true);
+                else panel = manager.SetupInputPanel(new Cabinet { Fields = Fields }, FormType.Edit, withAttachment);
 
                 // clear the panel
                 _pan_controls.Controls.Clear();
@@ -2615,8 +2621,8 @@ namespace SOLRIFEN.Syncronize
         private const string ALIAS = "SOLRIFEN-Syncronization-Localhost";
         private const string ODS = "SyncronizerOnlineDataSource";
         /// <summary>
-        /// SuperCryptor uses this key in both directions in this form, encrypting passwords and the
-        /// pass key and decrypting stored passwords, so the same key must be used on both sides.
+        /// The key of the pass key. Data source passwords are encrypted and decrypted with
+        /// DataHostAuthentication's key, the one the data host decrypts them with.
         /// </summary>
         private const string CRYPTOR_KEY = "CRYPTOR_KEY_PLACEHOLDER";
         private const string SUPER_PASSWORD = "SUPER_PASSWORD_PLACEHOLDER";

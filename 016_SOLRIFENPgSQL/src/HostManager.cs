@@ -1602,11 +1602,12 @@ namespace SOLRIFEN.PgSQL
                 {
                     // Each column line holds the quoted name, the mapped type, NULL or NOT NULL
                     // from AllowDBNull, and UNIQUE when set. Empty parts leave extra spaces, which
-                    // the server ignores.
-                    result += string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3}",
+                    // the server ignores. A stamp column, which inserts skip, takes the server's time.
+                    result += string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3}{4}",
                         QuoteIdentifier(column.ColumnName), GetPgSQLType(column.DataType),
                         column.AllowDBNull ? "NULL" : "NOT NULL",
-                        column.Unique ? "UNIQUE" : "");
+                        column.Unique ? "UNIQUE" : "",
+                        column.ColumnName.ToLowerInvariant() == "stamp" ? " DEFAULT CURRENT_TIMESTAMP" : "");
 
                     // Only PrimaryKey[0] is compared, so in a composite key only the first column
                     // is marked. When the table has no primary key, this part is skipped for every

@@ -335,11 +335,12 @@ namespace SOLRIFEN.Core
                     target[column.ColumnName] = source[column.ColumnName];
         }
 
+        /// <summary>The values into the row; an empty text for a column of another type is no value.</summary>
         private static void Copy(Collection<DataParameter> items, DataRow target)
         {
             foreach (DataParameter item in items)
                 if (target.Table.Columns.Contains(item.Column.ColumnName))
-                    target[item.Column.ColumnName] = item.Value ?? DBNull.Value;
+                    target[item.Column.ColumnName] = item.Value == null || (item.Value as string == "" && target.Table.Columns[item.Column.ColumnName].DataType != typeof(string)) ? DBNull.Value : item.Value;
         }
     }
 }

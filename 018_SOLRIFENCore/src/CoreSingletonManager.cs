@@ -49,16 +49,17 @@ namespace SOLRIFEN.Core
                 foreach (string file in Directory.GetFiles(startuppath, "*.dll"))
                 {
                     Type[] types;
-                    try { types = Assembly.LoadFrom(file).GetExportedTypes(); }
+                    try
+                    {
+                        types = Array.FindAll(Assembly.LoadFrom(file).GetExportedTypes(),
+                            type => type.IsClass && !type.IsAbstract && typeof(IDataHost).IsAssignableFrom(type) && typeof(IPlugin).IsAssignableFrom(type));
+                    }
                     catch (Exception) { continue; } // not a .NET assembly, or one whose references are missing
                     foreach (Type type in types)
                     {
-                        if (type.IsClass && !type.IsAbstract && typeof(IDataHost).IsAssignableFrom(type) && typeof(IPlugin).IsAssignableFrom(type))
-                        {
-                            IDataHost host = (IDataHost)Activator.CreateInstance(type);
-                            ((IPlugin)host).HostStartupPath = startuppath;
-                            hosts.Add(host);
-                        }
+                        IDataHost host = (IDataHost)Activator.CreateInstance(type);
+                        ((IPlugin)host).HostStartupPath = startuppath;
+                        hosts.Add(host);
                     }
                 }
                 return hosts;

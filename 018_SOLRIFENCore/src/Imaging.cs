@@ -18,7 +18,9 @@ namespace SOLRIFEN.Imaging
         {
             try
             {
-                using (Image image = Image.FromFile(filename))
+                // Read through a stream, so legacy backslash paths resolve as other files do (MONO_IOMAP).
+                using (Stream stream = File.OpenRead(filename))
+                using (Image image = Image.FromStream(stream))
                     return image.GetFrameCount(FrameDimension.Page);
             }
             catch (Exception)
@@ -49,7 +51,8 @@ namespace SOLRIFEN.Imaging
                 writer.Write(0u);
                 for (int f = 0; f < filenames.Count; f++)
                 {
-                    using (Image source = Image.FromFile(filenames[f]))
+                    using (Stream stream = File.OpenRead(filenames[f]))
+                    using (Image source = Image.FromStream(stream))
                     {
                         for (int page = 0; page < source.GetFrameCount(FrameDimension.Page); page++)
                         {

@@ -43,25 +43,30 @@ namespace SOLRIFEN.Core
         /// </summary>
         public static bool SetupSystemTables()
         {
+            return SetupSystemTables(CoreSingletonManager.CoreGlobals.Current_Host);
+        }
+
+        /// <summary>The same on another host (the synchroniser's offline store).</summary>
+        public static bool SetupSystemTables(IDataHost host)
+        {
             DataSet set;
             using (System.IO.Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("SOLRIFEN.Core.Tables.xml"))
                 set = XMLSerializer.ReadXML<DataSet>(stream);
             Collection<DataTable> list = new Collection<DataTable>();
             foreach (DataTable table in set.Tables)
                 list.Add(table);
-            IDataHost host = CoreSingletonManager.CoreGlobals.Current_Host;
             if (host.CheckTables(ref list).Result == ResultType.Success)
                 return true;
             if (host.CreateTables(ref list, false).Result != ResultType.Success)
                 return false;
-            if (new UserManager().Exist(AdminUsername))
+            if (new UserManager { CustomDataHost = host }.Exist(AdminUsername))
                 return true;
             IUser admin = new User(0, AdminUsername, AdminPassword, true, false, "Administrator", "");
-            new UserManager().Add(ref admin);
+            new UserManager { CustomDataHost = host }.Add(ref admin);
             IGroup group = new Group(0, CoreSingletonManager.CoreSecurity.Administrators, "Holds every right", System.DateTime.Now, admin.ID);
-            new GroupManager().Add(ref group);
+            new GroupManager { CustomDataHost = host }.Add(ref group);
             IUserGroup member = new UserGroup(admin.ID, group.ID);
-            new UserGroupManager().Add(ref member);
+            new UserGroupManager { CustomDataHost = host }.Add(ref member);
             return true;
         }
 

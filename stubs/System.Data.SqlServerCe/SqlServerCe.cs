@@ -109,7 +109,7 @@ namespace System.Data.SqlServerCe
             Form(@"\bINT\s+IDENTITY\s*\(\s*1\s*,\s*1\s*\)", "INTEGER"),
             Form(@"@@IDENTITY\b", "last_insert_rowid()"),
             Form(@"\bIDENT_CURRENT\s*\(", "(SELECT seq FROM sqlite_sequence WHERE name = "),
-            Form(@"\bINFORMATION_SCHEMA\.TABLES\b", "(SELECT name AS TABLE_NAME, 'TABLE' AS TABLE_TYPE FROM sqlite_master WHERE type = 'table' AND name NOT LIKE 'sqlite%')"),
+            Form(@"\bINFORMATION_SCHEMA\.TABLES\b", "(SELECT NULL AS TABLE_CATALOG, NULL AS TABLE_SCHEMA, name AS TABLE_NAME, 'TABLE' AS TABLE_TYPE FROM sqlite_master WHERE type = 'table' AND name NOT LIKE 'sqlite%')"),
         };
 
         static KeyValuePair<Regex, string> Form(string pattern, string replacement)

@@ -324,7 +324,8 @@ namespace SOLRIFEN.Barcode.Forms
                     _pic_sample.Image = job.TemplateImage;
                     job.TemplateImage.Save(tempfile);
 
-                    _barcode_manager.ReadBarcodes();
+                    _current_filename = tempfile;
+                    _barcode_manager.ReadBarcodes(tempfile);
 
                     ProcessBarcodes(_barcode_manager.Barcodes);
 
@@ -397,7 +398,7 @@ namespace SOLRIFEN.Barcode.Forms
         {
             _current_filename = e.SavedFilename;
             _pic_sample.Image = Image.FromFile(_current_filename);
-            _barcode_manager = new BarcodeManager(_current_filename);
+            _barcode_manager = new BarcodeManager(_current_filename) { UISideFunctions = UISideFunctions };
             List<Barcode> barcodes = _barcode_manager.ReadBarcodes();
             ProcessBarcodes(barcodes);
         }
@@ -539,6 +540,23 @@ namespace SOLRIFEN.Barcode.Forms
         }
 
         /// <summary>
+        /// Runs on the UI thread. Each row is tagged with its cabinet, which selection and View
+        /// read back; image index 0 is the cabinet icon added in Load.
+        /// </summary>
+        private void _bgw_cabinet_worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            _lvw_cabinet_list.Items.Clear();
+            _lvw_cabinet_list.SmallImageList = _img_list;
+            foreach (ICabinet cabinet in (Collection<ICabinet>)e.Result)
+            {
+                ListViewItem item = new ListViewItem(cabinet.DisplayName);
+                item.ImageIndex = 0;
+                item.Tag = cabinet;
+                _lvw_cabinet_list.Items.Add(item);
+            }
+        }
+
+        /// <summary>
         /// Runs on the UI thread. The combo holds the IUser objects themselves, which is what lets
         /// Save cast SelectedItem to IUser. Errors are logged, not shown.
         /// </summary>
@@ -609,6 +627,7 @@ namespace SOLRIFEN.Barcode.Forms
         private void _bgw_job_worker_DoWork(object sender, DoWorkEventArgs e)
         {
             List<BarcodeJob> jobs= _barcode_manager.GetJobs(true);
+            jobs.ForEach(job => job.ShakeUpAssignments());
             e.Result =jobs;
         }
 
@@ -822,7 +841,8 @@ namespace SOLRIFEN.Barcode.Forms
 
         /// <summary>
         /// Setting the source index to -1 raises the source handler with a null selection, which it
-        /// skips. The sample picture and the barcode manager are kept.
+        /// skips. The cabinet is deselected, so selecting it again reloads its fields. The sample
+        /// picture and the barcode manager are kept.
         /// </summary>
         private void Clear()
         {
@@ -833,6 +853,7 @@ namespace SOLRIFEN.Barcode.Forms
             _cmb_user.SelectedIndex = -1;
             _lvw_cabinet_fields.Items.Clear();
             _lbl_current_cabinet.Text = "NO CABINET SELECTED";
+            _lvw_cabinet_list.SelectedItems.Clear();
             _lbl_result.Text = "";
             _current_filename = null;
             _lnk_view_file.Visible = false;
@@ -845,7 +866,7 @@ namespace SOLRIFEN.Barcode.Forms
         /// </summary>
         private void ReadBarcodesAndProcess()
         {
-            _barcode_manager = new BarcodeManager(_current_filename);
+            _barcode_manager = new BarcodeManager(_current_filename) { UISideFunctions = UISideFunctions };
             List<Barcode> barcodes = _barcode_manager.ReadBarcodes();
             ProcessBarcodes(barcodes);
         }
@@ -861,7 +882,7 @@ namespace SOLRIFEN.Barcode.Forms
             string defaultdeviceid = "";
 
             if (syssetting != null)
-                defaultdeviceid = (string)SOLRIFEN.Shared.Serializer.Deserialize<object>(syssetting.Value);
+                defaultdeviceid = (string)SOLRIFEN.Shared.Serializer.Deserialize<object>((byte[])syssetting.Value);
 
             return defaultdeviceid;
         }
@@ -882,7 +903,7 @@ namespace SOLRIFEN.Barcode.Forms
                     Link = ProductSettings.ProductPluginURL,
                     Author =ProductSettings.ProductCompany,
                     Image = Resources.barcode,
-                    Type = PluginType.Management,
+                    Type = PluginType.Application,
                     HasUI = true,
                     MenuText = "Barcode",
                     PassKey=SuperCryptor.Encrypt("PASSKEY_PLACEHOLDER","ENCRYPTION_KEY_PLACEHOLDER"),

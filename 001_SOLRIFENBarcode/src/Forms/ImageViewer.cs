@@ -107,7 +107,7 @@ namespace SOLRIFEN.Barcode.Forms
             StateManager = UISideFunctions.Managers[typeof(IStateManager).ToString()] as IStateManager;
 
             ApplicationAuditManager =
-                UISideFunctions.Managers[typeof(IApplicationAudit).ToString()] as IApplicationAuditManager;
+                UISideFunctions.Managers[typeof(IApplicationAuditManager).ToString()] as IApplicationAuditManager;
         }
 
         private void SetupBigview()
@@ -168,8 +168,8 @@ namespace SOLRIFEN.Barcode.Forms
             try
             {
                 // The marks are drawn straight onto this Bitmap, so they become part of the image
-                // the viewer shows.
-                Bitmap b = new Bitmap(_filepath);
+                // the viewer shows; a 32-bit copy of the page, as indexed (1-bit) scans take no drawing.
+                Bitmap b = new Bitmap(new Bitmap(_filepath));
 
                 Graphics g = Graphics.FromImage(b);                
                 if (_barcodes != null)

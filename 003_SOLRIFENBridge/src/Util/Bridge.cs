@@ -110,7 +110,7 @@ namespace SOLRIFEN.Bridge.Util
 
 			DataRow row = schema.NewRow();
 			row["Alias"] = connection.Alias;
-			row["Connection"] = Serializer.Serialize(connection.Serialized);
+			row["Connection"] = Convert.ToBase64String(Serializer.Serialize(connection.Serialized));
 
 			schema.Rows.Add(row);
 
@@ -139,9 +139,9 @@ namespace SOLRIFEN.Bridge.Util
 			// Returns the first matching row only, or null when nothing matches.
 			while (reader.Read())
 			{
-				// The column holds the bytes written by Serializer.Serialize in Add, turned back
-				// into the pipe-delimited string.
-				Connection conn = new Connection(Serializer.Deserialize<string>((byte[])reader["Connection"]));
+				// The column holds the bytes written by Serializer.Serialize in Add (as Base64 text, the
+				// way the data hosts keep bytes), turned back into the pipe-delimited string.
+				Connection conn = new Connection(Serializer.Deserialize<string>(Convert.FromBase64String(reader["Connection"].ToString())));
 				reader.Close();
 
 				return conn;
@@ -158,7 +158,7 @@ namespace SOLRIFEN.Bridge.Util
 			UISideFunctions.CurrentHost.GetRecords(ref reader, BaseTable);
 			while (reader.Read())
 			{
-				Connection conn = new Connection(Serializer.Deserialize<string>((byte[])reader["Connection"]));
+				Connection conn = new Connection(Serializer.Deserialize<string>(Convert.FromBase64String(reader["Connection"].ToString())));
 				collection.Add(conn);
 			}
 			reader.Close();

@@ -90,7 +90,7 @@ namespace SOLRIFEN.Bridge.Util
             _bridgeRow["CabinetID"] = bridge.CabinetId;
             _bridgeRow["FieldID"] = bridge.FieldID;
             _bridgeRow["TriggerID"] = bridge.TriggerID;
-            _bridgeRow["Connection"] = Serializer.Serialize<String>(bridge.Connection.Serialized);
+            _bridgeRow["Connection"] = Convert.ToBase64String(Serializer.Serialize<String>(bridge.Connection.Serialized));
             _bridgeRow["Query"] = bridge.Query;
             _bridgeTable.Rows.Add(_bridgeRow);
                      
@@ -138,7 +138,7 @@ namespace SOLRIFEN.Bridge.Util
             while (_reader.Read())
             {
                 
-                byte[] _cnn = (byte[])_reader["Connection"];
+                byte[] _cnn = Convert.FromBase64String(_reader["Connection"].ToString());
                 String _serializedCnn = Serializer.Deserialize<String>(_cnn);
 
                 Bridge _bridge = new Bridge(Convert.ToInt32(_reader["CabinetID"]),
@@ -160,7 +160,7 @@ namespace SOLRIFEN.Bridge.Util
 
             while (_reader.Read())
             {
-                byte[] _cnn = (byte[])_reader["Connection"];
+                byte[] _cnn = Convert.FromBase64String(_reader["Connection"].ToString());
                 String _serializedCnn = Serializer.Deserialize<String>(_cnn);
 
                 Bridge _bridge = new Bridge(Convert.ToInt32(_reader["CabinetID"]),

@@ -722,7 +722,7 @@ namespace SOLRIFEN.Workflow.Forms
 
         /// <summary>
         /// Builds one ActivityPath. The first operand takes its source type from _cmb_operand_type
-        /// and the second is StaticValue, both with empty source text, joined by the selected
+        /// and the second is the StaticValue typed in the Value box, joined by the selected
         /// Operation. Enum values are recovered by case-insensitive parsing of the combo items'
         /// text. An operand type, an operation and both targets must be chosen, or the dereferences
         /// throw.
@@ -730,7 +730,7 @@ namespace SOLRIFEN.Workflow.Forms
         private void _btn_assign_logic_Click(object sender, EventArgs e)
         {
             var source1 = new SOLRIFEN.Workflow.Utils.Operand("", (SOLRIFEN.Workflow.Utils.Operand.SourceType)Enum.Parse(typeof(Utils.Operand.SourceType), _cmb_operand_type.SelectedItem.ToString(), true));
-            var source2 = new SOLRIFEN.Workflow.Utils.Operand("", SOLRIFEN.Workflow.Utils.Operand.SourceType.StaticValue);
+            var source2 = new SOLRIFEN.Workflow.Utils.Operand(kryptonTextBox1.Text, SOLRIFEN.Workflow.Utils.Operand.SourceType.StaticValue);
 
             var op = (SOLRIFEN.Workflow.Utils.Operation)Enum.Parse(typeof(Utils.Operation), _cmb_operation.SelectedItem.ToString(), true);
 
@@ -829,9 +829,8 @@ namespace SOLRIFEN.Workflow.Forms
         }
 
         /// <summary>
-        /// Installs the tables, then checks them again; only when both succeed does it bring the
-        /// wizard panel forward and confirm. The data loading in Configuration_Load's wizard branch
-        /// does not run here, and the form keeps the size SetView gave the setup view.
+        /// Installs the tables, then checks them again; only when both succeed does it load the
+        /// wizard as Configuration_Load does and confirm.
         /// </summary>
         private void _btn_setup_workflow_Click(object sender, EventArgs e)
         {
@@ -839,7 +838,7 @@ namespace SOLRIFEN.Workflow.Forms
             {
                 if (WorkflowManager.CheckTables())
                 {
-                    this._pan_configuration.BringToFront();
+                    Configuration_Load(this, EventArgs.Empty);
                     SOLRIFENMessage.ShowMessage("Installation Successful!", "WKF08", "Success", MessageResponseType.Information, false);
                 }
             }

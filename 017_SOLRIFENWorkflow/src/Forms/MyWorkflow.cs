@@ -505,9 +505,9 @@ namespace SOLRIFEN.Workflow.Forms
                     continue;
                 }
             }
-                // Sends whatever is left after the last full batch, then clears the list so it can
-                // be reused for workflow ids.
-                GetData(criteria, the_documents, the_workflows);
+                // Sends whatever is left after the last full batch (no criteria would read every
+                // row), then clears the list so it can be reused for workflow ids.
+                if (criteria.Count > 0) GetData(criteria, the_documents, the_workflows);
                 criteria.Clear();
             Hashtable doc_workflows = new Hashtable();
             // Keys are the workflow ids collected from the fetched documents, so only workflows
@@ -528,7 +528,7 @@ namespace SOLRIFEN.Workflow.Forms
                     continue;
                 }
             }
-            GetData(criteria, doc_workflows,the_workflows);
+            if (criteria.Count > 0) GetData(criteria, doc_workflows,the_workflows);
             // The completion handler reads Workflow and AllDocuments from this object to build the
             // tree and size the progress bar.
             return new ProcessData(doc_workflows, the_documents);

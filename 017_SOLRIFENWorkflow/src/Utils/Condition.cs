@@ -130,6 +130,8 @@ namespace SOLRIFEN.Workflow.Utils
                     return a < b;
                 case Operation.LessThanOrEqualTo:
                     return a <= b;
+                case Operation.NotEqual:
+                    return a != b;
                 default:
                     // Any operation not listed above, including the text operations such as
                     // Contains, ends here as an equality test.
@@ -157,6 +159,8 @@ namespace SOLRIFEN.Workflow.Utils
                     return a < b;
                 case Operation.LessThanOrEqualTo:
                     return a <= b;
+                case Operation.NotEqual:
+                    return a != b;
                 default:
                     return a == b;
             }

@@ -37,8 +37,7 @@ namespace SOLRIFEN.Workflow.Utils
             row["WorkflowId"] = @lock.WorkflowId;
             row["DocumentId"] = @lock.DocumentId;
             row["UserId"] = @lock.UserId;
-            // Stores only the date part, so a lock changed at 14:30 is saved as 00:00 of that day.
-            row["LastModified"] = @lock.LastModified.Date;
+            row["LastModified"] = @lock.LastModified;
             dt.Rows.Add(row);
 
             // dt is passed by ref and holds the one new row.

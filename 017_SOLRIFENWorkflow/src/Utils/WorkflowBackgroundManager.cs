@@ -76,7 +76,7 @@ namespace SOLRIFEN.Workflow.Utils
         /// </summary>
         internal bool CheckTables()
         {
-            var tables = XMLSerializer.ReadXML<Collection<SOLRIFENTable>>(Resources.Tables);
+            var tables = XMLSerializer.ReadXML<Collection<SOLRIFENTable>>((object)Resources.Tables);
             SystemSetup = SOLRIFENTableManager.CheckTables(tables);
             return SystemSetup;
         }
@@ -87,7 +87,7 @@ namespace SOLRIFEN.Workflow.Utils
         /// </summary>
         internal bool InstallSystemTables()
         {
-            var tables = XMLSerializer.ReadXML<Collection<SOLRIFENTable>>(Resources.Tables);
+            var tables = XMLSerializer.ReadXML<Collection<SOLRIFENTable>>((object)Resources.Tables);
             return SOLRIFENTableManager.CreateTables(tables, true);
         }
 
@@ -437,7 +437,9 @@ namespace SOLRIFEN.Workflow.Utils
                             // Loads the lock holder so the notice can show a username instead of
                             // an ID.
                             var lock_user = new UserManager().Get(_lock.UserId);
-                            var ts = new ToolStrip(new[]
+                            // Items are added after construction: Mono draws none handed to the constructor.
+                            var ts = new ToolStrip();
+                            ts.Items.AddRange(new[]
                                                        {
                                                                new ToolStripLabel(
                                                                        string.Format(
@@ -455,7 +457,8 @@ namespace SOLRIFEN.Workflow.Utils
                     }
                     else
                     {
-                        var ts = new ToolStrip(new[]
+                        var ts = new ToolStrip();
+                        ts.Items.AddRange(new[]
                                                    {
                                                            new ToolStripButton("View Details",
                                                                                Resources.workflow.ToBitmap())
@@ -601,6 +604,7 @@ namespace SOLRIFEN.Workflow.Utils
             var worker = new BackgroundWorker();
             worker.DoWork += _integration_worker_DoWork;
             worker.RunWorkerCompleted += _integration_worker_RunWorkerCompleted;
+            worker.RunWorkerAsync(mdi);
         }
 
         #region IFormIntercepter Members
@@ -626,7 +630,7 @@ namespace SOLRIFEN.Workflow.Utils
         #region Events
         /// <summary>
         /// Checks the document in for the current user. It adds a lock, replaces the document's
-        /// workflow row with a CheckIn row at the workflow's StartActivityId, and logs the event.
+        /// workflow row with a CheckIn row at its current activity, and logs the event.
         /// Deleting first keeps one row per document ID.
         /// </summary>
         private void _check_in_Click(object sender, EventArgs e)
@@ -639,10 +643,10 @@ namespace SOLRIFEN.Workflow.Utils
                                            DateTime.Now));
             var dm = new DocumentManager();
             dm.Delete(axx.Document.DocumentId);
-            dm.Add(new Document(workflow.Id, workflow.StartActivityId, axx.Document.DocumentId, WorkflowState.CheckIn,
+            dm.Add(new Document(workflow.Id, axx.Document.ActivityId, axx.Document.DocumentId, WorkflowState.CheckIn,
                                 DateTime.Now));
 
-            LogActivity(workflow.Id, workflow.StartActivityId, axx.Document.DocumentId,
+            LogActivity(workflow.Id, axx.Document.ActivityId, axx.Document.DocumentId,
                         string.Format(CultureInfo.InvariantCulture, "Document Checked In By {0} At Approx {1:hh:mm:ss (dd/MM/yyyy)}",
                                       CoreSingletonManager.CoreGlobals.Current_User.Username, DateTime.Now), WorkflowState.CheckIn);
 
@@ -661,7 +665,7 @@ namespace SOLRIFEN.Workflow.Utils
 
         /// <summary>
         /// Reverses a check-in. It removes the lock, replaces the workflow row with a CheckOut row
-        /// at the workflow's StartActivityId, and logs the event together with whatever the user
+        /// at its current activity, and logs the event together with whatever the user
         /// typed in the notes box.
         /// </summary>
         private void _check_out_Click(object sender, EventArgs e)
@@ -673,13 +677,13 @@ namespace SOLRIFEN.Workflow.Utils
             var dm = new DocumentManager();
             dm.Delete(axx.Document.DocumentId);
             dm.Add(new Document(
-                                workflow.Id, workflow.StartActivityId, axx.Document.DocumentId, WorkflowState.CheckOut,
+                                workflow.Id, axx.Document.ActivityId, axx.Document.DocumentId, WorkflowState.CheckOut,
                                 DateTime.Now));
             var notes = string.Format(CultureInfo.InvariantCulture,
                                       "Document Checked Out By {0} At Approx {1:hh:mm:ss (dd/MM/yyyy)}\n\nADDITIONAL NOTES:\n-------------------\n\n{2}",
                                       CoreSingletonManager.CoreGlobals.Current_User.Username, DateTime.Now,
                                       _notes.Text);
-            LogActivity(workflow.Id, workflow.StartActivityId, axx.Document.DocumentId, notes, WorkflowState.CheckOut);
+            LogActivity(workflow.Id, axx.Document.ActivityId, axx.Document.DocumentId, notes, WorkflowState.CheckOut);
 
             _actions.Visible = false;
             // Only the two buttons stay visible, and hiding the clicked CHECK OUT then leaves
@@ -706,7 +710,7 @@ namespace SOLRIFEN.Workflow.Utils
                     // FindForm walks up from the combo, so the document ID comes from the form
                     // that hosts the combo.
                     var saveform = cbo.FindForm() as ISaveForm;
-                    if (saveform != null)
+                    if (saveform != null && workflow != null)
                     {
                         var dm = new DocumentManager();
                         dm.Add(new Document(workflow.Id, workflow.StartActivityId, saveform.SlimDocument.ID, WorkflowState.Limbo,
@@ -723,8 +727,28 @@ namespace SOLRIFEN.Workflow.Utils
         {
         }
 
+        /// <summary>
+        /// Accepted and Rejected send the document along its activity's path: the path's first
+        /// operand takes the action's name, and the document goes to ResultTargetId, unlocked and
+        /// in Limbo for the owners of that activity. Neutral, or an activity with no path, leaves it.
+        /// </summary>
         private void End_Action_Click(object sender, EventArgs e)
         {
+            var item = sender as ToolStripItem;
+            var document = new DocumentManager().Get(((SlimDocument)item.Tag).ID);
+            var paths = new ActivityPathManager().Get(document.ActivityId);
+            if (item.Text == Activity.EndOperationType.Neutral.ToString() || paths.Count == 0) return;
+            paths[0].ActivityCondition.OperandA.Value = item.Text;
+            var target = paths[0].ResultTargetId;
+            new LockManager().Delete(document.DocumentId);
+            var dm = new DocumentManager();
+            dm.Delete(document.DocumentId);
+            dm.Add(new Document(document.WorkflowId, target, document.DocumentId, WorkflowState.Limbo, DateTime.Now));
+            LogActivity(document.WorkflowId, document.ActivityId, document.DocumentId,
+                        string.Format(CultureInfo.InvariantCulture, "Document {0} By {1}", item.Text,
+                                      CoreSingletonManager.CoreGlobals.Current_User.Username), WorkflowState.Limbo);
+            item.Owner.Visible = false;
+            _check_in.Parent.Visible = false;
         }
 
         private void History_Click(object sender, EventArgs e)

@@ -1,1 +1,0 @@
-namespace SOLRIFEN.Shared { public interface IFormSetupManager { void SearchAndOpenDocument(ICabinet c, System.Collections.ObjectModel.Collection<SearchParameter> p, bool b, System.Windows.Forms.Form f); void ApplyCurrentUserToolBarStyle(ref System.Windows.Forms.ToolStrip t); } }
