@@ -30,7 +30,7 @@ namespace SOLRIFEN
             FileMenu.DropDownItems.Add(new ToolStripSeparator());
             FileMenu.DropDownItems.Add("Exit", null, delegate { Close(); });
             // The legacy forms have no plug-in class: found by name in SOLRIFEN.Legacy.dll.
-            ToolsMenu.DropDownItems.Add(CabinetMenu(new ToolStripMenuItem("Legacy Import"), cabinet => ShowLegacy("Import", cabinet)));
+            ToolsMenu.DropDownItems.Add("Import", null, delegate { ShowLegacy("Import"); });
             ToolsMenu.DropDownItems.Add("Migrate", null, delegate { ShowLegacy("MigrateManager"); });
             ToolsMenu.DropDownItems.Add(CabinetMenu(new ToolStripMenuItem("Legacy Search"), cabinet => ShowLegacy("Search", cabinet)));
             WindowsMenu.DropDownItems.Add("Cascade", null, delegate { LayoutMdi(MdiLayout.Cascade); });
@@ -38,7 +38,11 @@ namespace SOLRIFEN
             WindowsMenu.DropDownItems.Add("Tile Vertical", null, delegate { LayoutMdi(MdiLayout.TileVertical); });
             HelpMenu.DropDownItems.Add("About", null, delegate { SOLRIFENMessage.ShowMessage(ProductSettings.ProductTitle + " " + Assembly.GetExecutingAssembly().GetName().Version, "", "About"); });
             ToolStrip.Items.Add("Workspace", null, delegate { LaunchWorkspace(); });
-            StatusStrip.Items.Add("User: " + ui.CurrentUser + "    Data source: " + (ui.CurrentDataSource == null ? "" : ui.CurrentDataSource.Alias));
+            // Four items: plug-ins insert theirs at position 4.
+            StatusStrip.Items.Add("User: " + ui.CurrentUser);
+            StatusStrip.Items.Add("Data source: " + (ui.CurrentDataSource == null ? "" : ui.CurrentDataSource.Alias));
+            StatusStrip.Items.Add("Database: " + (ui.CurrentDataSource == null ? "" : ui.CurrentDataSource.Database));
+            StatusStrip.Items.Add(ProductSettings.ProductTitle);
             Controls.AddRange(new Control[] { ToolStrip, MainMenu, StatusStrip });
             foreach (IPlugin plugin in ui.CurrentPlugins)
                 Plug(plugin);

@@ -1,7 +1,8 @@
 // Stand-in for the outside WinForms component suite (not the real library).
 // Button specs: small extra buttons placed on the edge of a text box, combo box or header. Each
 // spec added to a control's ButtonSpecs collection is shown as a plain flat Button docked inside
-// the owning control; clicking it raises the spec's Click with the spec as sender.
+// the owning control (over the edge of a text box); clicking it raises the spec's Click with the
+// spec as sender.
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -78,7 +79,7 @@ namespace SOLRIFEN.Components.Toolkit
         {
             Owner = owner;
             if (owner == null) return;
-            _view = new Button
+            _view = new SpecButton
             {
                 FlatStyle = FlatStyle.Flat,
                 TabStop = false,
@@ -91,6 +92,23 @@ namespace SOLRIFEN.Components.Toolkit
             // Keep a combo box's own drop-down arrow uncovered.
             if (owner is ComboBox && owner.Padding.Right == 0)
                 owner.Padding = new Padding(0, 0, SystemInformation.VerticalScrollBarWidth, 0);
+            if (owner is TextBoxBase)
+            {
+                // Mono draws no child controls inside a text box: the button sits over its edge, in its parent.
+                EventHandler place = delegate
+                {
+                    if (owner.Parent == null || _view == null) return;
+                    if (_view.Parent != owner.Parent) owner.Parent.Controls.Add(_view);
+                    _view.Bounds = new Rectangle(_edge == PaletteRelativeEdgeAlign.Near ? owner.Left : owner.Right - 20, owner.Top, 20, owner.Height);
+                    _view.BringToFront();
+                };
+                owner.ParentChanged += place;
+                owner.LocationChanged += place;
+                owner.SizeChanged += place;
+                owner.VisibleChanged += place;
+                place(owner, EventArgs.Empty);
+                return;
+            }
             owner.Controls.Add(_view);
         }
 
@@ -112,7 +130,8 @@ namespace SOLRIFEN.Components.Toolkit
             KryptonHeader header = Owner as KryptonHeader;
             bool vertical = header != null
                 && (header.Orientation == VisualOrientation.Left || header.Orientation == VisualOrientation.Right);
-            _view.Dock = vertical ? (near ? DockStyle.Top : DockStyle.Bottom) : (near ? DockStyle.Left : DockStyle.Right);
+            if (!(Owner is TextBoxBase))
+                _view.Dock = vertical ? (near ? DockStyle.Top : DockStyle.Bottom) : (near ? DockStyle.Left : DockStyle.Right);
             _view.Image = _image;
             _view.Text = _text.Length > 0 || _image != null ? _text : Glyph(_type);
             _view.Visible = _visible;
@@ -137,6 +156,18 @@ namespace SOLRIFEN.Components.Toolkit
         {
             if (disposing) Detach();
             base.Dispose(disposing);
+        }
+    }
+
+    /// <summary>A flat button that draws its own frame and caption (Mono draws neither on a borderless flat button).</summary>
+    internal sealed class SpecButton : Button
+    {
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            e.Graphics.DrawRectangle(SystemPens.ControlDark, 0, 0, Width - 1, Height - 1);
+            if (Image == null)
+                TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
         }
     }
 
