@@ -71,7 +71,7 @@ namespace SOLRIFEN.Tests
             return Count(reader);
         }
 
-        private static int Count(IDataReader reader)
+        internal static int Count(IDataReader reader)
         {
             int n = 0;
             using (reader)
@@ -229,6 +229,12 @@ namespace SOLRIFEN.Tests
 
         [Fact]
         public void ExecuteCommandRunsEachOverload()
+        {
+            RunEachExecuteCommand(host);
+        }
+
+        /// <summary>Each ExecuteCommand overload and CreateCommand on a host (shared with the stand-in hosts' tests).</summary>
+        internal static void RunEachExecuteCommand(IDataHost host)
         {
             object value = null;
             IDataReader reader = null;

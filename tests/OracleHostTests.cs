@@ -62,15 +62,7 @@ namespace SOLRIFEN.Tests
         {
             IDataReader reader = null;
             Assert.Equal(ResultType.Success, Host.GetRecords(ref reader, "Docs", new Collection<SearchParameter>(items), searchusing).Result);
-            return Count(reader);
-        }
-
-        private static int Count(IDataReader reader)
-        {
-            int n = 0;
-            using (reader)
-                while (reader.Read()) n++;
-            return n;
+            return DataHostTests.Count(reader);
         }
 
         private static string[] Titles(DataTable table)
@@ -130,7 +122,7 @@ namespace SOLRIFEN.Tests
             Assert.Equal(4, Host.LastInsertID);
             IDataReader reader = null;
             Assert.Equal(ResultType.Success, Host.GetRecords(ref reader, "Docs").Result);
-            Assert.Equal(4, Count(reader));
+            Assert.Equal(4, DataHostTests.Count(reader));
             Assert.Equal(1, Count(SearchUsing.AND, new SearchParameter("Title", "mm", ComparismType.Like)));
             Assert.Equal(1, Count(SearchUsing.AND, new SearchParameter("Title", "eta", ComparismType.LikePre)));
             Assert.Equal(1, Count(SearchUsing.AND, new SearchParameter("Title", "ga", ComparismType.LikePost)));
@@ -180,29 +172,7 @@ namespace SOLRIFEN.Tests
         [Fact]
         public void ExecuteCommandRunsEachOverload()
         {
-            object value = null;
-            IDataReader reader = null;
-            DataTable table = new DataTable();
-            IDbCommand command = null;
-            Assert.Equal(ResultType.Success, Host.ExecuteCommand("CREATE TABLE notes (n INT)").Result);
-            Assert.Equal(ResultType.Success, Host.ExecuteCommand("INSERT INTO notes VALUES (1), (2)").Result);
-            Assert.Equal(ResultType.Success, Host.ExecuteCommand("SELECT COUNT(*) FROM notes", ref value).Result);
-            Assert.Equal(2, Convert.ToInt32(value));
-            Assert.Equal(ResultType.Success, Host.ExecuteCommand("SELECT n FROM notes", ref reader).Result);
-            Assert.Equal(2, Count(reader));
-            Assert.Equal(ResultType.Fail, Host.ExecuteCommand("SELECT n FROM missing", ref reader).Result);
-
-            Assert.Equal(ResultType.Success, Host.CreateCommand(ref command).Result);
-            command.CommandText = "INSERT INTO notes VALUES (3)";
-            Assert.Equal(ResultType.Success, Host.ExecuteCommand(command).Result);
-            command.CommandText = "SELECT n FROM notes";
-            Assert.Equal(ResultType.Success, Host.ExecuteCommand(command, ref reader).Result);
-            Assert.Equal(3, Count(reader));
-            Assert.Equal(ResultType.Success, Host.ExecuteCommand(command, ref table).Result);
-            Assert.Equal(3, table.Rows.Count);
-            command.CommandText = "SELECT MAX(n) FROM notes";
-            Assert.Equal(ResultType.Success, Host.ExecuteCommand(command, ref value).Result);
-            Assert.Equal(3, Convert.ToInt32(value));
+            DataHostTests.RunEachExecuteCommand(Host);
         }
 
         [Fact]
