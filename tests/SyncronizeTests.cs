@@ -52,6 +52,7 @@ namespace SOLRIFEN.Tests
         public void Dispose()
         {
             SOLRIFENMessage.Responder = null;
+            Session.Current = null;
             File.Delete(DataSourceManager.GetDataSourceConfigurationPath());
             host.DropDatabase(offline);
             host.DropDatabase(online);
@@ -63,10 +64,10 @@ namespace SOLRIFEN.Tests
             return new DataHostAuthentication { Host = TestSettings.Host, Port = "3306", Username = TestSettings.User, Password = TestSettings.Password, Database = db };
         }
 
-        private Form Open()
+        private Form Open(DMSUIFunctionalities session = null)
         {
             Syncronizer form = (Syncronizer)new Syncronizer().CreateInstance();
-            form.UISideFunctions = ui;
+            form.UISideFunctions = session ?? ui;
             form.Show();
             Application.DoEvents();
             return form;
@@ -117,7 +118,10 @@ namespace SOLRIFEN.Tests
             ICabinet cabinet = new CabinetManager { CustomDataHost = store }.Get("Orders", true);
             if (cabinet == null)
             {
-                cabinet = new Cabinet(0, "Orders", "Orders", "", CabinetState.Public, true, DateTime.Now, 1) { Fields = new Collection<IField> { new Field { Name = "Number", DisplayName = "Number" } } };
+                cabinet = new Cabinet(0, "Orders", "Orders", "", CabinetState.Public, true, DateTime.Now, 1)
+                {
+                    Fields = new Collection<IField> { new Field { Name = "Number", DisplayName = "Number" }, new Field { Name = "Due", DisplayName = "Due", DataType = SOLRIFENDataType.Date } }
+                };
                 new CabinetManager { CustomDataHost = store }.Add(ref cabinet, false);
             }
             foreach (string id in ids)
@@ -192,13 +196,7 @@ namespace SOLRIFEN.Tests
             IAttachment attachment = new Attachment("A1", "a.txt", "D1", DateTime.Now, 1, ".txt", 1);
             new AttachmentManager().Add(ref attachment, "Orders");
 
-            Form form = Open();
-            Find<SOLRIFEN.Components.Components.CabinetLister>(form, "_cal_cabinets").ListView.Items[0].Selected = true;
-            All(Find<Control>(form, "_pan_controls")).OfType<Button>().Single(b => b.Text == "Search").PerformClick();
-            ListView records = (ListView)((KryptonPageEx)Find<KryptonNavigator>(form, "_nav_main").SelectedPage).Viewer;
-            records.Items.Cast<ListViewItem>().Single(i => i.Text == "D1").Checked = true;
-            Click(form, "_tsb_syncronize");
-            Pump("SNC79");
+            Syncronize("D1");
 
             IDataHost store = Offline();
             Assert.NotNull(Document(store, "D1"));
@@ -208,17 +206,51 @@ namespace SOLRIFEN.Tests
             Assert.Equal(new[] { "D1" }, new DocumentMapManager { CustomHost = store }.GetAll().Select(m => m.DMSID));
         }
 
+        /// <summary>Searches the first cabinet, checks the record with the ID and syncronizes it.</summary>
+        private void Syncronize(string id)
+        {
+            codes.Clear();
+            Form form = Open();
+            Find<SOLRIFEN.Components.Components.CabinetLister>(form, "_cal_cabinets").ListView.Items[0].Selected = true;
+            All(Find<Control>(form, "_pan_controls")).OfType<Button>().Single(b => b.Text == "Search").PerformClick();
+            ListView records = (ListView)((KryptonPageEx)Find<KryptonNavigator>(form, "_nav_main").SelectedPage).Viewer;
+            records.Items.Cast<ListViewItem>().Single(i => i.Text == id).Checked = true;
+            Click(form, "_tsb_syncronize");
+            Pump("SNC79");
+        }
+
         [Fact]
-        public void OfflineWorkIsSentThroughTheStatisticsAndNewOnlineWorkReceived()
+        public void ASecondSyncronizeEditsTheCopiedRecordWhoseDateIsEmpty()
         {
             CreateStore();
-            IDataHost store = Offline();
-            Orders(store, "off", "D3");
-            Orders(host, "on", "D4");
-            DataSourceManager.ChangeDefaultDatasouce(DataSourceManager.GetDataSourceConfigurations().Single(d => d.Alias == Alias), DataSourceManager.GetDataSourceConfigurations(), DataSourceManager.GetDataSourceConfigurationPath());
-            new SystemSettingManager { CustomDataHost = store }.Add(new SystemSetting("SyncronizerOnlineDataSource", Serializer.Serialize(ui.CurrentDataSource), ""));
+            Orders(host, "on", "D1");
+            Syncronize("D1");
+            new CabinetDynamicManager().Edit("Orders", new Collection<DataParameter> { new DataParameter("Number", "N-2") }, new Collection<SearchParameter> { new SearchParameter("__DMSID", "D1", ComparismType.Equal) });
+            Syncronize("D1");
 
-            Form form = Open();
+            Assert.Equal("N-2", new CabinetDynamicManager { CustomDataHost = Offline() }.Get("Orders", new Collection<SearchParameter>()).Rows[0]["Number"]);
+        }
+
+        [Fact]
+        public void DocumentsSavedOfflineAreSentOnlineAndNewOnlineWorkReceived()
+        {
+            CreateStore();
+            Orders(Offline(), "off");
+            Orders(host, "on", "D4");
+            Click(Open(), "_tsb_go_on_off");
+            // The restart: the start connects to the offline source, now the default, and a document is saved there.
+            DataSource source = DataSourceManager.GetDataSourceConfiguration();
+            IDataHost store = Session.Connect(source, AppDomain.CurrentDomain.BaseDirectory);
+            TestPlugin saver = new TestPlugin();
+            Session.Current = new DMSUIFunctionalities(source, store, new Collection<IPlugin> { saver, new SOLRIFEN.MySQL.HostManager() },
+                CoreSingletonManager.CoreGlobals.Current_User = new UserManager().Get(SOLRIFENTableManager.AdminUsername), Session.CreateManagers(), CoreSingletonManager.CoreGlobals.Paths);
+            string image = FileSystem.GetTempFilename() + ".png";
+            using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(20, 10))
+                bitmap.Save(image, System.Drawing.Imaging.ImageFormat.Png);
+            ((ICommonDialog)Session.Current.Managers[typeof(ICommonDialog).ToString()]).LaunchSave(new CabinetManager().Get("Orders", true), null, image, new Collection<IAttachment>(), true);
+            string saved = ((ISaveForm)saver.SetUp).SlimDocument.ID;
+
+            Form form = Open(Session.Current);
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += delegate
             {
@@ -231,8 +263,8 @@ namespace SOLRIFEN.Tests
             timer.Stop();
             Pump("SNC79");
 
-            Assert.NotNull(Document(host, "D3"));
-            Assert.True(File.Exists(Path.Combine(folder, "on", "DatabaseFolder", "IndexedFolder", "Orders", "D3")));
+            Assert.NotNull(Document(host, saved));
+            Assert.True(File.Exists(Path.Combine(folder, "on", "DatabaseFolder", "IndexedFolder", "Orders", saved)));
             Assert.NotNull(Document(store, "D4"));
             Assert.EndsWith("Please switch to Online mode to work with Online data", codes.Last());
         }

@@ -34,8 +34,9 @@ namespace SOLRIFEN.Tests
         }
 
         /// <summary>
-        /// A program folder with the updater, a copier, a Modules folder and an installed Patch.dll;
-        /// its source holds info.mgu (version, a patch, readme.txt) and the files; checkedBefore
+        /// A program folder with the updater, a copier, a data source, its Modules folder with a
+        /// module and an installed Patch.dll; its source holds info.mgu (version, a patch, readme.txt,
+        /// the module) and the files; checkedBefore
         /// leaves info.mgu in the program's Update folder as an earlier check does.
         /// </summary>
         private string NewProgram(string version, bool badChecksum = false, bool checkedBefore = false)
@@ -46,8 +47,10 @@ namespace SOLRIFEN.Tests
             foreach (string pattern in new[] { "SOLRIFEN.Updater.exe", "SOLRIFEN.*.dll", "System.*.dll" })
                 foreach (string file in Directory.GetFiles(Bin, pattern))
                     File.Copy(file, Path.Combine(program, Path.GetFileName(file)));
-            File.WriteAllText(Path.Combine(program, "SOLRIFEN.Updater.exe.config"), "<configuration><appSettings><add key=\"ProductUpdateURL\" value=\"" + source + "/\" /><add key=\"ProductType\" value=\"Server\" /></appSettings></configuration>");
-            Directory.CreateDirectory(Path.Combine(program, "Modules"));
+            File.WriteAllText(Path.Combine(program, "SOLRIFEN.Updater.exe.config"), "<configuration><appSettings><add key=\"ProductUpdateURL\" value=\"" + source + "/\" /></appSettings></configuration>");
+            // The data source has no Path: its data folder is Data beside the program, whose Modules the program made.
+            XMLSerializer.SaveXML<System.Collections.ObjectModel.Collection<DataSource>>(new System.Collections.ObjectModel.Collection<DataSource> { new DataSource { Alias = "Local" } }, Path.Combine(program, DataSourceManager.FileName));
+            File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(program, "Data", "Modules")).FullName, "Module.dll"), "old module");
             File.WriteAllText(Path.Combine(program, "Patch.dll"), "old patch");
             Compile(Path.Combine(program, "SOLRIFEN.Copier.exe"), Noter);
 
@@ -56,6 +59,8 @@ namespace SOLRIFEN.Tests
             UpdateData data = new UpdateData { Version = version, Title = "Release " + version, Patch = true };
             data.PatchAppFile = new UpdateFile { Source = "Patch.dll", CheckSum = FileSystem.GetMD5Checksum(Path.Combine(source, "Patch.dll")) };
             data.UpdateFiles.Add(new UpdateFile { Source = "readme.txt", CheckSum = badChecksum ? "0" : FileSystem.GetMD5Checksum(Path.Combine(source, "readme.txt")) });
+            File.WriteAllText(Path.Combine(source, "Module.dll"), "new module");
+            data.UpdateModules.Add(new UpdateFile { Source = "Module.dll", CheckSum = FileSystem.GetMD5Checksum(Path.Combine(source, "Module.dll")) });
             XMLSerializer.SaveXML<UpdateData>(data, Path.Combine(source, "info.mgu"));
             if (checkedBefore)
                 XMLSerializer.SaveXML<UpdateData>(data, Path.Combine(Directory.CreateDirectory(Path.Combine(program, "Update")).FullName, "info.mgu"));
@@ -101,6 +106,7 @@ namespace SOLRIFEN.Tests
 
             string folder = File.ReadAllText(copied);
             Assert.Equal("new program file", File.ReadAllText(Path.Combine(folder, "readme.txt")));
+            Assert.Equal("new module", File.ReadAllText(Path.Combine(folder, "Module.dll")));
             Assert.Equal("new patch", File.ReadAllText(Path.Combine(program, "Patch.dll")));
             Assert.Equal("old patch", File.ReadAllText(Path.Combine(program, "Update", "Patch.dll")));
         }

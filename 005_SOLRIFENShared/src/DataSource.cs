@@ -24,8 +24,11 @@ namespace SOLRIFEN.Shared
         public string Database { get; set; }
         public string Host { get; set; }
         public string Password { get; set; }
-        /// <summary>The source's data folder: its files lie under DatabaseFolder\IndexedFolder there (the synchroniser copies them by it).</summary>
-        public string Path { get; set; }
+        private string _path;
+        /// <summary>The source's data folder (the folder Data beside the program when none is set): its files lie under DatabaseFolder\IndexedFolder there, its plug-ins under Modules.</summary>
+        public string Path { get { return string.IsNullOrEmpty(_path) ? System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data") : _path; } set { _path = value; } }
+        /// <summary>A source saved with no Path keeps none, so that it follows the program's folder.</summary>
+        public bool ShouldSerializePath() { return !string.IsNullOrEmpty(_path); }
         public string Port { get; set; }
         /// <summary>The UniqueID of the data host plug-in that serves this source.</summary>
         public string UniqueID { get; set; }

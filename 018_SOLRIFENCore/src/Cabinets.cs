@@ -284,8 +284,7 @@ namespace SOLRIFEN.Core
             if (current.Rows.Count > 0)
             {
                 DataRow row = current.Rows[0];
-                foreach (DataParameter item in items)
-                    row[item.Column.ColumnName] = item.Value ?? DBNull.Value;
+                Copy(items, row);
                 Edit(cabinetname, row, criteria);
             }
             return new CabinetManager { CustomDataHost = CustomDataHost }.Get(cabinetname, false);

@@ -90,7 +90,7 @@ namespace SOLRIFEN.Core
     /// <summary>The program's folders under the data folder; each is made when first asked for.</summary>
     public class GlobalPaths : IGlobalPaths
     {
-        public enum FolderNames { DatabaseFolder, IndexedFolder, Intray, Shared, Forwarded, Placeholder, Plugins, Cabinets, Users }
+        public enum FolderNames { DatabaseFolder, IndexedFolder, Intray, Shared, Forwarded, Placeholder, Modules, Cabinets, Users }
 
         public GlobalPaths(string datafolderpath)
         {
@@ -103,7 +103,7 @@ namespace SOLRIFEN.Core
         public string ForwardedPath { get { return Folder(FolderNames.Forwarded); } }
         public string IndexedPath { get { return Folder(FolderNames.DatabaseFolder, FolderNames.IndexedFolder); } }
         public string PlaceholderPath { get { return Folder(FolderNames.Placeholder); } }
-        public string OtherPluginPath { get { return Folder(FolderNames.Plugins); } }
+        public string OtherPluginPath { get { return Folder(FolderNames.Modules); } }
         /// <summary>The file a part has just made or merged, handed on to the next step.</summary>
         public string CandidateTiffImagePath { get; set; }
         public string CandidateImportFile { get; set; }

@@ -7,7 +7,6 @@
 using System;
 using System.Collections;
 using System.Collections.ObjectModel;
-using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -57,8 +56,8 @@ namespace SOLRIFEN
             if (host == null || (host.TestConnection().Result != ResultType.Success && host.SetupHost().Result != ResultType.Success))
                 return null;
             CoreSingletonManager.CoreGlobals.Current_Host = host;
-            CoreSingletonManager.CoreGlobals.Paths = new GlobalPaths(FileSystem.CreateFolder(
-                string.IsNullOrEmpty(ConfigurationManager.AppSettings["DataFolder"]) ? Path.Combine(folder, "Data") : ConfigurationManager.AppSettings["DataFolder"]));
+            CoreSingletonManager.CoreGlobals.Paths = new GlobalPaths(FileSystem.CreateFolder(source.Path));
+            FileSystem.CreateFolder(CoreSingletonManager.CoreGlobals.Paths.OtherPluginPath); // Modules, where the updater looks for the source's plug-ins
             CoreSingletonManager.CoreGlobals.Current_Resource_Manager = new ResourceManager();
             return SOLRIFENTableManager.SetupSystemTables() ? host : null;
         }
