@@ -244,6 +244,13 @@ namespace SOLRIFEN.Tests
             code.Text = "C2";
             typeof(ButtonSpec).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(code.ButtonSpecs.Single(), new object[] { EventArgs.Empty });
             Assert.Equal("Bolt", Find<Control>(form, "__cnt_CustomerName").Text);
+            // The lookup button stays in its text box: each input stands beside its own label.
+            TableLayoutPanel layout = (TableLayoutPanel)code.Parent;
+            foreach (Control input in layout.Controls.Cast<Control>().Where(c => c.Tag is IField))
+            {
+                Control label = layout.Controls.OfType<KryptonLabel>().Single(l => l.Text == ((IField)input.Tag).DisplayName);
+                Assert.Equal(new TableLayoutPanelCellPosition(1, layout.GetPositionFromControl(label).Row), layout.GetPositionFromControl(input));
+            }
             form.Close();
         }
 

@@ -202,6 +202,21 @@ namespace SOLRIFEN.Tests
 
             IDocument document = new DocumentManager().Get(((ISaveForm)plugin.SetUp).SlimDocument.ID);
             Assert.Equal(new[] { "notes.txt", "Quarterly report", "scan.png" }, document.Attachments.Select(a => a.OriginalFilename).OrderBy(n => n));
+
+            // The viewer of a document with no file of its own shows its attachments, and opens each one.
+            DocumentViewer viewer = new DocumentViewer(((ISaveForm)plugin.SetUp).SlimDocument);
+            viewer.Show();
+            KryptonNavigator pages = viewer.Controls.OfType<KryptonNavigator>().Single();
+            ListView attachments = (ListView)((KryptonPageEx)pages.SelectedPage).Viewer;
+            Assert.Equal(new[] { "notes.txt", "Quarterly report", "scan.png" }, attachments.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(n => n));
+            foreach (ListViewItem item in attachments.Items)
+            {
+                attachments.SelectedItems.Clear();
+                item.Selected = true;
+                typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(attachments, new object[] { EventArgs.Empty });
+                Assert.True(File.Exists((string)((KryptonPageEx)pages.SelectedPage).Viewer.Tag));
+            }
+            Assert.Equal("notes", pages.Pages.Cast<KryptonPageEx>().Single(p => p.Text == "notes.txt").Viewer.Text);
         }
 
         [Fact]

@@ -3,6 +3,7 @@ using System.Collections.ObjectModel;
 using System.Data;
 using System.IO;
 using System.Linq;
+using SOLRIFEN.Core;
 using SOLRIFEN.Shared;
 using Xunit;
 
@@ -68,6 +69,18 @@ namespace SOLRIFEN.Tests
         private static string[] Titles(DataTable table)
         {
             return table.Rows.Cast<DataRow>().Select(r => (string)r["Title"]).ToArray();
+        }
+
+        [Fact]
+        public void ADocumentSavedThroughTheHostTakesTheServersTimeAsItsStamp()
+        {
+            CoreSingletonManager.CoreGlobals.Current_Host = Host;
+            Assert.True(SOLRIFENTableManager.SetupSystemTables());
+            ICabinet cabinet = new Cabinet(0, "Letters", "Letters", "", CabinetState.Public, true, DateTime.Now, 1) { Fields = new Collection<IField>() };
+            new CabinetManager().Add(ref cabinet, false);
+            IDocument document = new Document(null, cabinet.ID, false, DateTime.Now, DateTime.Today, 1, "", 0);
+            new DocumentManager().Add(ref document);
+            Assert.InRange(new DocumentManager().Get(document.ID).Stamp, DateTime.Now.AddMinutes(-5), DateTime.Now.AddMinutes(5));
         }
 
         [Fact]

@@ -1300,7 +1300,8 @@ namespace SOLRIFEN.Oracle
                 {
                     column = col;
                     query += string.Format(System.Globalization.CultureInfo.InvariantCulture,
-                        "`{0}` {1} {2} {3}", column.ColumnName, GetMySQLType(column.DataType), column.AllowDBNull == true ? "NULL" : "NOT NULL", column.Unique == true ? "UNIQUE" : "");
+                        "`{0}` {1} {2} {3}{4}", column.ColumnName, GetMySQLType(column.DataType), column.AllowDBNull == true ? "NULL" : "NOT NULL", column.Unique == true ? "UNIQUE" : "",
+                        column.ColumnName.ToLowerInvariant() == "stamp" ? " DEFAULT CURRENT_TIMESTAMP" : "");
                     if (table.PrimaryKey.Length != 0) query += string.Format(System.Globalization.CultureInfo.InvariantCulture,
                         " {0} {1}", table.PrimaryKey[0].Equals(column) ? "PRIMARY KEY" : "", column.AutoIncrement ? "AUTO_INCREMENT" : "");
                     query += table.Columns.IndexOf(column) < table.Columns.Count - 1 ? "," : "";

@@ -1279,11 +1279,12 @@ namespace SOLRIFEN.MsCDB
 				foreach (DataColumn column in table.Columns)
 				{
 					Sql += string.Format(CultureInfo.InvariantCulture, 
-						"[{0}] {1} {2} {3}",
+						"[{0}] {1} {2} {3}{4}",
 						column.ColumnName,
                         this.GetSQLType(column),
 						(column.AllowDBNull == true) ? "NULL" : "NOT NULL",
-						(column.Unique == true) ? "UNIQUE" : "");
+						(column.Unique == true) ? "UNIQUE" : "",
+						(column.ColumnName.ToLowerInvariant() == "stamp") ? " DEFAULT GETDATE()" : "");
 					
                     // if there is a primary key, we set it here
                     if (table.PrimaryKey.Length > 0)

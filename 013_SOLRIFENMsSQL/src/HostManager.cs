@@ -118,15 +118,13 @@ namespace SOLRIFEN.MsSQL
             _authentication = DataHostAuthentication;
            _connection_string = @"Data Source={0}; User Id={1};Password={2}; Pooling=false; ";
 
+            // SqlClient takes the port after the server name: Data Source=host,port.
             _connection_string =  string.Format(CultureInfo.InvariantCulture, _connection_string, 
-                                                DataHostAuthentication.Host, DataHostAuthentication.Username,
+                                                string.IsNullOrEmpty(_authentication.Port) ? DataHostAuthentication.Host : DataHostAuthentication.Host + "," + _authentication.Port, DataHostAuthentication.Username,
                                                 DataHostAuthentication.Password, ProductSettings.ProductName);
 
             if (_authentication.Database != "" && _authentication.Database != null)
                 _connection_string += "Initial Catalog = " + _authentication.Database + ";";
-
-            if (_authentication.Port != "" && _authentication.Port != null)
-                _connection_string += "Port = " + _authentication.Port + ";";
         }
 
         /// <summary>
@@ -1500,10 +1498,11 @@ namespace SOLRIFEN.MsSQL
                 {
                     column = (DataColumn)obj;
 
-                    query += string.Format(CultureInfo.InvariantCulture, "[{0}] {1} {2} {3}",
+                    query += string.Format(CultureInfo.InvariantCulture, "[{0}] {1} {2} {3}{4}",
                                   new object[] { column.ColumnName, GetSQLType(column), 
                                       column.AllowDBNull ? "NULL" : "NOT NULL", 
-                                       column.Unique ? "UNIQUE" : ""});
+                                       column.Unique ? "UNIQUE" : "",
+                                       column.ColumnName.ToLowerInvariant() == "stamp" ? " DEFAULT GETDATE()" : ""});
 
                     if (table.PrimaryKey.Length > 0)
                     {

@@ -203,11 +203,12 @@ namespace SOLRIFEN
                 viewer.Text = category == SupportedFileTypeCategory.Text || category == SupportedFileTypeCategory.Web || category == SupportedFileTypeCategory.Email ? File.ReadAllText(file) : file;
         }
 
-        /// <summary>The empty page "__cnt_pag_" + ID with the list "__cnt_lvw_" + ID, which its caller fills.</summary>
+        /// <summary>The empty page "__cnt_pag_" + ID with the list "__cnt_lvw_" + ID, which its caller fills with items tagged with their SlimDocument; a double click opens them.</summary>
         public KryptonPageEx CreateAttachmentsPage(ListViewItem item)
         {
             SlimDocument document = (SlimDocument)item.Tag;
             ListView list = new ListView { Name = "__cnt_lvw_" + document.ID, View = View.Details, FullRowSelect = true, Dock = DockStyle.Fill };
+            list.DoubleClick += delegate { OpenInTab(list); };
             list.Columns.Add("Attachment", 200);
             list.Columns.Add("Type", 120);
             KryptonPageEx page = new KryptonPageEx { Name = "__cnt_pag_" + document.ID, Text = "Attachments", TextTitle = "Attachments", Viewer = list };
@@ -264,7 +265,11 @@ namespace SOLRIFEN
         /// <summary>Opens the selected documents as pages of the navigator holding the list (a page of the same name replaced).</summary>
         private void OpenInTab(object sender, EventArgs e)
         {
-            ListView list = (ListView)((ToolStripItem)sender).Tag;
+            OpenInTab((ListView)((ToolStripItem)sender).Tag);
+        }
+
+        private void OpenInTab(ListView list)
+        {
             Control navigator = list;
             while (navigator != null && !(navigator is KryptonNavigator))
                 navigator = navigator.Parent;

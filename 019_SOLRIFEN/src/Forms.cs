@@ -101,7 +101,7 @@ namespace SOLRIFEN
         }
     }
 
-    /// <summary>One document in the viewer for its kind, with the viewer page's tool strip.</summary>
+    /// <summary>One document in the viewer for its kind, with the viewer page's tool strip, and its attachments on a page beside it (opened by a double click).</summary>
     public class DocumentViewer : Form, IDocumentViewerForm
     {
         public DocumentViewer(SlimDocument document)
@@ -109,13 +109,23 @@ namespace SOLRIFEN
             SlimDocument = document;
             Text = "Document " + document.ID;
             Size = new Size(800, 600);
-            KryptonPageEx page = new FormSetupManager().CreateViewerPage(document.Path, document.ID, null, 0, SOLRIFENFileType.GetSupportedFileTypeCategory(document.Type));
-            page.Dock = DockStyle.Fill;
+            FormSetupManager manager = new FormSetupManager();
+            KryptonPageEx page = manager.CreateViewerPage(document.Path, document.ID, null, 0, SOLRIFENFileType.GetSupportedFileTypeCategory(document.Type));
+            KryptonPageEx attachments = manager.CreateAttachmentsPage(new ListViewItem(document.ID) { Tag = document });
+            // An attachment's file lies beside its document's, named by its ID.
+            foreach (IAttachment attachment in new AttachmentManager().Get(new Collection<SearchParameter> { new SearchParameter("BatchID", document.ID, ComparismType.Equal) }))
+                ((ListView)attachments.Viewer).Items.Add(new ListViewItem(new[] { attachment.OriginalFilename, attachment.Type })
+                    { Tag = new SlimDocument(attachment.ID, Path.Combine(Path.GetDirectoryName(document.Path), attachment.ID), document.CabinetID, attachment.Type) });
+            KryptonNavigator navigator = new KryptonNavigator { Dock = DockStyle.Fill };
+            navigator.Pages.Add(page);
+            navigator.Pages.Add(attachments);
+            if (!File.Exists(document.Path))
+                navigator.SelectedPage = attachments;
             ViewerX = page.Viewer;
             ToolStripX = page.ToolStrip;
             StatusStripX = new StatusStrip();
             StatusStripX.Items.Add(document.Type + " " + document.Path);
-            Controls.AddRange(new Control[] { page, StatusStripX });
+            Controls.AddRange(new Control[] { navigator, StatusStripX });
         }
 
         public SlimDocument SlimDocument { get; private set; }

@@ -24,7 +24,7 @@ namespace SOLRIFEN
             WindowState = FormWindowState.Maximized;
             MainMenuStrip = MainMenu;
             MainMenu.MdiWindowListItem = WindowsMenu;
-            MainMenu.Items.AddRange(new ToolStripItem[] { FileMenu, ViewMenu, ToolsMenu, ModulesMenu, WindowsMenu, HelpMenu });
+            MainMenu.Items.AddRange(new ToolStripItem[] { FileMenu, ToolsMenu, ModulesMenu, WindowsMenu, HelpMenu });
             FileMenu.DropDownItems.Add("Workspace", null, delegate { LaunchWorkspace(); });
             FileMenu.DropDownItems.Add(CabinetMenu(new ToolStripMenuItem("Search"), cabinet => Session.Show(new SearchResultForm(cabinet, new Collection<SearchParameter>()), this)));
             FileMenu.DropDownItems.Add(new ToolStripSeparator());
@@ -52,6 +52,7 @@ namespace SOLRIFEN
         public StatusStrip StatusStrip { get; } = new StatusStrip();
         public MenuStrip MainMenu { get; } = new MenuStrip();
         public ToolStripMenuItem FileMenu { get; } = new ToolStripMenuItem("&File");
+        /// <summary>No part adds to the View menu, so the menu strip leaves it out.</summary>
         public ToolStripMenuItem ViewMenu { get; } = new ToolStripMenuItem("&View");
         public ToolStripMenuItem ToolsMenu { get; } = new ToolStripMenuItem("&Tools");
         public ToolStripMenuItem ModulesMenu { get; } = new ToolStripMenuItem("&Modules");

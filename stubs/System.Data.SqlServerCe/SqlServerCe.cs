@@ -1,7 +1,7 @@
 // Stand-in for SQL Server Compact (System.Data.SqlServerCe), not the real library: only the members
 // SOLRIFEN.MsCDB calls, handing on to SQLite through Mono's Mono.Data.Sqlite (the system libsqlite3).
 // The database is the file named by Data Source. Before each command runs, the few SQL Server Compact
-// forms the host writes that SQLite lacks are rewritten (IDENTITY, @@IDENTITY, IDENT_CURRENT,
+// forms the host writes that SQLite lacks are rewritten (IDENTITY, @@IDENTITY, GETDATE(), IDENT_CURRENT,
 // INFORMATION_SCHEMA.TABLES and '+' joining strings).
 using System.Collections.Generic;
 using System.Data.Common;
@@ -108,6 +108,7 @@ namespace System.Data.SqlServerCe
             Form(@"\bINT\s+IDENTITY\s*\(\s*1\s*,\s*1\s*\)([^,]*?)\bPRIMARY\s+KEY", "INTEGER$1PRIMARY KEY AUTOINCREMENT"),
             Form(@"\bINT\s+IDENTITY\s*\(\s*1\s*,\s*1\s*\)", "INTEGER"),
             Form(@"@@IDENTITY\b", "last_insert_rowid()"),
+            Form(@"\bGETDATE\s*\(\s*\)", "(datetime('now', 'localtime'))"),
             Form(@"\bIDENT_CURRENT\s*\(", "(SELECT seq FROM sqlite_sequence WHERE name = "),
             Form(@"\bINFORMATION_SCHEMA\.TABLES\b", "(SELECT NULL AS TABLE_CATALOG, NULL AS TABLE_SCHEMA, name AS TABLE_NAME, 'TABLE' AS TABLE_TYPE FROM sqlite_master WHERE type = 'table' AND name NOT LIKE 'sqlite%')"),
         };

@@ -1,8 +1,7 @@
 // Stand-in for the outside WinForms component suite (not the real library).
 // Button specs: small extra buttons placed on the edge of a text box, combo box or header. Each
 // spec added to a control's ButtonSpecs collection is shown as a plain flat Button docked inside
-// the owning control (over the edge of a text box); clicking it raises the spec's Click with the
-// spec as sender.
+// the owning control; clicking it raises the spec's Click with the spec as sender.
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -92,23 +91,6 @@ namespace SOLRIFEN.Components.Toolkit
             // Keep a combo box's own drop-down arrow uncovered.
             if (owner is ComboBox && owner.Padding.Right == 0)
                 owner.Padding = new Padding(0, 0, SystemInformation.VerticalScrollBarWidth, 0);
-            if (owner is TextBoxBase)
-            {
-                // Mono draws no child controls inside a text box: the button sits over its edge, in its parent.
-                EventHandler place = delegate
-                {
-                    if (owner.Parent == null || _view == null) return;
-                    if (_view.Parent != owner.Parent) owner.Parent.Controls.Add(_view);
-                    _view.Bounds = new Rectangle(_edge == PaletteRelativeEdgeAlign.Near ? owner.Left : owner.Right - 20, owner.Top, 20, owner.Height);
-                    _view.BringToFront();
-                };
-                owner.ParentChanged += place;
-                owner.LocationChanged += place;
-                owner.SizeChanged += place;
-                owner.VisibleChanged += place;
-                place(owner, EventArgs.Empty);
-                return;
-            }
             owner.Controls.Add(_view);
         }
 
@@ -130,8 +112,7 @@ namespace SOLRIFEN.Components.Toolkit
             KryptonHeader header = Owner as KryptonHeader;
             bool vertical = header != null
                 && (header.Orientation == VisualOrientation.Left || header.Orientation == VisualOrientation.Right);
-            if (!(Owner is TextBoxBase))
-                _view.Dock = vertical ? (near ? DockStyle.Top : DockStyle.Bottom) : (near ? DockStyle.Left : DockStyle.Right);
+            _view.Dock = vertical ? (near ? DockStyle.Top : DockStyle.Bottom) : (near ? DockStyle.Left : DockStyle.Right);
             _view.Image = _image;
             _view.Text = _text.Length > 0 || _image != null ? _text : Glyph(_type);
             _view.Visible = _visible;
