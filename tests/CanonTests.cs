@@ -120,7 +120,7 @@ namespace SOLRIFEN.Tests
 
         /// <summary>
         /// `mono SOLRIFEN.Canon.exe files…` in a program folder of its own whose SOLRIFEN.exe (holding
-        /// the Session that Program.Main names) notes that it ran.
+        /// the Session that Program.Main names) notes that it ran, with the program folder's SOLRIFEN.Shared loaded.
         /// </summary>
         [Fact]
         public void FilesOnTheCommandLineGoToTheInboxAndStartTheProgram()
@@ -133,7 +133,7 @@ namespace SOLRIFEN.Tests
             File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(program, "Config")).FullName, "PATHS.MGF"), inbox);
             CompilerParameters options = new CompilerParameters(new[] { "System.dll", Path.Combine(Bin, "SOLRIFEN.Shared.dll") }, Path.Combine(program, "SOLRIFEN.exe")) { GenerateExecutable = true };
             Assert.False(new CSharpCodeProvider().CompileAssemblyFromSource(options, "namespace SOLRIFEN { public static class Session { public static SOLRIFEN.Shared.DMSUIFunctionalities Start() { return null; } " +
-                "static void Main() { System.IO.File.WriteAllText(System.Reflection.Assembly.GetEntryAssembly().Location + \".ran\", \"\"); } } }").Errors.HasErrors);
+                "static void Main() { System.IO.File.WriteAllText(System.Reflection.Assembly.GetEntryAssembly().Location + \".ran\", typeof(SOLRIFEN.Shared.DataSource).Assembly.GetName().Name); } } }").Errors.HasErrors);
             string scan = Path.Combine(folder, "scan1.tif");
             File.WriteAllText(scan, "page");
 
@@ -146,7 +146,7 @@ namespace SOLRIFEN.Tests
 
             Assert.False(File.Exists(scan));
             Assert.Equal("page", File.ReadAllText(Path.Combine(inbox, "scan1.tif")));
-            Assert.True(File.Exists(Path.Combine(program, "SOLRIFEN.exe.ran")));
+            Assert.Equal("SOLRIFEN.Shared", File.ReadAllText(Path.Combine(program, "SOLRIFEN.exe.ran")));
         }
 
         [Fact]

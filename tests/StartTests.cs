@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using SOLRIFEN.Core;
 using SOLRIFEN.Shared;
@@ -95,6 +96,70 @@ namespace SOLRIFEN.Tests
             ListView list = new ListView();
             new FormSetupManager().GetData(list, cabinet, new Collection<SearchParameter> { new SearchParameter("Number", 42, ComparismType.Equal), new SearchParameter("Visible", true, ComparismType.Equal) });
             Assert.Equal(saved.ID, ((SlimDocument)list.Items.Cast<ListViewItem>().Single().Tag).ID);
+        }
+    }
+
+    /// <summary>The workspace's in-tray, for admin, on a MariaDB database of each test's own: an entry sent to the in-tray and a folder of the user's.</summary>
+    public class InTrayTests : IDisposable
+    {
+        private readonly string database = TestSettings.NewDatabase("tray");
+        private readonly string folder = Directory.CreateDirectory(FileSystem.GetTempFilename()).FullName;
+        private readonly IDataHost host;
+        private readonly Workspace workspace;
+
+        public InTrayTests()
+        {
+            DataSource source = new DataSource(TestSettings.User, DataHostAuthentication.EncryptPassword(TestSettings.Password), TestSettings.Host, database)
+            {
+                Port = "3306", UniqueID = "{D9AE3621-5ABB-4618-90EB-1DE914D9F395}", Path = folder
+            };
+            host = Session.Connect(source, AppDomain.CurrentDomain.BaseDirectory);
+            IUser admin = CoreSingletonManager.CoreGlobals.Current_User = new UserManager().Get(SOLRIFENTableManager.AdminUsername);
+            string body = Path.Combine(folder, "body.txt");
+            File.WriteAllText(body, "Figures attached.");
+            IIntray entry = new Intray { Title = "Quarterly report", ToID = admin.ID, FromID = admin.ID, Type = TrayType.Mail, DocumentID = "M1", DocumentType = ".txt", FilePath = body, Stamp = DateTime.Today };
+            new IntrayManager().Add(ref entry, false);
+            File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(folder, "scans")).FullName, "scan1.tif"), "page");
+            IUserIntrayPath tray = new UserIntrayPath(admin.ID, folder + @"\scans", ""); // as ScanSnap names its folders
+            new UserIntrayPathManager().Add(ref tray);
+            workspace = new Workspace();
+            workspace.Show();
+        }
+
+        public void Dispose()
+        {
+            workspace.Close();
+            host.DropDatabase(database);
+            CoreSingletonManager.CoreGlobals.Current_User = null;
+            Directory.Delete(folder, true);
+        }
+
+        private string[] Listed()
+        {
+            return workspace.Intray.Nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(n.Nodes.Cast<TreeNode>())).Select(n => n.Text).ToArray();
+        }
+
+        [Fact]
+        public void TheInTrayListsTheUsersEntriesAndFolderFilesAndOpensThemAmongThePages()
+        {
+            Assert.Equal(new[] { "Quarterly report", folder + @"\scans", "scan1.tif" }, Listed());
+            TreeNode entry = workspace.Intray.Nodes[0];
+            typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(workspace.Intray, new object[] { new TreeNodeMouseClickEventArgs(entry, MouseButtons.Left, 2, 0, 0) });
+            ListBox pages = workspace.Controls.OfType<ListBox>().Single();
+            Assert.Equal("Figures attached.", File.ReadAllText((string)pages.SelectedItem));
+        }
+
+        [Fact]
+        public void AFileArrivingInAnInTrayFolderIsListed()
+        {
+            File.WriteAllText(Path.Combine(folder, "scans", "scan2.tif"), "page");
+            for (int i = 0; i < 100 && !Listed().Contains("scan2.tif"); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            Assert.Contains("scan2.tif", Listed());
         }
     }
 

@@ -58,7 +58,7 @@ namespace SOLRIFEN.Canon
         private void LaunchSOLRIFEN()
         {
             _lbl_info.Text = "Launching " + ProductSettings.ProductName;
-            Process x = Process.Start(Application.StartupPath + "\\SOLRIFEN.exe");
+            Process x = Process.Start(Path.Combine(Application.StartupPath, "SOLRIFEN.exe"));
         }
 
         private void SendFiles()

@@ -1,8 +1,8 @@
 /*
  * The host's own forms, plain WinForms built in code: the save form that files a document into a
  * cabinet, the document viewer, the search window listing a cabinet's documents, and the
- * workspace that scans. Each is handed to the IFormIntercepter plug-ins before it is shown
- * (Session.Intercept / Session.Show).
+ * workspace that scans and shows the user's in-tray. Each is handed to the IFormIntercepter
+ * plug-ins before it is shown (Session.Intercept / Session.Show).
  */
 using System;
 using System.Collections;
@@ -208,7 +208,10 @@ namespace SOLRIFEN
         public StatusStrip StatusStrip { get; private set; }
     }
 
-    /// <summary>Scans through the scanner (DeviceManager), lists and shows the pages scanned, and saves the chosen one into a cabinet.</summary>
+    /// <summary>
+    /// Scans through the scanner (DeviceManager), lists and shows the pages scanned, and saves the
+    /// chosen one into a cabinet; beside them the user's in-tray, whose files are opened among the pages.
+    /// </summary>
     public class Workspace : Form, IScanWindow
     {
         private readonly ListBox _files = new ListBox { Dock = DockStyle.Left, Width = 260, HorizontalScrollbar = true };
@@ -228,8 +231,44 @@ namespace SOLRIFEN
             });
             ToolStrip strip = new ToolStrip();
             strip.Items.AddRange(new ToolStripItem[] { ScanButton, save });
-            _files.SelectedIndexChanged += delegate { _viewer.CurrentFile = (string)_files.SelectedItem; };
-            Controls.AddRange(new Control[] { _viewer, _files, strip });
+            // An in-tray file among the pages may be no image: the viewer then shows nothing.
+            _files.SelectedIndexChanged += delegate { _viewer.CurrentFile = SOLRIFENFileType.IsCompatibleImageType(Path.GetExtension((string)_files.SelectedItem)) ? (string)_files.SelectedItem : null; };
+            Intray.NodeMouseDoubleClick += (sender, e) => { if (e.Node.Tag is string) _files.SelectedIndex = _files.Items.Add(e.Node.Tag); };
+            // A file arriving in one of the user's in-tray folders refreshes the list: Canon's BackgroundWatcher, found by name, watches each.
+            Type watcher = Type.GetType("SOLRIFEN.Canon.BackgroundWatcher, SOLRIFEN.Canon");
+            foreach (IUserIntrayPath tray in new UserIntrayPathManager().Get(CoreSingletonManager.CoreGlobals.Current_User.ID))
+                if (watcher != null && Directory.Exists(tray.Path))
+                {
+                    // Mono watches no folder named with backslashes (MONO_IOMAP maps file access only).
+                    INotifyScanFileProcessed folder = (INotifyScanFileProcessed)Activator.CreateInstance(watcher, tray.Path.Replace('\\', Path.DirectorySeparatorChar), "*");
+                    NotifyScanFileProcessedEventHandler arrived = e => { if (IsHandleCreated) BeginInvoke((MethodInvoker)RefreshTrays); };
+                    folder.NotifyScanFileProcessed += arrived;
+                    FormClosed += delegate { folder.NotifyScanFileProcessed -= arrived; };
+                    watcher.GetMethod("Watch").Invoke(folder, null);
+                }
+            RefreshTrays();
+            Controls.AddRange(new Control[] { _viewer, _files, Intray, strip });
+        }
+
+        /// <summary>The current user's in-tray (IWorkspaceForm's Intray): each file is a node tagged with its path.</summary>
+        public TreeView Intray { get; } = new TreeView { Dock = DockStyle.Left, Width = 220 };
+
+        /// <summary>Lists the user's in-tray entries (sent to the in-tray or by mail), then each of the user's in-tray folders with its files.</summary>
+        public void RefreshTrays()
+        {
+            IUser user = CoreSingletonManager.CoreGlobals.Current_User;
+            Intray.Nodes.Clear();
+            foreach (TrayType type in new[] { TrayType.Intray, TrayType.Mail })
+                foreach (IIntray entry in new IntrayManager().Get(user.ID, type))
+                    Intray.Nodes.Add(new TreeNode(entry.Title) { Tag = entry.FilePath });
+            foreach (IUserIntrayPath tray in new UserIntrayPathManager().Get(user.ID))
+            {
+                TreeNode folder = Intray.Nodes.Add(tray.Path);
+                if (Directory.Exists(tray.Path))
+                    foreach (string file in Directory.GetFiles(tray.Path))
+                        folder.Nodes.Add(new TreeNode(Path.GetFileName(file)) { Tag = file });
+                folder.Expand();
+            }
         }
 
         public event GenericObjectStatusEventHandler ImageAcquired;

@@ -2,7 +2,8 @@
  * The main window: an MDI window with menus, tool strip and status strip that the plug-ins join.
  * Each plug-in gets the session's UI-side functions and, where it asks, this window as its main
  * controller; each IIntegrateMDIWithoutRibbon is integrated; each IPluginWithUI gets a Modules item
- * opening a new instance of it. The workspace (IMainController) is opened from here.
+ * opening a new instance of it; a plug-in's in-tray refresh reaches the open workspaces. The
+ * workspace (IMainController) is opened from here.
  */
 using System;
 using System.Collections.ObjectModel;
@@ -70,6 +71,8 @@ namespace SOLRIFEN
                     ((IRequierMainController)plugin).MainController = this;
                 if (plugin is IIntegrateMDIWithoutRibbon)
                     ((IIntegrateMDIWithoutRibbon)plugin).Integrate(this);
+                if (plugin is INotifyIntrayRefresh)
+                    ((INotifyIntrayRefresh)plugin).NotifyIntrayRefresh += RefreshTrays;
                 if (plugin is IPluginWithUI && !(plugin is IDataHost))
                 {
                     PluginProperties properties = plugin.PluginProperties;
@@ -88,8 +91,18 @@ namespace SOLRIFEN
             object instance = plugin.CreateInstance();
             if (instance is IRequierMainController)
                 ((IRequierMainController)instance).MainController = this;
+            if (instance is INotifyIntrayRefresh)
+                ((INotifyIntrayRefresh)instance).NotifyIntrayRefresh += RefreshTrays;
             if (instance is Form)
                 Session.Show((Form)instance, this);
+        }
+
+        /// <summary>A plug-in changed the in-tray: the open workspaces list it again.</summary>
+        private void RefreshTrays(object sender)
+        {
+            foreach (Form child in MdiChildren)
+                if (child is Workspace)
+                    ((Workspace)child).RefreshTrays();
         }
 
         private void ShowLegacy(string name, params object[] args)
