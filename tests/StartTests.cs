@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -72,6 +73,33 @@ namespace SOLRIFEN.Tests
                 Assert.Same(window, plugin.IntegratedWith);
                 Assert.Contains(window.ModulesMenu.DropDownItems.Cast<ToolStripItem>(), item => item.Text == "Test Module");
                 Assert.IsType<CabinetManager>(ui.Managers[typeof(ICabinetManager).ToString()]);
+            }
+        }
+
+        /// <summary>A status window asked from a worker, as the Email Manager's readers ask, is made on its owner's thread and closes from the worker.</summary>
+        [Fact]
+        public void AStatusWindowAskedFromAWorkerIsMadeOnItsOwnersThread()
+        {
+            using (Form owner = new Form())
+            {
+                owner.Show();
+                Form status = null;
+                bool onOwnersThread = false;
+                BackgroundWorker worker = new BackgroundWorker();
+                worker.DoWork += delegate
+                {
+                    status = new StateManager().ShowStatus("Reading Items In Inbox. Please Wait...", owner);
+                    onOwnersThread = status.InvokeRequired;
+                    status.Close();
+                };
+                worker.RunWorkerAsync();
+                for (int i = 0; i < 400 && (worker.IsBusy || !status.IsDisposed); i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+                Assert.True(onOwnersThread);
+                Assert.True(status.IsDisposed);
             }
         }
 

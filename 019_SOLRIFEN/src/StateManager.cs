@@ -2,6 +2,7 @@
  * The host's state manager: status windows, coded messages, header panels, the login against the
  * users table and the logout, and the end of the program.
  */
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 using SOLRIFEN.Components;
@@ -14,9 +15,15 @@ namespace SOLRIFEN
     {
         public Form ShowStatus(string message) { return ShowStatus(message, null); }
 
-        /// <summary>A small window with the message, shown until CloseStatus.</summary>
+        /// <summary>
+        /// A small window with the message, shown until CloseStatus. Asked from a worker thread
+        /// (the Email Manager's readers), it is made on the owner's thread: Mono's WinForms may not
+        /// be used from two threads at once.
+        /// </summary>
         public Form ShowStatus(string message, Form owner)
         {
+            if (owner != null && owner.InvokeRequired)
+                return (Form)owner.Invoke(new Func<Form>(() => ShowStatus(message, owner)));
             Form status = new Form { FormBorderStyle = FormBorderStyle.FixedToolWindow, StartPosition = FormStartPosition.CenterScreen, ClientSize = new Size(320, 60), ShowInTaskbar = false, Text = ProductSettings.ProductName };
             status.Controls.Add(new Label { Text = message, Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter });
             status.Show(owner);
