@@ -714,9 +714,9 @@ namespace SOLRIFEN.Office
 
         private void _mail_worker_DoWork(object sender, DoWorkEventArgs e)
         {
-            // Runs off the UI thread. This empty form exists so the final Close call has something
-            // to close when no folder was passed.
-            Form _status = new System.Windows.Forms.Form();
+            // Runs off the UI thread, so it makes no form of its own (Mono's Form measures text as it
+            // is made); the status window comes from the state manager only when a folder was passed.
+            Form _status = null;
             Collection<MailItemHelper> _mails = new Collection<MailItemHelper>();
 
             try
@@ -781,7 +781,7 @@ namespace SOLRIFEN.Office
             // Set even when the run is cancelled, but the completion handler reads it only after a
             // normal finish.
             e.Result = _mails;
-            _status.Close();
+            if (_status != null) _status.Close();
         }
 
         private void _save_worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
