@@ -141,12 +141,13 @@ namespace SOLRIFEN.Tests
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             using (Process canon = Process.Start(start))
                 Assert.True(canon.WaitForExit(60000));
-            for (int i = 0; i < 100 && !File.Exists(Path.Combine(program, "SOLRIFEN.exe.ran")); i++)
+            string ran = Path.Combine(program, "SOLRIFEN.exe.ran");
+            for (int i = 0; i < 100 && !(File.Exists(ran) && new FileInfo(ran).Length > 0); i++)
                 System.Threading.Thread.Sleep(100);
 
             Assert.False(File.Exists(scan));
             Assert.Equal("page", File.ReadAllText(Path.Combine(inbox, "scan1.tif")));
-            Assert.Equal("SOLRIFEN.Shared", File.ReadAllText(Path.Combine(program, "SOLRIFEN.exe.ran")));
+            Assert.Equal("SOLRIFEN.Shared", File.ReadAllText(ran));
         }
 
         [Fact]
