@@ -158,7 +158,7 @@ namespace SOLRIFEN.Tests
 
             BackgroundWatcher watcher = new BackgroundWatcher(folder, "*.tif");
             Collection<string> seen = new Collection<string>();
-            watcher.NotifyScanFileProcessed += e => { lock (seen) seen.Add(e.ChangeType + " " + e.Name); };
+            watcher.NotifyScanFileProcessed += e => { lock (seen) seen.Add(e.ChangeType + " " + Path.GetFileName(e.Name)); };
             watcher.Watch();
             File.WriteAllText(Path.Combine(folder, "page.tif"), "page");
             for (int i = 0; i < 100 && seen.Count == 0; i++)
