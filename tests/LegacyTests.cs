@@ -65,6 +65,18 @@ namespace SOLRIFEN.Tests
             return new DataHostAuthentication { Host = TestSettings.Host, Port = "3306", Username = TestSettings.User, Password = TestSettings.Password, Database = db };
         }
 
+        /// <summary>The connections open to the database: the host pools none, so each is a reader left open (its connection closes with it).</summary>
+        private static int Connections(string db)
+        {
+            using (MySql.Data.MySqlClient.MySqlConnection connection = new MySql.Data.MySqlClient.MySqlConnection(string.Format("Server={0};Uid={1};Pwd={2};Pooling=false", TestSettings.Host, TestSettings.User, TestSettings.Password)))
+            using (MySql.Data.MySqlClient.MySqlCommand command = new MySql.Data.MySqlClient.MySqlCommand("SELECT COUNT(*) FROM information_schema.processlist WHERE db = @db", connection))
+            {
+                command.Parameters.AddWithValue("@db", db);
+                connection.Open();
+                return Convert.ToInt32(command.ExecuteScalar());
+            }
+        }
+
         /// <summary>Image files of the given pages at path (a multi-page TIFF for more than one).</summary>
         private string Pages(string path, int count)
         {
@@ -189,6 +201,7 @@ namespace SOLRIFEN.Tests
             TreeView tree = Find<TreeView>(wizard);
             foreach (TreeNode node in lister.GetMigrationList())
                 tree.Nodes.Add(node);
+            Assert.Equal(0, Connections(old));
             Assert.Equal(new[] { "Cabinets - [1 Items] ", "Users - [1 Items] ", "Groups - [1 Items] ", "Reminders - [1 Items] ", "Sets - [2 Items] " }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
             foreach (TreeNode node in tree.Nodes)
                 node.Checked = true;
@@ -240,6 +253,7 @@ namespace SOLRIFEN.Tests
             }
 
             Assert.All(documents, d => Assert.Null(new DocumentMapManager().Get(d.ID)));
+            Assert.Equal(0, Connections(database));
             Assert.Equal(2, FileManager.GetPageCount(documents[0].Path));
             Assert.Equal(stored, File.ReadAllBytes(documents[1].Path));
             Assert.Equal(2, Application.OpenForms.OfType<DocumentViewer>().Count());

@@ -113,6 +113,7 @@ namespace SOLRIFEN.Legacy
                     reader.Close();
                     return map;
                 }
+                reader.Close();
             }
             return null;
         }
@@ -323,6 +324,7 @@ namespace SOLRIFEN.Legacy
                         BinaryFile file = new BinaryFile(Convert.ToString(reader["Filename"], CultureInfo.InvariantCulture), 0, (byte[])reader["Bin"], Convert.ToString(reader["Filetype"], CultureInfo.InvariantCulture));
                         attachments.Add(file);
                     }
+                    reader.Close();
                 }
 
                 Collection<string> attachmentstream = new Collection<string>();

@@ -235,6 +235,7 @@ namespace SOLRIFEN.Legacy
                                             IPickListItem p_item = new PickListItem(0, rego["VALUE"].ToString(), rego["VALUE"].ToString(), DateTime.Now);
                                             ((Collection<IPickListItem>)PickLists[dfield]).Add(p_item);
                                         }
+                                        rego.Close();
                                         break;
                                     // The SQL source text is kept in DefaultValue and the field is
                                     // typed FieldType.SQL.
@@ -313,6 +314,7 @@ namespace SOLRIFEN.Legacy
 
                         pickusers.Add(p_user);
                     }
+                    rego.Close();
                 }
             }
             if (this.ImportType == ImportType.SOLRIFEN5)
@@ -354,6 +356,7 @@ namespace SOLRIFEN.Legacy
                             {
                                 group.Members.Add(new User(0, members["MEMBER"].ToString(), "", false, false, "", ""));
                             }
+                            members.Close();
                         }
                         pickgroups.Add(group);
                     }
@@ -510,6 +513,7 @@ namespace SOLRIFEN.Legacy
                         reminder.Tag = rems["SYSCAB"].ToString();
                         reminders.Add(reminder);
                     }
+                    rems.Close();
                 }
             }
             if (this.ImportType == ImportType.SOLRIFEN5)
@@ -575,6 +579,7 @@ namespace SOLRIFEN.Legacy
                         }
                         ((SOLRIFEN.Shared.ISet)(setcontainer[setid])).Documents.Add(new Document(rego["DOCID"].ToString(), 0, false, DateTime.Now, DateTime.Now, 0, "", 0));
                     }
+                    rego.Close();
                 }
             }
             // In standalone mode the sets come from SetManager.GetAll(true).
@@ -1284,7 +1289,6 @@ namespace SOLRIFEN.Legacy
             IDataReader rego = null;
             if (StatusChanged != null)
                 StatusChanged(null, new StatusEventArgs(0, "Fetching Records For Import...", 0));
-            SOLRIFEN.Core.CoreSingletonManager.CoreGlobals.Current_Migrate_Host.GetRecords(ref rego, cabinet.Name);
             // The total comes from a separate counting pass in GetRecordCount, which opens its own
             // reader.
             int realticks = GetRecordCount(cabinet.Name);
@@ -1475,6 +1479,7 @@ namespace SOLRIFEN.Legacy
                                 (byte[])rego["Bin"], Convert.ToString(rego["Filetype"], CultureInfo.InvariantCulture));
                             bfiles.Add(ifile);
                         }
+                        rego.Close();
                     }
 
                     Collection<string> urlfile = new Collection<string>();
