@@ -49,7 +49,7 @@ namespace SOLRIFEN.Barcode
 		/// The field's ID is copied at once, so FieldID stays the same if Field is later read with
 		/// no field attached.
 		/// </summary>
-		public IField Field { get => _field; set { _field = value; _field_id = _field.ID; } }
+		public IField Field { get => _field; set { _field = value; _field_id = _field?.ID ?? _field_id; } }
 
 		public override string ToString()
 		{
