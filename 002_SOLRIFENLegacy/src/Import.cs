@@ -415,7 +415,7 @@ namespace SOLRIFEN.Legacy
             _rad_SOLRIFEN4.Text              = ProductSettings.ProductName + " 4";
             _rad_SOLRIFEN5.Text              = ProductSettings.ProductName + " 5 && Above";
             _hdp_header.SubTitle        = "Import Data Into " + ProductSettings.ProductName;
-            _hdp_header.Icon            = System.Drawing.Icon.FromHandle(CoreSingletonManager.CoreGlobals.Current_Resource_Manager.Bitmaps["__import"].GetHicon());
+            _hdp_header.Icon            = IconFromBitmap(CoreSingletonManager.CoreGlobals.Current_Resource_Manager.Bitmaps["__import"]);
 
             // These collections are used by the ItemChecked handler; ImageIndex 0 in LoadCabinets
             // refers to the single cabinet icon added to each list below.
@@ -425,8 +425,8 @@ namespace SOLRIFEN.Legacy
             _iml_cabinet_32              = new System.Windows.Forms.ImageList();
             _lvw_cabinet_list.SmallImageList   = _iml_cabinet_16;
             _lvw_cabinet_list.LargeImageList   = _iml_cabinet_32;
-            _iml_cabinet_16.Images.Add(System.Drawing.Icon.FromHandle(CoreSingletonManager.CoreGlobals.Current_Resource_Manager.Bitmaps["__cabinet"].GetHicon()));
-            _iml_cabinet_32.Images.Add(System.Drawing.Icon.FromHandle(CoreSingletonManager.CoreGlobals.Current_Resource_Manager.Bitmaps["__cabinet"].GetHicon()));
+            _iml_cabinet_16.Images.Add(IconFromBitmap(CoreSingletonManager.CoreGlobals.Current_Resource_Manager.Bitmaps["__cabinet"]));
+            _iml_cabinet_32.Images.Add(IconFromBitmap(CoreSingletonManager.CoreGlobals.Current_Resource_Manager.Bitmaps["__cabinet"]));
             _lvw_cabinet_list.View = System.Windows.Forms.View.Details;
             _lvw_cabinet_list.CheckBoxes = true;
 
@@ -477,6 +477,24 @@ namespace SOLRIFEN.Legacy
 
         #endregion
         #region Non Event Constructs
+
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
+
+        private static System.Drawing.Icon IconFromBitmap(System.Drawing.Bitmap bitmap)
+        {
+            IntPtr hicon = bitmap.GetHicon();
+            try
+            {
+                using (System.Drawing.Icon icon = System.Drawing.Icon.FromHandle(hicon)) return (System.Drawing.Icon)icon.Clone();
+            }
+            finally
+            {
+                // The handle is a Win32 icon on Windows alone, where user32 is.
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                    DestroyIcon(hicon);
+            }
+        }
 
         private void InitializeWorkers()
         {
