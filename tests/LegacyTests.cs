@@ -245,6 +245,7 @@ namespace SOLRIFEN.Tests
             SlimDocument[] documents = items.Select(i => (SlimDocument)i.Tag).ToArray();
             Assert.Equal(new[] { "000124000102", "000124000201x" }, documents.Select(d => new DocumentMapManager().Get(d.ID).DISK));
 
+            Call(results.ListView, "OnDoubleClick", EventArgs.Empty); // with none chosen, opens nothing
             foreach (ListViewItem item in items)
             {
                 results.ListView.SelectedItems.Clear();

@@ -385,7 +385,9 @@ namespace SOLRIFEN.Legacy
 
             DocumentMapManager dmm = new DocumentMapManager();
             dmm.UISideFunctions = this.UISideFunctions;
-            // At least one row must be selected, and only the first selected row is processed.
+            // Nothing happens when no row is selected, and only the first selected row is processed.
+            if (listview.SelectedItems.Count == 0)
+                return;
             SlimDocument file = listview.SelectedItems[0].Tag as SlimDocument;
             DocumentMap map = dmm.Get(file.ID);
 
