@@ -18,6 +18,7 @@ using SOLRIFEN.Core;
 using SOLRIFEN.Shared;
 using System.Collections.ObjectModel;
 using System.Data.Common;
+using System.Runtime.InteropServices;
 
 
 namespace SOLRIFEN.Legacy
@@ -51,6 +52,9 @@ namespace SOLRIFEN.Legacy
         /// </summary>
         private DMSUIFunctionalities _ui_side_funcs;
         private IContainer components = null;
+
+        [DllImport("user32.dll", SetLastError = true)]
+        private static extern bool DestroyIcon(IntPtr hIcon);
         #endregion
         #region Constructor
         public Search()
@@ -95,7 +99,14 @@ namespace SOLRIFEN.Legacy
             {
             }
             // Set the header's icon
-            _hdp_header.Icon = Icon.FromHandle(SOLRIFEN.Core.CoreSingletonManager.CoreGlobals.Current_Resource_Manager.Bitmaps["__search"].GetHicon());
+            IntPtr _hicon = SOLRIFEN.Core.CoreSingletonManager.CoreGlobals.Current_Resource_Manager.Bitmaps["__search"].GetHicon();
+            using (Icon _icon = Icon.FromHandle(_hicon))
+            {
+                _hdp_header.Icon = (Icon)_icon.Clone();
+            }
+            // The handle is a Win32 icon on Windows alone, where user32 is.
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                DestroyIcon(_hicon);
 
             // Set the form's start position to centered
             StartPosition = FormStartPosition.CenterScreen;
