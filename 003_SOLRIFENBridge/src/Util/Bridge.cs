@@ -147,6 +147,7 @@ namespace SOLRIFEN.Bridge.Util
 				return conn;
 			}
 
+			reader.Close();
 			return null;
 		}
 		public Collection<Connection> GetAll()
