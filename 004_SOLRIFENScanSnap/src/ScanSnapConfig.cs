@@ -385,8 +385,8 @@ namespace SOLRIFEN.ScanSnap
             using (FolderBrowserDialog _fbd = new FolderBrowserDialog())
             {
                 _fbd.ShowNewFolderButton = true;
-                _fbd.ShowDialog();
-                this._txt_shared_path.Text = _fbd.SelectedPath;
+                if (_fbd.ShowDialog() == DialogResult.OK)
+                    this._txt_shared_path.Text = _fbd.SelectedPath;
 
                 _fbd.Dispose();
             }
