@@ -36,7 +36,7 @@ namespace SOLRIFEN.Shared
         #region Methods
         public object GetManager(Type mtype)
         {
-            return Managers[mtype.GetType().ToString()];
+            return Managers[mtype.ToString()];
         }
         public T GetManager<T>(string type)
         {
