@@ -38,8 +38,9 @@ namespace SOLRIFEN.Shared.Security
         }
         public static void Encrypt(string inputFile, string outputFile, string password)
         {
-            FileStream fileStreamInput = new FileStream(inputFile, FileMode.Open, FileAccess.Read);
-            FileStream fileStreamOutput = new FileStream(outputFile, FileMode.OpenOrCreate, FileAccess.Write);
+            using (FileStream fileStreamInput = new FileStream(inputFile, FileMode.Open, FileAccess.Read))
+            using (FileStream fileStreamOutput = new FileStream(outputFile, FileMode.Create, FileAccess.Write))
+            {
             PasswordDeriveBytes passwordDerivedBytes = new PasswordDeriveBytes(password, new byte[] { 0, 0, 0, 0, 0, 0, 0, 0 });
 
             Rijndael rijndael = Rijndael.Create();
@@ -58,6 +59,7 @@ namespace SOLRIFEN.Shared.Security
             while (bytesRead != 0);
             cryptoStream.Close();
             fileStreamInput.Close();
+            }
         }
         #endregion
         #region Decryption
@@ -86,8 +88,9 @@ namespace SOLRIFEN.Shared.Security
         }
         public static void Decrypt(string inputFile, string outputFile, string password)
         {
-            FileStream fileStreamInput = new FileStream(inputFile, FileMode.Open, FileAccess.Read);
-            FileStream fileStreamOutput = new FileStream(outputFile, FileMode.OpenOrCreate, FileAccess.Write);
+            using (FileStream fileStreamInput = new FileStream(inputFile, FileMode.Open, FileAccess.Read))
+            using (FileStream fileStreamOutput = new FileStream(outputFile, FileMode.Create, FileAccess.Write))
+            {
 
             PasswordDeriveBytes passwordDerivedBytes = new PasswordDeriveBytes(password, new byte[] { 0, 0, 0, 0, 0, 0, 0, 0 });
             Rijndael rijndael = Rijndael.Create();
@@ -106,6 +109,7 @@ namespace SOLRIFEN.Shared.Security
 
             cryptoStream.Close();
             fileStreamInput.Close();
+            }
         }
         #endregion
     }
