@@ -837,7 +837,7 @@ namespace SOLRIFEN.Shared
         // Static Constructor
         static FileSystemLogger()
         {
-            root_path = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location.Replace(".", "_"));
+            root_path = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
             file_path = Path.Combine(root_path, "Logs");
             _name = Path.Combine(file_path, String.Format(CultureInfo.InvariantCulture, "{0}.LOG", ProductSettings.ProductTitle));
 
