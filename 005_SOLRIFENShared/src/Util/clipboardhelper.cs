@@ -55,7 +55,7 @@ namespace SOLRIFEN.Shared.Util
 				seperator = "";
 				sb.Append("\n");
 			}
-			Clipboard.SetText( sb.ToString(), TextDataFormat.CommaSeparatedValue );
+			if ( sb.Length > 0 ) Clipboard.SetText( sb.ToString(), TextDataFormat.CommaSeparatedValue );
 		}
 	}
 }
