@@ -30,7 +30,7 @@ namespace SOLRIFEN.Shared
         {
             try
             {
-                using (FileStream fs = new FileStream(filename, System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.Delete))
+                using (FileStream fs = new FileStream(filename, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite | System.IO.FileShare.Delete))
                 {
                     return ReadXML<T>(fs);
                 }
