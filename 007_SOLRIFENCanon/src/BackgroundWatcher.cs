@@ -87,15 +87,17 @@ namespace SOLRIFEN.Canon
         /// </summary>
         private void _watcher_Created(object sender, FileSystemEventArgs e)
         {
-            if (_notify_scan_file_processed != null)
-                _notify_scan_file_processed(e);
+            NotifyScanFileProcessedEventHandler handler = _notify_scan_file_processed;
+            if (handler != null)
+                handler(e);
             return;
         }
 
         private void _watcher_Deleted(object sender, FileSystemEventArgs e)
         {
-            if (_notify_scan_file_processed != null)
-                _notify_scan_file_processed(e);
+            NotifyScanFileProcessedEventHandler handler = _notify_scan_file_processed;
+            if (handler != null)
+                handler(e);
             return;
         }
 
@@ -105,15 +107,17 @@ namespace SOLRIFEN.Canon
         /// </summary>
         private void _watcher_Renamed(object sender, RenamedEventArgs e)
         {
-            if (_notify_scan_file_processed != null)
-                _notify_scan_file_processed(e);
+            NotifyScanFileProcessedEventHandler handler = _notify_scan_file_processed;
+            if (handler != null)
+                handler(e);
             return;
         }
 
         private void _watcher_Changed(object sender, FileSystemEventArgs e)
         {
-            if (_notify_scan_file_processed != null)
-                _notify_scan_file_processed(e);
+            NotifyScanFileProcessedEventHandler handler = _notify_scan_file_processed;
+            if (handler != null)
+                handler(e);
             return;
         }
         /// <summary>
