@@ -129,8 +129,8 @@ namespace SOLRIFEN.Tests
             foreach (string pattern in new[] { "SOLRIFEN.Canon.exe", "SOLRIFEN.*.dll", "System.*.dll" })
                 foreach (string file in Directory.GetFiles(Bin, pattern))
                     File.Copy(file, Path.Combine(program, Path.GetFileName(file)));
-            string inbox = Path.Combine(folder, "inbox");
-            File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(program, "Config")).FullName, "PATHS.MGF"), inbox);
+            string inbox = Path.Combine(folder, "inbox"), second = Path.Combine(folder, "second");
+            File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(program, "Config")).FullName, "PATHS.MGF"), inbox + "\n" + second);
             CompilerParameters options = new CompilerParameters(new[] { "System.dll", Path.Combine(Bin, "SOLRIFEN.Shared.dll") }, Path.Combine(program, "SOLRIFEN.exe")) { GenerateExecutable = true };
             Assert.False(new CSharpCodeProvider().CompileAssemblyFromSource(options, "namespace SOLRIFEN { public static class Session { public static SOLRIFEN.Shared.DMSUIFunctionalities Start() { return null; } " +
                 "static void Main() { System.IO.File.WriteAllText(System.Reflection.Assembly.GetEntryAssembly().Location + \".ran\", typeof(SOLRIFEN.Shared.DataSource).Assembly.GetName().Name); } } }").Errors.HasErrors);
@@ -147,6 +147,7 @@ namespace SOLRIFEN.Tests
 
             Assert.False(File.Exists(scan));
             Assert.Equal("page", File.ReadAllText(Path.Combine(inbox, "scan1.tif")));
+            Assert.Equal("page", File.ReadAllText(Path.Combine(second, "scan1.tif")));
             Assert.Equal("SOLRIFEN.Shared", File.ReadAllText(ran));
         }
 

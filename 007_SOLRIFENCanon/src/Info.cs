@@ -32,6 +32,7 @@ namespace SOLRIFEN.Canon
         /// do.
         /// </summary>
         string[] _paths;
+        bool _keepSources;
         public Info()
         {
             InitializeComponent();
@@ -73,11 +74,13 @@ namespace SOLRIFEN.Canon
             if (this._paths.Length <= 0) SendFiles(_default);
             else
             {
-                // Each pass deletes the sources it copies, so only the first folder receives the
-                // files; later passes find them gone and skip them.
+                // Every pass copies the sources; only the last pass deletes them, so each folder
+                // receives the files.
+                int _left = this._paths.Length;
                 foreach (string x in this._paths)
                 {
                     _dir = x;
+                    _keepSources = --_left > 0;
                     if (!Directory.Exists(_dir))
                         Directory.CreateDirectory(_dir);
                     SendFiles(_dir);
@@ -99,7 +102,7 @@ namespace SOLRIFEN.Canon
                     try
                     {
                         File.Copy(_files[i], Path.Combine(___path, Path.GetFileName(_files[i])));
-                        File.Delete(_files[i]);
+                        if (!_keepSources) File.Delete(_files[i]);
                         _pb_progress.Value += 1;
                     }
                     catch
