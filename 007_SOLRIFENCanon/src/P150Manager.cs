@@ -285,7 +285,8 @@ SMTP_PortNum=dword*00000019";
             using (FolderBrowserDialog ofd = new FolderBrowserDialog())
             {
                 ofd.ShowNewFolderButton = true;
-                ofd.ShowDialog();
+                if (ofd.ShowDialog() != DialogResult.OK)
+                    return;
                 // The chosen folder feeds both the text box, which SaveRegSettingEx writes as
                 // save_path, and _path.
                 _path = ofd.SelectedPath;
