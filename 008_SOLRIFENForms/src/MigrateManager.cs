@@ -82,12 +82,13 @@ namespace SOLRIFEN.Forms
             // The order of these Add calls fixes the image indexes: 0 cabinet, 1 user, 2 group, 3
             // folder, 4 reminder.
             this._iml_cabinet_16 = new System.Windows.Forms.ImageList();
-            this._iml_cabinet_16.Images.Add(System.Drawing.Icon.FromHandle(CoreSingletonManager.CoreGlobals.Current_Resource_Manager.Bitmaps["__cabinet"].GetHicon()));
-            this._iml_cabinet_16.Images.Add(System.Drawing.Icon.FromHandle(CoreSingletonManager.CoreGlobals.Current_Resource_Manager.Bitmaps["__user"].GetHicon()));
-            this._iml_cabinet_16.Images.Add(System.Drawing.Icon.FromHandle(CoreSingletonManager.CoreGlobals.Current_Resource_Manager.Bitmaps["__group"].GetHicon()));
-            this._iml_cabinet_16.Images.Add(System.Drawing.Icon.FromHandle(CoreSingletonManager.CoreGlobals.Current_Resource_Manager.Bitmaps["__folder"].GetHicon()));
-            this._iml_cabinet_16.Images.Add(System.Drawing.Icon.FromHandle(CoreSingletonManager.CoreGlobals.Current_Resource_Manager.Bitmaps["__reminder"].GetHicon()));
+            this._iml_cabinet_16.Images.Add(CoreSingletonManager.CoreGlobals.Current_Resource_Manager.Bitmaps["__cabinet"]);
+            this._iml_cabinet_16.Images.Add(CoreSingletonManager.CoreGlobals.Current_Resource_Manager.Bitmaps["__user"]);
+            this._iml_cabinet_16.Images.Add(CoreSingletonManager.CoreGlobals.Current_Resource_Manager.Bitmaps["__group"]);
+            this._iml_cabinet_16.Images.Add(CoreSingletonManager.CoreGlobals.Current_Resource_Manager.Bitmaps["__folder"]);
+            this._iml_cabinet_16.Images.Add(CoreSingletonManager.CoreGlobals.Current_Resource_Manager.Bitmaps["__reminder"]);
             this._trv_treeview.ImageList = this._iml_cabinet_16;
+            this.FormClosed += delegate { this._iml_cabinet_16.Dispose(); };
 
 
             // Must run before step 2 or the Close button, because StartMigration and
@@ -115,6 +116,10 @@ namespace SOLRIFEN.Forms
                 {
                     SOLRIFENMessage.ShowMessage("The Migration process has been cancelled!", ProductSettings.ProductName, "Migration Cancelled", MessageResponseType.OK, false);
                     this.Close();
+                }
+                else if (e.Error != null)
+                {
+                    SOLRIFENMessage.ShowMessage(e.Error.Message, ProductSettings.ProductName, "Import Failed", MessageResponseType.OK, false);
                 }
                 else if (!this._migrate.HasErrors)
                 {
@@ -203,6 +208,7 @@ namespace SOLRIFEN.Forms
             }
             catch
             {
+                throw;
             }
         } // End of _data_packer_DoWork
 
@@ -443,8 +449,9 @@ namespace SOLRIFEN.Forms
                 foreach( TreeNode node in this._migrate.GetMigrationList() )
                     this._trv_treeview.Nodes.Add(node);
             }
-            catch
+            catch (Exception ex)
             {
+                SOLRIFENMessage.ShowMessage(ex.Message, "", "Migration List Failed", MessageResponseType.OK, false);
             }
         }
 
@@ -576,7 +583,8 @@ namespace SOLRIFEN.Forms
             {
                 dlg.ShowNewFolderButton = true;
 
-                dlg.ShowDialog();
+                if (dlg.ShowDialog() != DialogResult.OK)
+                    return;
 
                 IContainedInputControl ctl = ((ButtonSpec)bsa_clicked).Owner as IContainedInputControl;
 
