@@ -250,9 +250,11 @@ namespace SOLRIFEN.Tests
             Assert.Equal(Body, ((Control)pages.Pages[0].Tag).Text);
             Assert.Contains("Unread: no", File.ReadAllText(Path.Combine(store, "Inbox", "report", "mail.txt")));
             ListView attachments = List(viewer);
+            Call(viewer, "_lvw_attachment_DoubleClick"); // with none chosen, opens nothing
             attachments.Items[1].Selected = true;
             Call(viewer, "_lvw_attachment_DoubleClick");
             Assert.Equal(new[] { "Main File", "scan.png" }, pages.Pages.Cast<KryptonPage>().Select(page => page.Text));
+            Assert.NotNull(((KryptonPageEx)pages.Pages[1]).ToolStrip.Items["_tsb_close"]);
 
             attachments.Items[0].Selected = true;
             Field<ToolStripMenuItem>(viewer, "_mnu_save_all").DropDownItems.Cast<ToolStripItem>().Single(item => item.Text == "Letters...").PerformClick();

@@ -108,6 +108,30 @@ namespace SOLRIFEN.Office
 		[return: MarshalAs(UnmanagedType.Bool)]
 		private static extern bool AssocIsDangerous(string pszAssoc);
 
+		[DllImport("user32.dll", SetLastError = true)]
+		[return: MarshalAs(UnmanagedType.Bool)]
+		private static extern bool DestroyIcon(IntPtr hIcon);
+
+		/// <summary>
+		/// Creates an icon that owns its own copy of the bitmap's icon handle, and releases the
+		/// temporary handle.
+		/// </summary>
+		private static System.Drawing.Icon IconFromBitmap(Bitmap bitmap)
+		{
+			IntPtr hicon = bitmap.GetHicon();
+			try
+			{
+				using (System.Drawing.Icon icon = System.Drawing.Icon.FromHandle(hicon))
+					return (System.Drawing.Icon)icon.Clone();
+			}
+			finally
+			{
+				// The handle is a Win32 icon on Windows alone, where user32 is.
+				if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+					DestroyIcon(hicon);
+			}
+		}
+
 		/// <summary>
 		/// Tag of each attachment list item and of the attachment toolbar buttons; it pairs the
 		/// file path with the text to show, and ToString returns that text.
@@ -566,8 +590,8 @@ namespace SOLRIFEN.Office
 				_img_list = new ImageList();
 				// The icon and image list are built only when ResourceManager is set, but
 				// SetupMailToolStrip reads its bitmaps in any case.
-				_hdr_panel.Icon = System.Drawing.Icon.FromHandle(ResourceManager.Bitmaps["__mail"].GetHicon());
-				_img_list.Images.Add(System.Drawing.Icon.FromHandle(ResourceManager.Bitmaps["__document", 32, 32].GetHicon()));
+				_hdr_panel.Icon = IconFromBitmap(ResourceManager.Bitmaps["__mail"]);
+				_img_list.Images.Add(IconFromBitmap(ResourceManager.Bitmaps["__document", 32, 32]));
 				_lvw_attachment.LargeImageList = _img_list;
 			}
 
@@ -709,7 +733,8 @@ namespace SOLRIFEN.Office
 			toolstrip.Items.AddRange(new ToolStripItem[]
 			{
 				tsb_save,
-				tsb_intray
+				tsb_intray,
+				tsb_close
 			});
 
 			//	Setup Style
@@ -858,13 +883,22 @@ namespace SOLRIFEN.Office
 		/// </summary>
 		private void CleanUp()
 		{
-			// Any exception ends the deletion silently, so files after a failing one are left in
-			// place; only Attachments is walked, not DetailedAttachments.
+			// A failing deletion is ignored on its own, so the remaining files are still deleted;
+			// both Attachments and DetailedAttachments are walked.
+			DeleteFileSilently(Filename);
+			if (Attachments != null)
+				foreach (String _file in Attachments)
+					DeleteFileSilently(_file);
+			if (DetailedAttachments != null)
+				foreach (String _file in DetailedAttachments.Keys)
+					DeleteFileSilently(_file);
+		}
+
+		private static void DeleteFileSilently(String file)
+		{
 			try
 			{
-				File.Delete(Filename);
-				foreach (String _file in Attachments)
-					File.Delete(_file);
+				File.Delete(file);
 			}
 			catch
 			{
@@ -1058,7 +1092,7 @@ namespace SOLRIFEN.Office
 
 		private void _lvw_attachment_DoubleClick(object sender, EventArgs e)
 		{
-			if (_lvw_attachment.SelectedItems != null)
+			if (_lvw_attachment.SelectedItems.Count > 0)
 			{
 				AttachmentHelper helper =
 					(AttachmentHelper)_lvw_attachment.SelectedItems[0].Tag;
