@@ -694,20 +694,20 @@ namespace SOLRIFEN.Office
         {
             Form _status = _statemanager.ShowStatus("Displaying Items. Please Wait...", this);
 
-            // Reading Result on a cancelled run would throw, so the list is filled and the
-            // controls restored only when the worker finished normally. On a cancelled run only
-            // the status window is closed.
+            // Reading Result on a cancelled run would throw, so the list is filled only when the
+            // worker finished normally. The controls are restored in either case.
             if (!e.Cancelled)
             {
                 Collection<MailItemHelper> _mail_items = e.Result as Collection<MailItemHelper>;
 
                 LoadReadMails(_mail_items);
                 _status.Close();
-                _tsp_progress.Visible = false;
-                _tsl_status.Text = "Ready...";
-                _btn_send_to_tray.Enabled = true;
-                _btn_save.Enabled = true;
             }
+
+            _tsp_progress.Visible = false;
+            _tsl_status.Text = "Ready...";
+            _btn_send_to_tray.Enabled = true;
+            _btn_save.Enabled = true;
 
             _status.Close();
         }
@@ -726,11 +726,12 @@ namespace SOLRIFEN.Office
                 if (_mapi_folder != null)
                 {
                     _status = _statemanager.ShowStatus(string.Format(CultureInfo.InvariantCulture, "Reading Items In {0}. Please Wait...", _mapi_folder.Name), this);
+                    Outlook.Items _items = _mapi_folder.Items;
                     try
                     {
                         // Sorts by send time, newest first. If the sort throws, the catch leaves
                         // the order as it is.
-                        _mapi_folder.Items.Sort("[SentOn]", true);
+                        _items.Sort("[SentOn]", true);
                     }
                     catch { }
 
@@ -745,7 +746,7 @@ namespace SOLRIFEN.Office
 
                         // Items that are not mail, such as meeting requests, fail the cast and are
                         // skipped, though they still count toward the progress total.
-                        Outlook.MailItem _mail_item = _mapi_folder.Items[i] as Outlook.MailItem;
+                        Outlook.MailItem _mail_item = _items[i] as Outlook.MailItem;
 
                         if (_mail_item != null)
                         {
@@ -1287,6 +1288,7 @@ namespace SOLRIFEN.Office
                     if (mapi_folder == null)
                         mapi_folder = _namespace.GetDefaultFolder(oldefaultfolder);
 
+                    bool _is_root = _node == null;
                     if (_node == null)
                     {
                         int FolderType = GetFolderIconIndex(oldefaultfolder);
@@ -1316,7 +1318,7 @@ namespace SOLRIFEN.Office
                             }
                         }
 
-                        _mnu_move_to.DropDownItems.Add(_node);
+                        if (_is_root) _mnu_move_to.DropDownItems.Add(_node);
                     }
                 }
                 catch { }
@@ -1488,7 +1490,7 @@ namespace SOLRIFEN.Office
         /// <summary>
         /// Saves one mail into the given cabinet. It builds the index values, writes the attachment
         /// temp files and then the body temp file, hands them on, and finally deletes the
-        /// attachment temp files. Any exception, including one from a null cabinet, returns false.
+        /// attachment and body temp files. Any exception, including one from a null cabinet, returns false.
         /// </summary>
         private bool SaveDocument(ICabinet _cabinet, Outlook.MailItem _mail_item)
         {
@@ -1511,6 +1513,7 @@ namespace SOLRIFEN.Office
 
                 foreach (string file in _filenames.Keys)
                     FileSystem.DeleteFile(file);
+                FileSystem.DeleteFile(_filename);
 
                 return true;
             }
@@ -1592,7 +1595,7 @@ namespace SOLRIFEN.Office
 
                 _lvw_mails.SmallImageList = _img_small;
 
-                _lvw_mails.Items.AddRange(items);
+                _lvw_mails.Items.AddRange(items.Where(i => i != null).ToArray());
                 _lbl_count.Text = string.Format(CultureInfo.InvariantCulture, "{0} Items Listed", _lvw_mails.Items.Count);
             }
             catch { }
