@@ -288,6 +288,8 @@ namespace SOLRIFEN.Tests
 
             list.Items.Cast<ListViewItem>().Single(i => (string)i.Tag == "offline").Selected = true;
             list.ContextMenuStrip.Items["_mnu_select"].PerformClick();
+            // Selecting a row already selected keeps it selected once.
+            list.ContextMenuStrip.Items["_mnu_select"].PerformClick();
             Find<Button>(statistics, "_btn_OK").PerformClick();
             Assert.Equal(DialogResult.Yes, statistics.DialogResult);
             Assert.True(statistics.IsDisposed);

@@ -98,6 +98,10 @@ namespace SOLRIFEN.Syncronize {
         /// </summary>
         Hashtable _dmaps = new Hashtable();
         /// <summary>
+        /// Set when the maps could not be read, so a selection is then required before syncing.
+        /// </summary>
+        bool _dmaps_failed = false;
+        /// <summary>
         /// For each document ID, the last audit entry seen for it. Its action picks the row's
         /// colour and icon.
         /// </summary>
@@ -610,9 +614,9 @@ namespace SOLRIFEN.Syncronize {
         }
 
         /// <summary>
-        /// Fills _dmaps from the offline host. Any failure, including Hashtable.Add throwing on a
-        /// repeated DMSID, is swallowed. The table is then left empty or partly filled, so fewer or
-        /// no conflicts are found.
+        /// Fills _dmaps from the offline host. A repeated DMSID keeps the last stamp. Any failure is
+        /// swallowed and noted in _dmaps_failed. The table is then left empty or partly filled, so
+        /// fewer or no conflicts are found, and a selection is then required before syncing.
         /// </summary>
         internal void GetDocumentMaps() {
             try {
@@ -621,8 +625,8 @@ namespace SOLRIFEN.Syncronize {
                 Collection<DocumentMap> table = dmaps.GetAll();
 
                 foreach (DocumentMap map in table)
-                    _dmaps.Add(map.DMSID, map.OriginalStamp);
-            } catch { }
+                    _dmaps[map.DMSID] = map.OriginalStamp;
+            } catch { _dmaps_failed = true; }
         }
 
         /// <summary>
@@ -732,7 +736,10 @@ namespace SOLRIFEN.Syncronize {
             }
 
             ListViewItem item = _lvw_statistics.SelectedItems[0];
-            if (item.Tag == null) return;
+            if (item.Tag == null) {
+                HideSelect(true);
+                return;
+            }
 
             if (item.Tag.ToString() != "offline") {
                 HideSelect(true);
@@ -756,6 +763,7 @@ namespace SOLRIFEN.Syncronize {
                 Font biger = new Font(font.FontFamily, font.Size - 1f, FontStyle.Bold);
                 Font smaler = new Font(font.FontFamily, font.Size + 1f, FontStyle.Regular);
                 if (_mnu_select.Text.ToLowerInvariant() == "select") {
+                    if (_selected.Contains(item.Text)) continue;
                     _selected.Add(item.Text, item);
                     item.ImageIndex = 8;
                     item.Font = biger;
@@ -778,13 +786,13 @@ namespace SOLRIFEN.Syncronize {
         }
 
         /// <summary>
-        /// With no conflicts and nothing picked, every offline document touched in the window is
-        /// synced. Otherwise a selection is required: with none, a message is shown and the dialog
+        /// With no conflicts, document maps loaded and nothing picked, every offline document touched
+        /// in the window is synced. Otherwise a selection is required: with none, a message is shown and the dialog
         /// stays open with no result set. The online data is always the new or uploaded online
         /// documents.
         /// </summary>
         void _btn_OK_Click(object sender, System.EventArgs e) {
-            if (_conflicts.Count <= 0 && _selected.Count <= 0)
+            if (_conflicts.Count <= 0 && _selected.Count <= 0 && !_dmaps_failed)
                 SyncOfflineData = GetSyncData(_offline, this.OfflineDataHost);
             else {
                 if (_selected.Count <= 0) {
