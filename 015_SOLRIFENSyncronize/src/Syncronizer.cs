@@ -284,7 +284,7 @@ namespace SOLRIFEN.Syncronize
         {
             // ask the user and delete the configuration
             if (SOLRIFENMessage.ShowMessage("Delete Selected Configuration", "DAS01", "Delete Connection",
-                MessageResponseType.YesCancel, SOLRIFENMessageBoxIcon.Question, false) == DialogResult.No) return;            
+                MessageResponseType.YesCancel, SOLRIFENMessageBoxIcon.Question, false) != DialogResult.Yes) return;
             // Removing the selected entry and then setting index 0 raises SelectedIndexChanged,
             // which for index 0 hides the delete button and clears the connection fields.
             _cmb_existing_configs.Items.Remove(_cmb_existing_configs.SelectedItem);  
@@ -962,7 +962,7 @@ namespace SOLRIFEN.Syncronize
 
         #region _save_worker_RunWorkerCompleted
         /// <summary>
-        /// The last sync date is saved first, on every completion. In Offline mode with Send and
+        /// The last sync date is saved first on every completion without an error. In Offline mode with Send and
         /// Receive checked and _temp_switch false, the first run has just copied offline records
         /// into the online host; the mode is then set to Online and a second run copies NewOline
         /// from online to offline, and the method returns so the form stays busy; its completion
@@ -971,6 +971,20 @@ namespace SOLRIFEN.Syncronize
         /// </summary>
         void _save_worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // a failed run saves no sync date and returns to the offline mode if it was switched
+            if (e.Error != null)
+            {
+                FileSystemLogger.WriteLog(MethodBase.GetCurrentMethod(), e.Error, DateTime.Now);
+                if (_temp_switch)
+                {
+                    _BackgroundService.Mode = SyncMode.Offline;
+                    _temp_switch = false;
+                }
+                PrepareFormForIdle();
+                SOLRIFENMessage.ShowMessage("Syncronization Process Failed! Some records were not syncronized.", "", "Process Failed");
+                return;
+            }
+
             // save the last synchronized date
             _BackgroundService.SaveLastSyncDate();
 
@@ -1611,6 +1625,9 @@ namespace SOLRIFEN.Syncronize
             Form status = StateManager.ShowStatus(string.Format(CultureInfo.InvariantCulture,
                 "Syncronizing Data In Cabinet {0}, Please wait...", cabinet.DisplayName), this);
 
+            try
+            {
+
             // check if there are any records at all
             if (table.Rows.Count > 0)
             {
@@ -1747,7 +1764,7 @@ namespace SOLRIFEN.Syncronize
                                 else
                                 {
                                     AttachManager.Edit(ref attchment);
-                                    File.Copy(path1, path2);
+                                    File.Copy(path1, path2, true);
                                 }
                             }
 
@@ -1804,7 +1821,7 @@ namespace SOLRIFEN.Syncronize
                                     // copy skips only that file.
                                     try
                                     {
-                                        File.Copy(path1, path2);
+                                        File.Copy(path1, path2, true);
                                     }
                                     catch
                                     {
@@ -1821,8 +1838,12 @@ namespace SOLRIFEN.Syncronize
                         new ProcessStatus(new ProcessedItem(null, null, DMSID, 0), counter, table.Rows.Count, ProcessStatus.Status.Completed_Document));
                 }
             }
-            // close the status
-            StateManager.CloseStatus(status);
+            }
+            finally
+            {
+                // close the status
+                StateManager.CloseStatus(status);
+            }
         }
         #endregion
 
