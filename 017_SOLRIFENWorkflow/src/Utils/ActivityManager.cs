@@ -110,15 +110,18 @@ namespace SOLRIFEN.Workflow.Utils
         /// <returns></returns>
         public ActionResult Add(Collection<Activity> activities)
         {
-            // Each activity goes through the single Add in order. The per-item results are not
-            // kept, and Success is returned whatever they reported. LastInserId and HasErrors end
+            // Each activity goes through the single Add in order. The result of the first add that
+            // reported errors is returned, otherwise Success. LastInserId and HasErrors end
             // up describing only the last activity, and an empty collection makes no host call at
             // all.
+            ActionResult failed = null;
             foreach (Activity activity in activities)
             {
-                this.Add(activity);
+                ActionResult result = this.Add(activity);
+                if (this.HasErrors && failed == null)
+                    failed = result;
             }
-            return new ActionResult(ResultType.Success);
+            return failed ?? new ActionResult(ResultType.Success);
         }
 
         /// <summary>
