@@ -31,9 +31,9 @@ namespace SOLRIFEN.Workflow.Utils
 			record["ActivityId"] = document.ActivityId;
 			record["DocumentId"] = document.DocumentId;
 			record["State"] = document.State;
-			// Only the date survives: ToLongDateString drops the time, so a document changed at
-			// 14:30 is stored as midnight of that day.
-			record["LastModified"] = DateTime.Parse(document.LastModified.ToLongDateString(), CultureInfo.InstalledUICulture);
+			// Only the date survives: the time is dropped, so a document changed at 14:30 is
+			// stored as midnight of that day.
+			record["LastModified"] = DateTime.SpecifyKind(document.LastModified.Date, DateTimeKind.Unspecified);
 			table.Rows.Add(record);
 			return SOLRIFEN.Core.CoreSingletonManager.CoreGlobals.Current_Host.AddRecord(ref table);
 		}
