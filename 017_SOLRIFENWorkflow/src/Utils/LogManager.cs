@@ -193,9 +193,9 @@ namespace SOLRIFEN.Workflow.Utils
             // parses while ignoring case.
             row["State"] = log.State;
             row["Notes"] = log.Notes;
-            // Only the calendar date is kept. Formatting with ToLongDateString and parsing back
-            // drops the time of day, so an entry made at 15:42 is stored as midnight of that day.
-            row["LastModified"] = System.DateTime.Parse(log.LastModified.ToLongDateString(), System.Globalization.CultureInfo.InstalledUICulture);
+            // Only the calendar date is kept. Taking the Date part drops the time of day, so an
+            // entry made at 15:42 is stored as midnight of that day.
+            row["LastModified"] = log.LastModified.Date;
             dtschema.Rows.Add(row);
             //Commit
             return CoreSingletonManager.CoreGlobals.Current_Host.AddRecord(ref dtschema);
