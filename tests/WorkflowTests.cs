@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -26,6 +27,7 @@ namespace SOLRIFEN.Tests
         private readonly WorkflowBackgroundManager manager = new WorkflowBackgroundManager();
         private readonly List<string> messages = new List<string>();
         private readonly DMSUIFunctionalities ui;
+        private readonly CultureInfo culture = Thread.CurrentThread.CurrentCulture;
         private ICabinet cabinet;
 
         public WorkflowTests()
@@ -47,6 +49,7 @@ namespace SOLRIFEN.Tests
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 form.Dispose();
             SOLRIFENMessage.Responder = null;
+            Thread.CurrentThread.CurrentCulture = culture;
             host.DropDatabase(database);
             CoreSingletonManager.CoreGlobals.Current_User = null;
             Directory.Delete(folder, true);
@@ -159,6 +162,8 @@ namespace SOLRIFEN.Tests
         [Fact]
         public void TheWizardWritesTheWorkflowItsActivitiesOwnersAndPaths()
         {
+            // A user's culture other than the installed one: the workflow's date is made all the same.
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
             Assert.True(manager.InstallSystemTables());
             cabinet = new CabinetManager().CreateCabinet(0, "Invoices", "Invoices", "", CabinetState.Public, true, DateTime.Now, 1, new Collection<IField>());
             new CabinetManager().Add(ref cabinet);

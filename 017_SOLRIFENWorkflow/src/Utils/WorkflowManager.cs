@@ -67,9 +67,8 @@ namespace SOLRIFEN.Workflow.Utils
             // Activities starts as an empty collection, so Add can loop over it even when no
             // activities were assigned.
             this.activities = new Collection<Activity>();
-            // The default date keeps only today's calendar date, because formatting with
-            // ToLongDateString and parsing back drops the time of day.
-            this.lastmodified = System.DateTime.Parse(System.DateTime.Now.ToLongDateString(), System.Globalization.CultureInfo.InstalledUICulture);
+            // The default date keeps only today's calendar date, with the time of day dropped.
+            this.lastmodified = System.DateTime.Now.Date;
         }
         public Workflow(int id, string title, int cabinetid, Guid startactivityid, Guid sosactivityid, int adminid, DateTime lastmodified)
             : this()
@@ -245,6 +244,8 @@ namespace SOLRIFEN.Workflow.Utils
             // Read straight after AddRecord, before any other host call is made.
             this.LastInserId = CoreSingletonManager.CoreGlobals.Current_Host.LastInsertID;
             this.HasErrors = CoreSingletonManager.CoreGlobals.Current_Host.HasErrors;
+            if (this.HasErrors)
+                return result;
             // The new id goes into the caller's Workflow and then into each activity's WorkflowId
             // before the activities are saved, so the saved activities point at this workflow. If
             // the host reports 17, every activity is saved with WorkflowId 17. Saving them first
