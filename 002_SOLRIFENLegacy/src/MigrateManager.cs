@@ -626,7 +626,7 @@ namespace SOLRIFEN.Legacy
             /// <summary>
             /// Writes the chosen folder into the text control that owns the clicked button spec;
             /// the sender must be a ButtonSpecAny whose Owner implements IContainedInputControl.
-            /// Cancelling writes an empty path.
+            /// Cancelling leaves the path as it was.
             /// </summary>
             private void _bsa_browse_Click(object sender, EventArgs e)
             {
@@ -636,7 +636,8 @@ namespace SOLRIFEN.Legacy
                 using (FolderBrowserDialog _fbd_folder_chooser = new FolderBrowserDialog())
                 {
                     _fbd_folder_chooser.ShowNewFolderButton = true;
-                    _fbd_folder_chooser.ShowDialog();
+                    if (_fbd_folder_chooser.ShowDialog() != DialogResult.OK)
+                        return;
 
                     IContainedInputControl cic = buttonspec.Owner as IContainedInputControl;
                     cic.ContainedControl.Text = _fbd_folder_chooser.SelectedPath;

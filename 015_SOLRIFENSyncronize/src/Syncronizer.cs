@@ -317,8 +317,9 @@ namespace SOLRIFEN.Syncronize
                 // get the new folder button
                 folder.ShowNewFolderButton = true;
 
-                // show the dialog
-                folder.ShowDialog();
+                // show the dialog; a cancelled choice leaves the path as it was
+                if (folder.ShowDialog() != DialogResult.OK)
+                    return;
 
                 // set the path
                 IContainedInputControl control = button.Owner as IContainedInputControl;

@@ -233,7 +233,8 @@ namespace SOLRIFEN.Barcode.Forms
             {
                 fbd.ShowNewFolderButton = true;
                 fbd.Description = "Select Source Of Barcode Files";
-                fbd.ShowDialog();
+                if (fbd.ShowDialog() != DialogResult.OK)
+                    return;
                 _txt_folder.Text = fbd.SelectedPath;
             }
         }
