@@ -634,7 +634,7 @@ namespace SOLRIFEN.Office
 		private void SetupMailToolStrip(ToolStrip toolstrip)
 		{
 			//	Previous
-			ToolStripButton tsb_previous = new ToolStripButton("", (Bitmap)this.ResourceManager.Bitmaps["__previous", 16, 16], null);
+			ToolStripButton tsb_previous = new ToolStripButton("", this.ResourceManager.Bitmaps["__previous", 16, 16], null);
 			tsb_previous.ToolTipText = "Previous Mail";
 			tsb_previous.Text = "Previous Mail";
 			tsb_previous.Name = "_tsb_previous";
@@ -642,7 +642,7 @@ namespace SOLRIFEN.Office
 			tsb_previous.Tag = null;
 
 			//	Next
-			ToolStripButton tsb_next = new ToolStripButton("", (Bitmap)this.ResourceManager.Bitmaps["__next", 16, 16], null);
+			ToolStripButton tsb_next = new ToolStripButton("", this.ResourceManager.Bitmaps["__next", 16, 16], null);
 			tsb_next.ToolTipText = "Next Mail";
 			tsb_next.Text = "Next Mail";
 			tsb_next.Name = "_tsb_next";
@@ -653,7 +653,7 @@ namespace SOLRIFEN.Office
 			ToolStripSeparator tss_separator = new ToolStripSeparator();
 
 			//	Save
-			ToolStripSplitButton tsb_save = new ToolStripSplitButton("", (Bitmap)this.ResourceManager.Bitmaps["__save", 16, 16]);
+			ToolStripSplitButton tsb_save = new ToolStripSplitButton("", this.ResourceManager.Bitmaps["__save", 16, 16]);
 			tsb_save.ToolTipText = "Save To Mails Cabinet";
 			tsb_save.Text = "Save To Mails Cabinet";
 			tsb_save.Name = "_tsb_save";
@@ -666,7 +666,7 @@ namespace SOLRIFEN.Office
 			CreateCabinetContextCabinetMenu(tsb_save, this._cabinet_menu_Click);
 
 			//	Send To Tray
-			ToolStripButton tsb_intray = new ToolStripButton("", (Bitmap)this.ResourceManager.Bitmaps["__intray", 16, 16], null);
+			ToolStripButton tsb_intray = new ToolStripButton("", this.ResourceManager.Bitmaps["__intray", 16, 16], null);
 			tsb_intray.ToolTipText = "Send To Intray";
 			tsb_intray.Text = "Send To Intray";
 			tsb_intray.Name = "_tsb_intray";
@@ -674,7 +674,7 @@ namespace SOLRIFEN.Office
 			tsb_intray.Tag = null;
 
 			//	Close
-			ToolStripButton tsb_close = new ToolStripButton("", (Bitmap)this.ResourceManager.Bitmaps["__cancel", 16, 16], null);
+			ToolStripButton tsb_close = new ToolStripButton("", this.ResourceManager.Bitmaps["__cancel", 16, 16], null);
 			tsb_close.ToolTipText = "Close";
 			tsb_close.Text = "Close";
 			tsb_close.Name = "_tsb_close";
@@ -704,7 +704,7 @@ namespace SOLRIFEN.Office
 		private void SetupAttachmentToolStrip(ToolStrip toolstrip, AttachmentHelper helper)
 		{
 			//	Save
-			ToolStripSplitButton tsb_save = new ToolStripSplitButton("", (Bitmap)this.ResourceManager.Bitmaps["__save", 16, 16]);
+			ToolStripSplitButton tsb_save = new ToolStripSplitButton("", this.ResourceManager.Bitmaps["__save", 16, 16]);
 			tsb_save.ToolTipText = "Save To Mails Cabinet";
 			tsb_save.Text = "Save To Mails Cabinet";
 			tsb_save.Name = "_tsb_save";
@@ -715,7 +715,7 @@ namespace SOLRIFEN.Office
 			CreateCabinetContextCabinetMenu(tsb_save, this._attachment_cabinet_menu_Click);
 
 			//	Send To Tray
-			ToolStripButton tsb_intray = new ToolStripButton("", (Bitmap)this.ResourceManager.Bitmaps["__cabinet", 16, 16], null);
+			ToolStripButton tsb_intray = new ToolStripButton("", this.ResourceManager.Bitmaps["__cabinet", 16, 16], null);
 			tsb_intray.ToolTipText = "Send To Intray";
 			tsb_intray.Text = "Send To Intray";
 			tsb_intray.Name = "_tsb_intray";
@@ -723,7 +723,7 @@ namespace SOLRIFEN.Office
 			tsb_intray.Tag = helper;
 
 			//	Close
-			ToolStripButton tsb_close = new ToolStripButton("", (Bitmap)this.ResourceManager.Bitmaps["__cancel", 16, 16], null);
+			ToolStripButton tsb_close = new ToolStripButton("", this.ResourceManager.Bitmaps["__cancel", 16, 16], null);
 			tsb_close.ToolTipText = "Close";
 			tsb_close.Text = "Close";
 			tsb_close.Name = "_tsb_close";
@@ -974,7 +974,7 @@ namespace SOLRIFEN.Office
 				_item.Click += new EventHandler(handler.Invoke);
 				_item.Tag = _cabinet;
 				_item.Text = _cabinet.DisplayName + "...";
-				_item.Image = (Bitmap)CoreSingletonManager.CoreGlobals.Current_Resource_Manager.Bitmaps["__cabinet", 16, 16];
+				_item.Image = CoreSingletonManager.CoreGlobals.Current_Resource_Manager.Bitmaps["__cabinet", 16, 16];
 				button.DropDownItems.Add(_item);
 			}
 		}
