@@ -227,9 +227,10 @@ namespace SOLRIFEN.Tests
             LegacyBackgroundWorker plugin = new LegacyBackgroundWorker();
             MainWindow main = Start(plugin);
             Assert.Equal("Legacy Tool", main.ToolStrip.Items[1].Text);
-            string file = Backup("BILLS", "disk,Number", "000124000102,N1", "000124000201x,N2");
+            string file = Backup("BILLS", "disk,Number", "000124000102,N1", "000124000201x,N2", "000124000301x,N3");
             Pages(Path.Combine(Path.GetDirectoryName(file), "24BILLS", "000100"), 1);
             Pages(Path.Combine(Path.GetDirectoryName(file), "24BILLS", "000101"), 1);
+            byte[] image = File.ReadAllBytes(Pages(Path.Combine(Path.GetDirectoryName(file), "24BILLS", "000301"), 1));
             byte[] stored = File.ReadAllBytes(Pages(Path.Combine(folder, "stored.png"), 1));
             DataTable binstor = new DataTable("BINSTOR");
             binstor.Columns.Add("DISKREF");
@@ -243,11 +244,13 @@ namespace SOLRIFEN.Tests
             Session.Show(results, main);
             ListViewItem[] items = results.ListView.Items.Cast<ListViewItem>().ToArray();
             SlimDocument[] documents = items.Select(i => (SlimDocument)i.Tag).ToArray();
-            Assert.Equal(new[] { "000124000102", "000124000201x" }, documents.Select(d => new DocumentMapManager().Get(d.ID).DISK));
+            Assert.Equal(new[] { "000124000102", "000124000201x", "000124000301x" }, documents.Select(d => new DocumentMapManager().Get(d.ID).DISK));
 
             Call(results.ListView, "OnDoubleClick", EventArgs.Empty); // with none chosen, opens nothing
             foreach (ListViewItem item in items)
             {
+                if (item == items[2]) // an image reference read from its folder, with no binary host
+                    CoreSingletonManager.CoreGlobals.Current_Binary_Host = null;
                 results.ListView.SelectedItems.Clear();
                 item.Selected = true;
                 Call(results.ListView, "OnDoubleClick", EventArgs.Empty);
@@ -257,7 +260,8 @@ namespace SOLRIFEN.Tests
             Assert.Equal(0, Connections(database));
             Assert.Equal(2, FileManager.GetPageCount(documents[0].Path));
             Assert.Equal(stored, File.ReadAllBytes(documents[1].Path));
-            Assert.Equal(2, Application.OpenForms.OfType<DocumentViewer>().Count());
+            Assert.Equal(image, File.ReadAllBytes(documents[2].Path));
+            Assert.Equal(3, Application.OpenForms.OfType<DocumentViewer>().Count());
         }
 
         [Fact]

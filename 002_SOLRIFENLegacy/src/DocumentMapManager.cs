@@ -255,7 +255,10 @@ namespace SOLRIFEN.Legacy
         internal void CopyOver(string dmsid, string cabinet, string filename, Collection<string> attachments)
         {
             // Only the main file is moved, stored under the cabinet folder with the document ID as
-            // its file name.
+            // its file name. An image reference with no binary host has its file, the temp PDF, as
+            // the only attachment and no filename.
+            if (filename == "" && attachments.Count > 0)
+                filename = attachments[0];
             SaveFile(filename, cabinet, dmsid);
         }
 
