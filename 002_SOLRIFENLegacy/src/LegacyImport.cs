@@ -955,6 +955,8 @@ namespace SOLRIFEN.Legacy
                         // below.
                         imageCount = 1; 
                         counter++;
+                        // No record starts with the image path of one before it.
+                        CoreSingletonManager.CoreGlobals.Paths.CandidateTiffImagePath = "";
 
                         // Once iFailed has passed UCOUNTER, the import stops, hasErrors is set and
                         // the summary is raised with the counts so far.
@@ -1083,7 +1085,7 @@ namespace SOLRIFEN.Legacy
                                         CoreSingletonManager.CoreGlobals.Paths.CandidateTiffImagePath = l1;
                                     
                                     // When none of the three exists, CandidateTiffImagePath keeps
-                                    // whatever value it held before this page.
+                                    // the path of an earlier page of this record.
                                     if (File.Exists(l2))
                                         CoreSingletonManager.CoreGlobals.Paths.CandidateTiffImagePath = l2;
                                     
@@ -1093,10 +1095,10 @@ namespace SOLRIFEN.Legacy
 
                                     // Pages are collected for merging only for plain image
                                     // records; no-binary-host and single-PDF records just keep the
-                                    // last path found.
+                                    // last path found. A missing page is skipped.
                                     if (!bCheckSSB && !bSinglePdf)
                                     {
-                                        if (File.Exists(CoreSingletonManager.CoreGlobals.Paths.CandidateTiffImagePath))
+                                        if (File.Exists(l1) || File.Exists(l2) || File.Exists(l3))
                                             colstring.Add(CoreSingletonManager.CoreGlobals.Paths.CandidateTiffImagePath);
                                     }
                                 }
