@@ -161,6 +161,16 @@ namespace SOLRIFEN.Tests
             string pages = Pages(Path.Combine(Path.GetDirectoryName(file), "INVOICES", "D1"), 2);
 
             Collection<ICabinet> listed = Import(ImportType.SOLRIFEN5, ImportType.SOLRIFEN5, c => c.Name = c.DisplayName = "Bills");
+            // The Import form, with the cabinet listed: ticking it shows the size of the chosen backup.
+            MainWindow main = new MainWindow(ui);
+            main.Show();
+            SOLRIFEN.Legacy.Import form = new SOLRIFEN.Legacy.Import();
+            Session.Show(form, main);
+            Control size = form.Controls.Find("_lbl_data_size", true)[0];
+            ((ListView)form.Controls.Find("_lvw_cabinet_list", true)[0]).Items.Add(new ListViewItem(listed[0].DisplayName) { Tag = listed[0] }).Checked = true;
+            for (DateTime end = DateTime.Now.AddSeconds(20); size.Text == "Checking Size..." && DateTime.Now < end; )
+                Application.DoEvents();
+            Assert.Matches("^Total Size [1-9]", size.Text);
 
             Assert.Equal("Number", Assert.Single(listed[0].Fields).Name);
             IDocument document = new DocumentManager().Get("D1");

@@ -213,13 +213,17 @@ namespace SOLRIFEN.Legacy
         {
             try
             {
-                // Both collections are cleared and _cabinets rebuilt from CheckedItems on every
-                // change, so it always mirrors the current checks rather than tracking additions
-                // and removals.
+                // Both collections are cleared and rebuilt from CheckedItems on every change, so
+                // they always mirror the current checks rather than tracking additions and
+                // removals.
                 _names.Clear();
                 _cabinets.Clear();
 
-                foreach (System.Windows.Forms.ListViewItem __lvi in _lvw_cabinet_list.CheckedItems) _cabinets.Add((ICabinet)__lvi.Tag);
+                foreach (System.Windows.Forms.ListViewItem __lvi in _lvw_cabinet_list.CheckedItems)
+                {
+                    _cabinets.Add((ICabinet)__lvi.Tag);
+                    _names.Add(__lvi.Text);
+                }
 
                 if (!_data_size_worker.IsBusy)
                 {
@@ -358,7 +362,8 @@ namespace SOLRIFEN.Legacy
         {
             try
             {
-                e.Result = _import.GetImportSize();
+                // Before the first import there is no importer yet; the size is the chosen file's.
+                e.Result = (_import ?? new LegacyImport()).GetImportSize();
             }
             catch (System.Exception __e)
             {
