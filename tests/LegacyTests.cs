@@ -195,9 +195,10 @@ namespace SOLRIFEN.Tests
                 "CREATE TABLE PPL_SYS_SETS (SET_ID INT, DESCRIPTION VARCHAR(40), OWNER VARCHAR(40))",
                 "CREATE TABLE PPL_SYS_LINKS (SET_ID INT, CAB VARCHAR(20), DOCID VARCHAR(20))",
                 "CREATE TABLE BILLS (disk VARCHAR(20), Number VARCHAR(20))",
+                "CREATE TABLE INV (disk VARCHAR(20))", // a name shorter than the PPL_ prefix
                 "INSERT INTO BILLS VALUES ('000124000102', 'N1'), ('000124000202', 'N2'), ('000124000302', 'N3')",
                 "INSERT INTO PPL_SYS_FIELDS VALUES ('FIELDDEF', 'Number', 'PICKLISTV'), ('PICKLIST', 'Number', 'N1')",
-                "INSERT INTO PPL_SYS_CONFIG_DAT VALUES ('TABLEDEF', 'BILLS', 'Invoices', NULL, NULL, NULL, NULL), ('DLOOKUP', NULL, 'BILLS', NULL, '" + folder + "', NULL, NULL), " +
+                "INSERT INTO PPL_SYS_CONFIG_DAT VALUES ('TABLEDEF', 'BILLS', 'Invoices', NULL, NULL, NULL, NULL), ('TABLEDEF', 'INV', 'Stock', NULL, NULL, NULL, NULL), ('DLOOKUP', NULL, 'BILLS', NULL, '" + folder + "', NULL, NULL), ('DLOOKUP', NULL, 'INV', NULL, '" + folder + "', NULL, NULL), " +
                     "('USERDEF', 'ann', NULL, 'pw', NULL, NULL, NULL), ('GROUPDEF', 'Clerks', NULL, NULL, NULL, NULL, NULL), ('GROUPMEM', NULL, NULL, NULL, NULL, 'Clerks', 'ann')",
                 "INSERT INTO PPL_SYS_REMINDERS VALUES ('2030-01-02', '000124000102', 'ann', 'Pay', 'BILLS')",
                 "INSERT INTO PPL_SYS_SETS VALUES (1, 'First', 'ann'), (2, 'Second', 'ann')",
@@ -212,7 +213,7 @@ namespace SOLRIFEN.Tests
             foreach (TreeNode node in lister.GetMigrationList())
                 tree.Nodes.Add(node);
             Assert.Equal(0, Connections(old));
-            Assert.Equal(new[] { "Cabinets - [1 Items] ", "Users - [1 Items] ", "Groups - [1 Items] ", "Reminders - [1 Items] ", "Sets - [2 Items] " }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal(new[] { "Cabinets - [2 Items] ", "Users - [1 Items] ", "Groups - [1 Items] ", "Reminders - [1 Items] ", "Sets - [2 Items] " }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
             foreach (TreeNode node in tree.Nodes)
                 node.Checked = true;
             Hashtable items = (Hashtable)wizard.GetType().GetMethod("PackNodes", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(wizard, null);

@@ -138,7 +138,7 @@ namespace SOLRIFEN.Legacy
                             // In networked sources the PPL_ prefix marks the configuration tables
                             // this class queries itself (fields, config, reminders, sets), so they
                             // are not offered as cabinets.
-                            if (name.Substring(0, 4).ToLowerInvariant() == "ppl_")
+                            if (name.Length >= 4 && name.Substring(0, 4).ToLowerInvariant() == "ppl_")
                                 continue;
                         }
                         if (this.ImportType == ImportType.SOLRIFEN4)
@@ -153,7 +153,7 @@ namespace SOLRIFEN.Legacy
                         {
                             // Standalone tables whose names begin with two underscores are
                             // skipped.
-                            if (name.Substring(0, 2).ToLowerInvariant() == "__")
+                            if (name.Length >= 2 && name.Substring(0, 2).ToLowerInvariant() == "__")
                                 continue;
                         }
 
