@@ -24,7 +24,8 @@ namespace SOLRIFEN.Network
 
 		public event UpdateCompletedEventHandler PatchCompleted;
 		public event UpdateStartedEventHandler PatchStarted;
-		bool _patch_complete = false;
+		// Set by the patcher's thread and read by the wait loops in Update().
+		volatile bool _patch_complete = false;
 
 		#region private Members
 
@@ -448,6 +449,7 @@ namespace SOLRIFEN.Network
 
 								Assembly _assembly = Assembly.LoadFile(_patch_path);
 								Type[] _types = _assembly.GetTypes();
+								bool _started = false;
 
 								foreach (Type type in _types)
 								{
@@ -460,36 +462,49 @@ namespace SOLRIFEN.Network
 											patcher.StatusChanged += new GenericObjectStatusEventHandler(_patchapp_StatusChanged);
 											patcher.RunPatchCompleted += new GenericObjectStatusEventHandler(_patchapp_RunPatchCompleted);
 											patcher.RunPatchAsync();
+											_started = true;
 										}
 									}
+								}
+								// No patcher type in the file: nothing will report completion.
+								if (!_started)
+								{
+									_patch_complete = true;
+									if (PatchCompleted != null)
+										PatchCompleted();
 								}
 							}
 							catch
 							{
+								_patch_complete = true;
 								if (PatchCompleted != null)
 									PatchCompleted();
 							}
 						}
 						else
 						{
+							_patch_complete = true;
 							if (PatchCompleted != null)
 								PatchCompleted();
 						}
 					}
 					else
 					{
+						_patch_complete = true;
 						if (PatchCompleted != null)
 							PatchCompleted();
 					}
 				}
 				else
 				{
+					_patch_complete = true;
 					if (PatchCompleted != null)
 						PatchCompleted();
 				}
 			}
 			catch
 			{
+				_patch_complete = true;
 				if (PatchCompleted != null)
 					PatchCompleted();
 			}
