@@ -673,6 +673,7 @@ namespace SOLRIFEN.Syncronize
             BackgroundWorker _integration_worker = new BackgroundWorker();
             _integration_worker.DoWork += new DoWorkEventHandler(_integration_worker_DoWork);
             _integration_worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_integration_worker_RunWorkerCompleted);
+            _integration_worker.RunWorkerAsync(mdi);
         }
         #endregion
 

@@ -390,8 +390,8 @@ namespace SOLRIFEN.Workflow.Forms
         }
 
         /// <summary>
-        /// An exception thrown here is handed to RunWorkerCompleted, where reading e.Result
-        /// rethrows it.
+        /// An exception thrown here is handed to RunWorkerCompleted as e.Error, where the list
+        /// then shows its fallback message.
         /// </summary>
         private void _bgw_user_worker_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -421,7 +421,7 @@ namespace SOLRIFEN.Workflow.Forms
         /// </summary>
         private void _bgw_user_worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (e.Result != null)
+            if (e.Error == null && e.Result != null)
             {
                 _lst_users.Items.Clear();
 
@@ -460,7 +460,7 @@ namespace SOLRIFEN.Workflow.Forms
         {
             this._lst_groups.Items.Clear();
 
-            if (e.Result != null)
+            if (e.Error == null && e.Result != null)
             {
                 var lnameAdmin = InbuiltAccess.Admin.ToString().ToLowerInvariant();
 
