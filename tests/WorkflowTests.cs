@@ -204,6 +204,13 @@ namespace SOLRIFEN.Tests
             ActivityPath path = new ActivityPathManager().Get(review.ActivityId).Single();
             path.ActivityCondition.OperandA.Value = "Accepted";
             Assert.Equal(archive.ActivityId, path.ResultTargetId);
+
+            // The link to the activity before is read back with the activity; owners are removed by activity.
+            review.PreviousActivityId = archive.ActivityId;
+            new ActivityManager().Edit(review);
+            Assert.Equal(archive.ActivityId, new ActivityManager().Get(review.ActivityId).PreviousActivityId);
+            new ActivityOwnerManager().Delete(review.ActivityId, 0);
+            Assert.Empty(new ActivityOwnerManager().GetOwners(review.ActivityId));
         }
 
         [Fact]
@@ -264,6 +271,12 @@ namespace SOLRIFEN.Tests
             Assert.Null(new LockManager().Get(id));
             Click(View(id, main), "CHECK IN");
             Assert.Equal((workflow.Activities[1].ActivityId, WorkflowState.CheckIn), (Where(id).ActivityId, Where(id).State));
+
+            // The review's log entries are removed by its activity.
+            Collection<SearchParameter> reviewed = new Collection<SearchParameter> { new SearchParameter("ActivityId", review.ActivityId.ToString(), ComparismType.Equal) };
+            Assert.NotEmpty(new LogManager().Get(reviewed));
+            new LogManager().Delete(0, review.ActivityId, 0);
+            Assert.Empty(new LogManager().Get(reviewed));
         }
 
         /// <summary>Accept/reject operands compare as text, cabinet fields by their data type, static values never hold.</summary>

@@ -257,11 +257,11 @@ namespace SOLRIFEN.Workflow.Utils
             {
                 while (reader.Read())
                 {
-                    // The five-argument constructor keeps the stored Guid, while
-                    // PreviousActivityId, ProcessPaths and Owners keep their constructor defaults
-                    // because no column is read for them. Convert.ToInt32 throws on a DBNull Id or
-                    // WorkflowId, and new Guid throws FormatException when ActivityId is not valid
-                    // Guid text.
+                    // The five-argument constructor keeps the stored Guid, and PreviousActivityId
+                    // is read after it, while ProcessPaths and Owners keep their constructor
+                    // defaults because no column is read for them. Convert.ToInt32 throws on a
+                    // DBNull Id or WorkflowId, and new Guid throws FormatException when ActivityId
+                    // or PreviousActivityId is not valid Guid text.
                     a = new Activity
                     (
                           Convert.ToInt32(reader["Id"])
@@ -270,6 +270,7 @@ namespace SOLRIFEN.Workflow.Utils
                         , Convert.ToString(reader["Title"])
                         , Convert.ToString(reader["Description"])
                     );
+                    a.PreviousActivityId = new Guid(Convert.ToString(reader["PreviousActivityId"]));
                     col.Add(a);
 
                 }

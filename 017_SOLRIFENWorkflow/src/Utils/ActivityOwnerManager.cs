@@ -45,13 +45,13 @@ namespace SOLRIFEN.Workflow.Utils
 
 			return CoreSingletonManager.CoreGlobals.Current_Host.DeleteRecord(BaseTable, criteria);
 		}
-		public ActionResult Delete(int activityid, int ownerid)
+		public ActionResult Delete(System.Guid activityid, int ownerid)
 		{
 			Collection<SearchParameter> criteria = new Collection<SearchParameter>();
-			// Only positive values become criteria, so Delete(0, 7) filters on OwnerId 7 alone.
-			// With both at zero or below, the criteria collection is empty.
-			if (activityid > 0)
-				criteria.Add(new SearchParameter("ActivityId", activityid, ComparismType.Equal));
+			// Only a set activity and a positive owner become criteria, so Delete(Guid.Empty, 7)
+			// filters on OwnerId 7 alone. With neither, the criteria collection is empty.
+			if (activityid != System.Guid.Empty)
+				criteria.Add(new SearchParameter("ActivityId", activityid.ToString(), ComparismType.Equal));
 			if (ownerid > 0)
 				criteria.Add(new SearchParameter("OwnerId", ownerid, ComparismType.Equal));
 

@@ -219,16 +219,16 @@ namespace SOLRIFEN.Workflow.Utils
         /// <param name="activityid">Activity Id</param>
         /// <param name="userid">User Id</param>
         /// <returns>ActionResult</returns>
-        public ActionResult Delete(int workflowid, int activityid, int userid)
+        public ActionResult Delete(int workflowid, Guid activityid, int userid)
         {
             Collection<SearchParameter> criteria = new Collection<SearchParameter>();
-            // Each filter is added only when its value is above zero, so zero or a negative number
-            // places no limit on that column. Passing zero for all three leaves the criteria
-            // collection empty.
+            // Each filter is added only when its value is above zero (an activity: when set), so
+            // zero or a negative number places no limit on that column. Passing zero and
+            // Guid.Empty leaves the criteria collection empty.
             if (workflowid > 0)
                 criteria.Add(new SearchParameter("WorkflowId", workflowid, ComparismType.Equal));
-            if (activityid > 0)
-                criteria.Add(new SearchParameter("ActivityId", activityid, ComparismType.Equal));
+            if (activityid != Guid.Empty)
+                criteria.Add(new SearchParameter("ActivityId", activityid.ToString(), ComparismType.Equal));
             if (userid > 0)
                 criteria.Add(new SearchParameter("UserId", userid, ComparismType.Equal));
             return CoreSingletonManager.CoreGlobals.Current_Host.DeleteRecord(this.BaseTable, criteria);
