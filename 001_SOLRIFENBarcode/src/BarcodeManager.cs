@@ -666,6 +666,7 @@ namespace SOLRIFEN.Barcode
             BackgroundWorker integration_worker = new BackgroundWorker();
             integration_worker.DoWork += new DoWorkEventHandler(_integration_worker_DoWork);
             integration_worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_integration_worker_RunWorkerCompleted);
+            integration_worker.RunWorkerAsync(mdi);
         }
 
         #endregion

@@ -238,6 +238,7 @@ namespace SOLRIFEN.Canon
             BackgroundWorker worker = new BackgroundWorker();
             worker.DoWork += new DoWorkEventHandler(_integration_worker_DoWork);
             worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_integration_worker_RunWorkerCompleted);
+            worker.RunWorkerAsync(mdi);
         }
 
         private void _integration_worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
