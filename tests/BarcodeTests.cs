@@ -196,6 +196,8 @@ namespace SOLRIFEN.Tests
             Find<ComboBox>(form, "_cmb_source").SelectedItem = "Scan";
             Find<Button>(form, "_btn_add_job").PerformClick();
             Assert.Equal("BUI01:Job Has Been Added", messages.Last());
+            Find<Button>(form, "_btn_add_job").PerformClick(); // the save cleared the form
+            Assert.StartsWith("BUI02:", messages.Last());
 
             BarcodeJob job = new BarcodeManager { UISideFunctions = ui }.GetJob("Invoices", true);
             Assert.Equal(new[] { Field("Invoice").ID, Field("Customer").ID }, job.FieldAssignments.Select(a => a.FieldID));

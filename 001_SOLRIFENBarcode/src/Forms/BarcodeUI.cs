@@ -104,6 +104,12 @@ namespace SOLRIFEN.Barcode.Forms
         /// </summary>
         private void _btn_add_job_Click(object sender, EventArgs e)
         {
+            if (_cmb_mode.SelectedItem == null || _cmb_source.SelectedItem == null || CurrentCabinet == null
+                || (_cmb_source.SelectedItem.ToString() == BarcodeJob.BatchSource.UserIntray.ToString() && _cmb_user.SelectedItem == null))
+            {
+                SOLRIFENMessage.ShowMessage("Select a mode, a source and a cabinet first", "BUI02", "Job Not Added", MessageResponseType.OK, false);
+                return;
+            }
             BarcodeJob job = new BarcodeJob();
 
             job.Title = _txt_title.Text;
