@@ -107,6 +107,14 @@ namespace SOLRIFEN.Tests
             Assert.Equal(path, Trays("bob").Single().Path);
             Assert.Empty(Trays(SOLRIFENTableManager.AdminUsername));
             Assert.EndsWith("=" + path, Rows().Single());
+
+            form = Open();
+            Find<RadioButton>(form, "_rad_shared").Checked = true;
+            string chosen = Path.Combine(folder, "share"); // as the browse button sets it
+            Find<Control>(form, "_txt_shared_path").Text = chosen;
+            Find<Button>(form, "_btn_save").PerformClick();
+            Assert.EndsWith("=" + chosen, Rows().Single());
+            Assert.True(Directory.Exists(chosen));
         }
 
         [Fact]

@@ -535,8 +535,13 @@ namespace SOLRIFEN.ScanSnap
             return _folder_name;
         }
 
-        private static string GetSharedScanSnapFolder()
+        private string GetSharedScanSnapFolder()
         {
+            // A folder chosen with the browse button is the shared folder; until one is chosen
+            // the text box shows "(Select Path)" and a folder under the data folder is used.
+            if (Path.IsPathRooted(this._txt_shared_path.Text))
+                return this._txt_shared_path.Text;
+
             string _folder_name = Path.Combine(CoreSingletonManager.CoreGlobals.Paths.DataFolderPath,
                 @"ScanSnap\" + CoreSingletonManager.CoreGlobals.Current_User.Username + "_ScanSnapShared");
 
