@@ -204,6 +204,10 @@ namespace SOLRIFEN.Tests
             fields.ContextMenuStrip.Items["_mnu_remove_field"].PerformClick();
             Assert.Equal(Field("CustomerName").ID, bridges.Get(cabinet.ID, 0, 0).Single().FieldID);
             Assert.Equal(FieldType.Default, Field("CustomerCode").Type);
+            fields.ContextMenuStrip.Items["_mnu_remove_all_fields"].PerformClick();
+            Assert.Empty(bridges.Get(cabinet.ID, 0, 0));
+            Assert.Equal(new object[] { FieldType.Default, "" }, new object[] { Field("CustomerName").Type, Field("CustomerName").DefaultValue });
+            Assert.All(fields.Items.Cast<ListViewItem>(), i => Assert.Equal(System.Drawing.Color.Black, i.ForeColor));
             form.Close();
         }
 

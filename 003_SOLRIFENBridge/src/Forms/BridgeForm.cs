@@ -487,6 +487,8 @@ namespace SOLRIFEN.Bridge.Forms
             {
                 _cmb_connection.Items.Add((Connection)item.Tag);
             }
+            _cmb_connection.Items.Add("");
+            _cmb_connection.Items.Add("<< Create New Connection >>");
         }
         /// <summary>
         /// Shows the the connection panel for creating a new connection
@@ -703,7 +705,19 @@ namespace SOLRIFEN.Bridge.Forms
             }
 
             BridgeManager.Delete(CurrentCabinet.ID, 0, 0);
-            
+            // As for a single field: each bridged field goes back to a plain field.
+            foreach (ListViewItem item in _lvw_cabinet_fields.Items)
+            {
+                IField field = item.Tag as IField;
+                if (field != null && (field.Type == FieldType.AutoBridged || field.Type == FieldType.CascadeBridged))
+                {
+                    field.DefaultValue = "";
+                    field.Type = FieldType.Default;
+                    new FieldManager().Edit(ref field, false);
+                }
+                item.Font = new Font(item.Font, FontStyle.Regular);
+                item.ForeColor = Color.Black;
+            }
         }
         /// <summary>
         /// Removes selected connection from the list and database
