@@ -199,10 +199,10 @@ namespace SOLRIFEN.Tests
                 "INSERT INTO BILLS VALUES ('000124000102', 'N1'), ('000124000202', 'N2'), ('000124000302', 'N3')",
                 "INSERT INTO PPL_SYS_FIELDS VALUES ('FIELDDEF', 'Number', 'PICKLISTV'), ('PICKLIST', 'Number', 'N1')",
                 "INSERT INTO PPL_SYS_CONFIG_DAT VALUES ('TABLEDEF', 'BILLS', 'Invoices', NULL, NULL, NULL, NULL), ('TABLEDEF', 'INV', 'Stock', NULL, NULL, NULL, NULL), ('DLOOKUP', NULL, 'BILLS', NULL, '" + folder + "', NULL, NULL), ('DLOOKUP', NULL, 'INV', NULL, '" + folder + "', NULL, NULL), " +
-                    "('USERDEF', 'ann', NULL, 'pw', NULL, NULL, NULL), ('GROUPDEF', 'Clerks', NULL, NULL, NULL, NULL, NULL), ('GROUPMEM', NULL, NULL, NULL, NULL, 'Clerks', 'ann')",
-                "INSERT INTO PPL_SYS_REMINDERS VALUES ('2030-01-02', '000124000102', 'ann', 'Pay', 'BILLS')",
-                "INSERT INTO PPL_SYS_SETS VALUES (1, 'First', 'ann'), (2, 'Second', 'ann')",
-                "INSERT INTO PPL_SYS_LINKS VALUES (1, 'BILLS', '000124000102'), (1, 'BILLS', '000124000202'), (2, 'BILLS', '000124000302')" })
+                    "('USERDEF', 'ann', NULL, 'pw', NULL, NULL, NULL), ('GROUPDEF', 'Clerks', NULL, NULL, NULL, NULL, NULL), ('GROUPMEM', NULL, NULL, NULL, NULL, 'Clerks', 'ann'), ('GROUPMEM', NULL, NULL, NULL, NULL, 'Clerks', 'bob')", // bob is no user
+                "INSERT INTO PPL_SYS_REMINDERS VALUES ('2030-01-02', '000124000102', 'ann', 'Pay', 'BILLS'), ('2030-01-03', '000124000102', 'bob', 'File', 'BILLS')",
+                "INSERT INTO PPL_SYS_SETS VALUES (1, 'First', 'ann'), (2, 'Second', 'ann'), (3, 'Third', 'bob')",
+                "INSERT INTO PPL_SYS_LINKS VALUES (1, 'BILLS', '000124000102'), (1, 'BILLS', '000124000202'), (2, 'BILLS', '000124000302'), (3, 'BILLS', '000124000302')" })
                 Assert.Equal(ResultType.Success, legacy.ExecuteCommand(sql).Result);
 
             // As the wizard does: the edition and host chosen, the items listed, all ticked and packed.
@@ -213,7 +213,7 @@ namespace SOLRIFEN.Tests
             foreach (TreeNode node in lister.GetMigrationList())
                 tree.Nodes.Add(node);
             Assert.Equal(0, Connections(old));
-            Assert.Equal(new[] { "Cabinets - [2 Items] ", "Users - [1 Items] ", "Groups - [1 Items] ", "Reminders - [1 Items] ", "Sets - [2 Items] " }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal(new[] { "Cabinets - [2 Items] ", "Users - [1 Items] ", "Groups - [1 Items] ", "Reminders - [2 Items] ", "Sets - [3 Items] " }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
             foreach (TreeNode node in tree.Nodes)
                 node.Checked = true;
             Hashtable items = (Hashtable)wizard.GetType().GetMethod("PackNodes", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(wizard, null);
@@ -228,6 +228,7 @@ namespace SOLRIFEN.Tests
             IReminder reminder = Assert.Single(new ReminderManager().GetAll());
             Assert.Equal(new object[] { ann.ID, dmsid("000124000102") }, new object[] { reminder.UserID, reminder.DocumentID });
             Collection<ISet> sets = new SetManager().GetAll(true);
+            Assert.Equal(2, sets.Count);
             Assert.Equal(new[] { dmsid("000124000102"), dmsid("000124000202") }, sets.Single(s => s.Name == "SET 1").Documents.Select(d => d.ID).OrderBy(d => d));
             Assert.Equal(dmsid("000124000302"), Assert.Single(sets.Single(s => s.Name == "SET 2").Documents).ID);
         }
@@ -311,6 +312,10 @@ namespace SOLRIFEN.Tests
             Find<KryptonNavigator>(recycle).Pages.OfType<KryptonPageEx>().Last().ToolStrip.Items["_tsb_delete_completely"].PerformClick();
             Assert.Null(new DocumentManager().Get("D2"));
             Assert.False(File.Exists(path));
+            ListViewItem shown = list.Items[0];
+            found.Close();
+            Find<KryptonNavigator>(recycle).Pages.OfType<KryptonPageEx>().First().ToolStrip.Items["_tsb_refresh"].PerformClick();
+            Assert.Same(shown, list.Items[0]); // a closed form's list is refreshed no more
 
             Record attachments = new Record(list.Items[0]);
             Session.Show(attachments, main);

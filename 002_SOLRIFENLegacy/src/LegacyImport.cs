@@ -328,7 +328,7 @@ namespace SOLRIFEN.Legacy
                 
 
 			// Any exception that escapes ProcessImport ends the whole loop, so the remaining
-			// cabinets are not imported and no message is raised for them.
+			// cabinets are not imported; it is logged and HasErrors is set.
 			try
 			{
 				
@@ -341,8 +341,10 @@ namespace SOLRIFEN.Legacy
 					ProcessImport(c);
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				SOLRIFEN.Shared.FileSystemLogger.WriteLog(MethodInfo.GetCurrentMethod(), ex, DateTime.Now);
+				hasErrors = true;
 			}
 		}
 
@@ -1068,7 +1070,8 @@ namespace SOLRIFEN.Legacy
                                     // same folder and file names.
                                     string l3 = string.Format(CultureInfo.InvariantCulture, @"{5}Disk_{0}\{2}\{1}{2}\{3}{4}", disk1, disk2, cabinet.Name, disk3, imgc, cabinet.Tag);
 
-                                    if (strdisk == "000106003000" || strdisk == "0001030000172" || strdisk == "00010200AE01" || strdisk == "000103000901" || strdisk == "00010200A103")
+                                    if ((strdisk == "000106003000" || strdisk == "0001030000172" || strdisk == "00010200AE01" || strdisk == "000103000901" || strdisk == "00010200A103")
+                                        && Directory.Exists(@"C:\Users\alex\Desktop"))
                                     {
                                         using (System.IO.FileStream errorFile = new FileStream(@"C:\Users\alex\Desktop\BPH.txt", FileMode.Append, FileAccess.Write, FileShare.Delete))
                                         {
@@ -1373,7 +1376,7 @@ namespace SOLRIFEN.Legacy
                         BinaryFile mybin = new BinaryFile(Convert.ToString(myrec["Filename"], CultureInfo.InvariantCulture), 0, (byte[])myrec["Bin"], Convert.ToString(myrec["Filetype"], CultureInfo.InvariantCulture));
                         colbinaryfiles.Add(mybin);
                     }
-
+                    myrec.Close();
                 }
 
                 Collection<AttachmentFileHelper> tttt = new Collection<AttachmentFileHelper>();

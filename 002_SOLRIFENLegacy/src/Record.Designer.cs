@@ -10,6 +10,8 @@ namespace SOLRIFEN.Legacy
             {
                 components.Dispose();
             }
+            if (disposing && _form_manager != null)
+                _form_manager.RefreshButtonClicked -= _setuper_RefreshButtonClicked;
             base.Dispose(disposing);
         }
 

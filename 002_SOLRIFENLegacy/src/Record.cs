@@ -424,7 +424,7 @@ namespace SOLRIFEN.Legacy
         {
         }
         /// <summary>
-        /// Each call adds another RefreshButtonClicked handler. The Hashtable maps the cabinet ID
+        /// Each call adds another RefreshButtonClicked handler, removed when the form is disposed. The Hashtable maps the cabinet ID
         /// to its criteria, and the manager returns the filled pages. Layout is suspended while the
         /// pages are added.
         /// </summary>
@@ -493,13 +493,15 @@ namespace SOLRIFEN.Legacy
                     {
                         SupportedFileTypeCategory supported = SOLRIFENFileType.GetSupportedFileTypeCategory(doc.Type);
                         // For an unsupported type the file is copied to a fresh temp path with the
-                        // type appended, for example "tmp3F.tmp" + ".docx". The method then
-                        // returns, so no tab opens for any item selected in that click.
+                        // type appended, for example "tmp3F.tmp" + ".docx", and opened in its own
+                        // program; the item gets no tab.
                         if (supported == SupportedFileTypeCategory.Unknown)
                         {
                             string otherFile = System.IO.Path.GetTempFileName() + doc.Type;
                             System.IO.File.Copy(doc.Path, otherFile);
-                            return;
+                            System.Diagnostics.Process.Start(otherFile);
+                            ctr++;
+                            continue;
                         }
 
                         // A record still in the legacy store is shown from a temp copy, any other
@@ -513,7 +515,7 @@ namespace SOLRIFEN.Legacy
                     ctr++;
                 }
 
-                KryptonPageEx[] final_result = _krp_pages;
+                KryptonPageEx[] final_result = _krp_pages.Where(p => p != null).ToArray();
 
                 _pages.SuspendLayout();
 

@@ -835,7 +835,8 @@ namespace SOLRIFEN.Legacy
                     IGroup gu = group;
                     mg.Add(ref gu);
                     // Each member is matched by username to a user saved in the users stage, and
-                    // the first match is linked to the saved group's ID through a UserGroup row.
+                    // the first match is linked to the saved group's ID through a UserGroup row; a
+                    // member whose user was not saved is left out.
                     if (gu.Members.Count > 0)
                     {
                         UserManager ims = new UserManager();
@@ -844,7 +845,11 @@ namespace SOLRIFEN.Legacy
                         {
                             Collection<SearchParameter> sparams = new Collection<SearchParameter>();
                             sparams.Add(new SearchParameter("Username", mem.Username, ComparismType.Equal));
-                            IUser usr = ims.Get(sparams)[0];
+                            Collection<IUser> matches = ims.Get(sparams);
+                            if (matches.Count == 0)
+                                continue;
+                            IUser usr = matches[0];
+
 
                             IUserGroup gr = new UserGroup(usr.ID, gu.ID);
                             ums.Add(ref gr);
@@ -869,7 +874,7 @@ namespace SOLRIFEN.Legacy
                     Collection<SearchParameter> sparams = new Collection<SearchParameter>();
                     // GetReminders put the legacy N_USER value in Title, so Title is used as the
                     // username here; it is overwritten with "Reminder" once the owner's ID is
-                    // known.
+                    // known. A reminder whose owner was not saved is left out.
                     sparams.Add(new SearchParameter("Username", rem.Title, ComparismType.Equal));
                     object outs = null;
                     // Only a name that matches an existing table in the current host is put into
@@ -885,7 +890,10 @@ namespace SOLRIFEN.Legacy
                     if (outs != null)
                         rem.DocumentID = outs.ToString();
 
-                    rem.UserID = new UserManager().Get(sparams)[0].ID;
+                    Collection<IUser> owners = new UserManager().Get(sparams);
+                    if (owners.Count == 0)
+                        continue;
+                    rem.UserID = owners[0].ID;
                     rem.Title = "Reminder";
                     
                     ml.Add(rem);
@@ -910,11 +918,14 @@ namespace SOLRIFEN.Legacy
 
                     // The helper from GetSets holds the owner's username and the cabinet and
                     // document details of the set's first row. The owner is turned into a user ID
-                    // before the set is saved.
+                    // before the set is saved; a set whose owner was not saved is left out.
                     SetHelper helper = eset.Tag as SetHelper;
                     Collection<SearchParameter> sparams = new Collection<SearchParameter>();
                     sparams.Add(new SearchParameter("Username", helper.Owner, ComparismType.Equal));
-                    eset.UserID = new UserManager().Get(sparams)[0].ID;
+                    Collection<IUser> owners = new UserManager().Get(sparams);
+                    if (owners.Count == 0)
+                        continue;
+                    eset.UserID = owners[0].ID;
                     SOLRIFEN.Shared.ISet nset = eset;
                     // nset refers to the same set, passed by ref to Add. Its ID afterwards is the
                     // one the SetDocument rows below link to.
