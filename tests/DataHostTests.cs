@@ -112,6 +112,7 @@ namespace SOLRIFEN.Tests
             Assert.Equal(typeof(decimal), schema.Columns["Amount"].DataType);
             again.Rows.Add(null, "again", 1);
             Assert.Equal(ResultType.Fail, host.AddRecord(ref again).Result);
+            Assert.Equal(ResultType.Fail, host.AddRecords(ref again).Result);
             DataTable missing = new DataTable("Missing");
             Assert.Equal(ResultType.Fail, host.GetSchema(ref missing).Result);
         }

@@ -103,6 +103,9 @@ namespace SOLRIFEN.Tests
             Assert.Equal(ResultType.Success, Host.CreateTables(ref more, false).Result);
             Assert.Equal(ResultType.Success, Host.CheckTables(ref set).Result);
             Assert.Equal(ResultType.Success, Host.CheckTables(ref more).Result);
+            Assert.Equal(ResultType.Success, Host.CreateTables(ref set, false).Result); // there already
+            DataTable empty = new DataTable("Empty"); // no columns, so no table
+            Assert.Equal(ResultType.Fail, Host.CreateTable(ref empty, false).Result);
             DataTable tables = new DataTable();
             Assert.Equal(ResultType.Success, Host.GetTables(ref tables).Result);
             Assert.Contains(tables.Rows.Cast<DataRow>(), r => r.ItemArray.Contains("Notes"));
@@ -136,6 +139,10 @@ namespace SOLRIFEN.Tests
             IDataReader reader = null;
             Assert.Equal(ResultType.Success, Host.GetRecords(ref reader, "Docs").Result);
             Assert.Equal(4, DataHostTests.Count(reader));
+            DataTable again = docs.Clone();
+            again.Columns["Title"].AllowDBNull = true;
+            again.Rows.Add(null, null, 5); // the table needs a title
+            Assert.Equal(ResultType.Fail, Host.AddRecords(ref again).Result);
             Assert.Equal(1, Count(SearchUsing.AND, new SearchParameter("Title", "mm", ComparismType.Like)));
             Assert.Equal(1, Count(SearchUsing.AND, new SearchParameter("Title", "eta", ComparismType.LikePre)));
             Assert.Equal(1, Count(SearchUsing.AND, new SearchParameter("Title", "ga", ComparismType.LikePost)));

@@ -938,17 +938,18 @@ namespace SOLRIFEN.Oracle
             try
             {
                 DataTable tab = table;
+                System.Exception failed = null;
                 using (OracleConnection conn = new OracleConnection(_connection_string))
                 {
                     conn.Open();
                     foreach (OracleCommand comm in BuildInsertCommands(ref table, conn))
                     {
                         try { comm.ExecuteNonQuery(); }
-                        catch { }
+                        catch (System.Exception rowfailure) { failed = rowfailure; }
                     }
                     conn.Close();
                 }
-                return new ActionResult(ResultType.Success);
+                return failed == null ? new ActionResult(ResultType.Success) : new ActionResult(null, ResultType.Fail, failed);
             }
             catch (System.Exception Exception)
             {

@@ -924,6 +924,7 @@ namespace SOLRIFEN.MySQL
             try
             {
                 DataTable tmp = table;
+                Exception failed = null;
                 using (MySqlConnection connection = new MySqlConnection(this._connection_string))
                 {
                     connection.Open();
@@ -935,14 +936,15 @@ namespace SOLRIFEN.MySQL
                             {
                                 command.Current.ExecuteNonQuery();
                             }
-                            catch
+                            catch (Exception rowfailure)
                             {
+                                failed = rowfailure;
                             }
                         }
                     }
                     connection.Close();
                 }
-                return new ActionResult(ResultType.Success);
+                return failed == null ? new ActionResult(ResultType.Success) : new ActionResult(null, ResultType.Fail, failed);
             }
             catch (Exception ex) { return new ActionResult(null, ResultType.Fail, ex); }
         }

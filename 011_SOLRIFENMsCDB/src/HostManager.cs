@@ -276,7 +276,9 @@ namespace SOLRIFEN.MsCDB
                         }
                     }
                     con.Close();
-                    return new ActionResult(ResultType.Success);
+                    // A statement that fails, such as the drop of a table not there yet, is passed over;
+                    // the result tells whether the tables are there afterwards.
+                    return this.CheckTables(ref tables);
 				}
 			}
 			catch(Exception ex)
@@ -315,7 +317,7 @@ namespace SOLRIFEN.MsCDB
                         }
                     }
                     con.Close();
-                    return new ActionResult(ResultType.Success);
+                    return this.CheckTables(ref tables);
 				}
 			}
 			catch(Exception ex)
@@ -351,7 +353,7 @@ namespace SOLRIFEN.MsCDB
 						}
 					}
 					con.Close();
-                    return new ActionResult(ResultType.Success);
+                    return this.CheckTable(ref table);
 				}
 			}
 			catch
@@ -902,6 +904,7 @@ namespace SOLRIFEN.MsCDB
 		{
 			try
 			{
+                Exception failed = null;
                 using (SqlCeConnection con = new SqlCeConnection(_connection_string))
 					{
 						con.Open();
@@ -911,12 +914,12 @@ namespace SOLRIFEN.MsCDB
 								{
 									com.ExecuteNonQuery();
 								}
-								catch
-								{}
+								catch (Exception rowfailure)
+								{ failed = rowfailure; }
 							}
 						con.Close();
 					}
-                return new ActionResult(ResultType.Success);
+                return failed == null ? new ActionResult(ResultType.Success) : new ActionResult(null, ResultType.Fail, failed);
 			}
 			catch (Exception ex)
 			{

@@ -1062,6 +1062,7 @@ namespace SOLRIFEN.MsSQL
         {
             try
             {
+                Exception failed = null;
                 using (var connection = new SqlConnection(_connection_string))
                 {
                     connection.Open();
@@ -1072,8 +1073,9 @@ namespace SOLRIFEN.MsSQL
                         {
                             cmd.ExecuteNonQuery();
                         }
-                        catch
+                        catch (Exception rowfailure)
                         {
+                            failed = rowfailure;
                             continue;
                         }
                         
@@ -1081,7 +1083,7 @@ namespace SOLRIFEN.MsSQL
                     connection.Close();
                 }
 
-                return new ActionResult(ResultType.Success);
+                return failed == null ? new ActionResult(ResultType.Success) : new ActionResult(null, ResultType.Fail, failed);
             }
             catch (Exception e)
             {

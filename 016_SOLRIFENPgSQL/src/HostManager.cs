@@ -1162,25 +1162,26 @@ namespace SOLRIFEN.PgSQL
             try
             {
                 DataTable dt = table;
+                Exception failed = null;
                 using (NpgsqlConnection connection = new NpgsqlConnection(_connection_string))
                 {
                     connection.Open();
                     // One INSERT is built per row, in table order, and all run over one
                     // connection. A row that fails is skipped so later rows still run, and the
-                    // result returned does not depend on how many inserts succeeded.
+                    // last failure is returned once all have run.
                     foreach (NpgsqlCommand command in BuildInsertCommands(ref table, connection))
                     {
                         try
                         {
                             command.ExecuteNonQuery();
                         }
-                        catch { }
+                        catch (Exception rowfailure) { failed = rowfailure; }
                     }
 
                     connection.Close();
                 }
 
-                return new ActionResult(ResultType.Success);
+                return failed == null ? new ActionResult(ResultType.Success) : new ActionResult(null, ResultType.Fail, failed);
             }
             catch (Exception e)
             {
