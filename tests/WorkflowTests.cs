@@ -182,9 +182,21 @@ namespace SOLRIFEN.Tests
             }
             Find<ComboBox>(form, "_cmb_start_activity").SelectedIndex = 0;
             Click(form, "_btn_next");
-            Find<ListBox>(form, "_lst_activity_list_1").SelectedIndex = 0;
-            users.SetItemChecked(0, true);
-            Click(form, "_btn_assign_activity");
+            ListBox unassigned = Find<ListBox>(form, "_lst_activity_list_1");
+            for (int i = 0; i < 2; i++)
+            {
+                unassigned.SelectedIndex = 0;
+                users.SetItemChecked(0, true);
+                Click(form, "_btn_assign_activity");
+            }
+            Click(form, "_btn_prev");
+            Click(form, "_btn_next");
+            Assert.Empty(unassigned.Items); // all assigned stay assigned
+            TreeView assigned = Find<TreeView>(form, "_tvw_assigned_owners");
+            assigned.SelectedNode = assigned.Nodes[1].Nodes[0]; // Archive's Groups branch
+            Click(form, "_btn_remove_assignment");
+            Assert.Equal(new[] { "Archive" }, unassigned.Items.Cast<Activity>().Select(a => a.Title));
+            Assert.Equal(new[] { "Review" }, assigned.Nodes.Cast<TreeNode>().Select(n => n.Text));
             Click(form, "_btn_next");
             Find<ComboBox>(form, "_cmb_operand_type").SelectedItem = Operand.SourceType.AcceptReject;
             Find<ComboBox>(form, "_cmb_operation").SelectedItem = Operation.Equal;
@@ -194,6 +206,9 @@ namespace SOLRIFEN.Tests
             Find<ComboBox>(form, "_cmb_false_target_activity").SelectedIndex = 0;
             Click(form, "_btn_assign_logic");
             Click(form, "_btn_next");
+            for (int i = 0; i < 3; i++) // the save cleared the cabinet: Finish goes back to page one
+                Click(form, "_btn_next");
+            Assert.Equal(0, Find<TabControl>(form, "tabControl1").SelectedIndex);
 
             SOLRIFEN.Workflow.Utils.Workflow workflow = new WorkflowManager().GetWorkflows(cabinet.ID).Single();
             Collection<Activity> activities = new ActivityManager().GetActivities(workflow.Id);
@@ -269,8 +284,10 @@ namespace SOLRIFEN.Tests
             Item(viewer, "Accepted").PerformClick();
             Assert.Equal((workflow.Activities[1].ActivityId, WorkflowState.Limbo), (Where(id).ActivityId, Where(id).State));
             Assert.Null(new LockManager().Get(id));
-            Click(View(id, main), "CHECK IN");
+            SOLRIFEN.DocumentViewer next = View(id, main);
+            Click(next, "CHECK IN");
             Assert.Equal((workflow.Activities[1].ActivityId, WorkflowState.CheckIn), (Where(id).ActivityId, Where(id).State));
+            Assert.True(Item(next, "Accepted").Owner.Visible); // its own action strip
 
             // The review's log entries are removed by its activity.
             Collection<SearchParameter> reviewed = new Collection<SearchParameter> { new SearchParameter("ActivityId", review.ActivityId.ToString(), ComparismType.Equal) };

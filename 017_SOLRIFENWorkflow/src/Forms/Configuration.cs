@@ -284,9 +284,10 @@ namespace SOLRIFEN.Workflow.Forms
 
         /// <summary>
         /// Only page 1 has checks: a cabinet, a start activity and at least one activity must be
-        /// present, and each failing control gets an error message and raises error_count.
+        /// present, and each failing control gets an error message and raises error_count. True
+        /// when nothing failed.
         /// </summary>
-        private void ValidatePage(int page)
+        private bool ValidatePage(int page)
         {
             ErrorProvider _error_provider = new ErrorProvider();
 
@@ -330,6 +331,7 @@ namespace SOLRIFEN.Workflow.Forms
 
                     break;
             }
+            return error_count == 0;
         }
 
         /// <summary>
@@ -613,11 +615,11 @@ namespace SOLRIFEN.Workflow.Forms
         /// <summary>
         /// Fills the page-two and page-three lists only while they are empty, so going back and
         /// forward keeps assignments already made. Once every activity has been assigned, the
-        /// page-two list is empty and gets refilled with all of CurrentActivities.
+        /// page-two list stays empty.
         /// </summary>
         private void LoadActivitesInList()
         {
-            if (_lst_activity_list_1.Items.Count == 0)
+            if (_lst_activity_list_1.Items.Count == 0 && _tvw_assigned_owners.Nodes.Count == 0)
                 FillList(_lst_activity_list_1);
 
             if (this._lst_activity_list_2.Items.Count == 0)
@@ -681,8 +683,9 @@ namespace SOLRIFEN.Workflow.Forms
         {
             if (_btn_next.Text == "Finish")
             {
-                //Save the current workflow
-                SaveWorkflow();
+                //Save the current workflow once page one is complete; else page one shows what it lacks
+                if (ValidatePage(1))
+                    SaveWorkflow();
                 tabControl1.SelectedIndex = 0;
                 _btn_next.Text = "Next";
                 _btn_prev.Enabled = false;
@@ -815,16 +818,20 @@ namespace SOLRIFEN.Workflow.Forms
         }
 
         /// <summary>
-        /// Returns the selected node's activity to the page-two list and drops the node; the
-        /// activity's Owners stay as they were until its next assignment replaces them.
+        /// Returns the selected node's activity to the page-two list and drops its node (the root
+        /// above a selected Users, Groups or owner node); the activity's Owners stay as they were
+        /// until its next assignment replaces them.
         /// </summary>
         private void _btn_remove_assignment_Click(object sender, EventArgs e)
         {
             if (_tvw_assigned_owners.SelectedNode != null)
             {
-                var currentActivity = _tvw_assigned_owners.SelectedNode.Tag as Utils.Activity;
+                TreeNode root = _tvw_assigned_owners.SelectedNode;
+                while (root.Parent != null)
+                    root = root.Parent;
+                var currentActivity = root.Tag as Utils.Activity;
                 this._lst_activity_list_1.Items.Add(currentActivity);
-                this._tvw_assigned_owners.SelectedNode.Remove();
+                root.Remove();
             }
         }
 

@@ -15,6 +15,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using SOLRIFEN.Components;
@@ -51,9 +52,9 @@ namespace SOLRIFEN.Workflow.Utils
         private ToolStripItem _workflow_menu;
         private LogManager _log_manager;
         /// <summary>
-        /// Viewer controls built by CreateStatePanel. Each call overwrites these fields, and the
-        /// check-out handler reads _notes and _actions from them rather than from the clicked
-        /// button's panel.
+        /// Viewer controls built by CreateStatePanel. Each call overwrites these fields; the
+        /// check-in and check-out handlers take the action strip and notes of the clicked
+        /// button's own viewer.
         /// </summary>
         private KryptonButton _check_in;
         private KryptonButton _check_out;
@@ -656,7 +657,8 @@ namespace SOLRIFEN.Workflow.Utils
                 control.Visible = true;
             _.Visible = false;
             // The action strip is created on the first check-in for a viewer that was set up
-            // without a lock; after that, it is shown again.
+            // without a lock; after that, that viewer's strip is shown again.
+            _actions = axx.Form.ToolStripX.Parent.Controls["_tsp_toolstrip"] as ToolStrip;
             if (_actions == null)
                 CreateLockModeToolStrip(axx.Form, axx.Activity, axx.Workflow);
             else
@@ -682,9 +684,10 @@ namespace SOLRIFEN.Workflow.Utils
             var notes = string.Format(CultureInfo.InvariantCulture,
                                       "Document Checked Out By {0} At Approx {1:hh:mm:ss (dd/MM/yyyy)}\n\nADDITIONAL NOTES:\n-------------------\n\n{2}",
                                       CoreSingletonManager.CoreGlobals.Current_User.Username, DateTime.Now,
-                                      _notes.Text);
+                                      _.Parent.Controls.OfType<KryptonTextBox>().First().Text);
             LogActivity(workflow.Id, axx.Document.ActivityId, axx.Document.DocumentId, notes, WorkflowState.CheckOut);
 
+            _actions = axx.Form.ToolStripX.Parent.Controls["_tsp_toolstrip"] as ToolStrip;
             _actions.Visible = false;
             // Only the two buttons stay visible, and hiding the clicked CHECK OUT then leaves
             // CHECK IN alone. The notes label and box are hidden as well.
@@ -782,6 +785,12 @@ namespace SOLRIFEN.Workflow.Utils
         /// </summary>
         private void _integration_worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // A failed setup adds no button; reading Result would rethrow its error here.
+            if (e.Error != null)
+            {
+                FileSystemLogger.WriteLog(MethodBase.GetCurrentMethod(), e.Error, DateTime.Now);
+                return;
+            }
             var mdi = e.Result as IMDIWithToolStrip;
             var mdi2 = e.Result as IMDIWithRibbon;
             if (mdi != null && SystemSetup)
