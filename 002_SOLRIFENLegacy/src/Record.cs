@@ -424,9 +424,9 @@ namespace SOLRIFEN.Legacy
         {
         }
         /// <summary>
-        /// Each call adds another RefreshButtonClicked handler, removed when the form is disposed. The Hashtable maps the cabinet ID
-        /// to its criteria, and the manager returns the filled pages. Layout is suspended while the
-        /// pages are added.
+        /// Each call adds another RefreshButtonClicked handler, removed when the form is disposed.
+        /// The Hashtable maps the cabinet ID to its criteria, and the manager returns the filled
+        /// pages. Layout is suspended while the pages are added.
         /// </summary>
         void Search()
         {
