@@ -13,6 +13,8 @@ namespace SOLRIFEN.Tests
     {
         protected abstract IDataHost NewHost();
         protected abstract string Port { get; }
+        /// <summary>The statement that removes a login CreateUser made for the database.</summary>
+        protected abstract string DropUser(string user, string db);
 
         private readonly string database = TestSettings.NewDatabase("solrifen");
         private readonly IDataHost host;
@@ -28,10 +30,10 @@ namespace SOLRIFEN.Tests
             Connect("", TestSettings.Password).DropDatabase(database);
         }
 
-        private IDataHost Connect(string db, string password)
+        private IDataHost Connect(string db, string password, string user = null)
         {
             IDataHost h = NewHost();
-            h.Initialize(new DataHostAuthentication { Host = TestSettings.Host, Port = Port, Username = TestSettings.User, Password = password, Database = db });
+            h.Initialize(new DataHostAuthentication { Host = TestSettings.Host, Port = Port, Username = user ?? TestSettings.User, Password = password, Database = db });
             return h;
         }
 
@@ -101,6 +103,15 @@ namespace SOLRIFEN.Tests
         }
 
         [Fact]
+        public void CreateUserMakesALoginForTheDatabase()
+        {
+            string user = TestSettings.NewDatabase("reader");
+            Assert.Equal(ResultType.Success, host.CreateUser(user, "it's", database).Result);
+            Assert.Equal(ResultType.Success, Connect(database, "it's", user).TestConnection().Result);
+            Assert.Equal(ResultType.Success, host.ExecuteCommand(DropUser(user, database)).Result);
+        }
+
+        [Fact]
         public void CreateTableKeepsTypesConstraintsAndKey()
         {
             FilledDocs();
@@ -162,6 +173,16 @@ namespace SOLRIFEN.Tests
             Assert.Equal(4, host.LastInsertID);
             Assert.Equal(4, Count("Docs", SearchUsing.AND));
             Assert.Equal(1, Count("Docs", SearchUsing.AND, new SearchParameter("Title", "beta", ComparismType.Equal), new SearchParameter("Code", 2, ComparismType.Equal)));
+            DataTable notes = new DataTable("Notes");
+            notes.Columns.Add("Title", typeof(string));
+            Assert.Equal(ResultType.Success, host.CreateTable(ref notes, false).Result);
+            notes.Rows.Add("plain");
+            Assert.Equal(ResultType.Success, host.AddRecord(ref notes).Result);
+            Assert.Equal(1, Count("Notes", SearchUsing.AND));
+            notes.AcceptChanges();
+            notes.Rows.Add("second");
+            Assert.Equal(ResultType.Success, host.UpdateTable(ref notes).Result);
+            Assert.Equal(2, Count("Notes", SearchUsing.AND));
         }
 
         [Fact]
@@ -260,6 +281,8 @@ namespace SOLRIFEN.Tests
             command.CommandText = "SELECT MAX(n) FROM notes";
             Assert.Equal(ResultType.Success, host.ExecuteCommand(command, ref value).Result);
             Assert.Equal(3, Convert.ToInt32(value));
+            Assert.Equal(ResultType.Success, host.ExecuteCommand("SELECT " + host.DateValueFormat("2020-01-02"), ref value).Result);
+            Assert.Equal(new DateTime(2020, 1, 2), Convert.ToDateTime(value));
         }
 
         [Fact]

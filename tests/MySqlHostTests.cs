@@ -7,5 +7,6 @@ namespace SOLRIFEN.Tests
     {
         protected override IDataHost NewHost() { return new SOLRIFEN.MySQL.HostManager(); }
         protected override string Port { get { return "3306"; } }
+        protected override string DropUser(string user, string db) { return "DROP USER '" + user + "'@'" + TestSettings.Host + "'"; }
     }
 }

@@ -249,6 +249,20 @@ namespace SOLRIFEN.Tests
         }
 
         [Fact]
+        public void CreateUserMakesALoginForTheDatabase()
+        {
+            string user = TestSettings.NewDatabase("reader");
+            Assert.Equal(ResultType.Success, Host.CreateUser(user, "it's", Name).Result);
+            IDataHost reader = NewHost();
+            DataHostAuthentication auth = Authentication(Name);
+            auth.Username = user;
+            auth.Password = "it's";
+            reader.Initialize(auth);
+            Assert.Equal(ResultType.Success, reader.TestConnection().Result);
+            Assert.Equal(ResultType.Success, Host.ExecuteCommand("DROP USER '" + user + "'@'" + TestSettings.Host + "'").Result);
+        }
+
+        [Fact]
         public void AlterTableColumnModifiesAndRenamesAColumn()
         {
             Docs();

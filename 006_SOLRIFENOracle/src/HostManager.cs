@@ -77,7 +77,7 @@ namespace SOLRIFEN.Oracle
         /// <returns></returns>
         public string DateValueFormat(string date)
         {
-            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "Date({0})", string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:YYYY-MM-DD}", date));
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "Date('{0}')", string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:yyyy-MM-dd}", DateTime.Parse(date)));
         }
 
         /// <summary>
@@ -136,9 +136,10 @@ namespace SOLRIFEN.Oracle
                 using (OracleConnection conn = new OracleConnection(_connection_string))
                 {
                     conn.Open();
-                    using (OracleCommand comm = new OracleCommand(string.Format(System.Globalization.CultureInfo.InvariantCulture, "GRANT *.* ON {0} TO {1}@{2} IDENTIFIED BY {3};",
-                        QuoteIdentifier(database), QuoteIdentifier(username), _authentication.Host, QuoteIdentifier(password)), conn))
+                    using (OracleCommand comm = new OracleCommand(string.Format(System.Globalization.CultureInfo.InvariantCulture, "GRANT ALL ON {0}.* TO {1}@{2} IDENTIFIED BY ?password;",
+                        QuoteIdentifier(database), QuoteIdentifier(username), QuoteIdentifier(_authentication.Host)), conn))
                     {
+                        comm.Parameters.AddWithValue("?password", password ?? "");
                         comm.ExecuteNonQuery();
                     }
                     conn.Close();

@@ -89,7 +89,7 @@ namespace SOLRIFEN.MySQL
         /// <returns></returns>
         public string DateValueFormat(string date)
         {
-            return string.Format(CultureInfo.InvariantCulture, "Date({0})", string.Format(CultureInfo.InvariantCulture, "{0:YYYY-MM-DD}", date));
+            return string.Format(CultureInfo.InvariantCulture, "Date('{0}')", string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd}", DateTime.Parse(date)));
         }
 
         /// <summary>
@@ -141,7 +141,7 @@ namespace SOLRIFEN.MySQL
                 using (MySqlConnection connection = new MySqlConnection(this._connection_string))
                 {
                     connection.Open();
-                    using (MySqlCommand command = new MySqlCommand(string.Format(CultureInfo.InvariantCulture, "GRANT *.* ON `{0}` TO '{1}'@'{2}' IDENTIFIED BY '{3}';",
+                    using (MySqlCommand command = new MySqlCommand(string.Format(CultureInfo.InvariantCulture, "GRANT ALL ON `{0}`.* TO '{1}'@'{2}' IDENTIFIED BY '{3}';",
                         (database ?? string.Empty).Replace("`", "``"),
                         MySqlHelper.EscapeString(username ?? string.Empty),
                         MySqlHelper.EscapeString(this._authentication.Host ?? string.Empty),

@@ -46,7 +46,7 @@ namespace SOLRIFEN.MsCDB
         #region public string DateValueFormat(string date)
         public string DateValueFormat(string date)
         {
-            return string.Format(CultureInfo.InvariantCulture, "Date({0})", string.Format(CultureInfo.InvariantCulture, "{0:YYYY-MM-DD}", date));
+            return string.Format(CultureInfo.InvariantCulture, "Date('{0}')", string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd}", DateTime.Parse(date)));
         }
         #endregion
 
@@ -887,7 +887,8 @@ namespace SOLRIFEN.MsCDB
 							{
 								com.ExecuteNonQuery();
                                 com.CommandText = "SELECT @@IDENTITY";
-                                this.LastInsertID = Convert.ToInt32(com.ExecuteScalar());
+                                object id = com.ExecuteScalar();
+                                this.LastInsertID = id != DBNull.Value ? Convert.ToInt32(id) : 0;
 							}
 						con.Close();
 					}
@@ -1904,7 +1905,8 @@ namespace SOLRIFEN.MsCDB
 			using (SqlCeCommand cmd = new SqlCeCommand("SELECT IDENT_CURRENT(@table) As ID;",e.Command.Connection))
 					{
 						cmd.Parameters.AddWithValue("@table", e.Row.Table.TableName);
-						this.LastInsertID = Convert.ToInt32(cmd.ExecuteScalar());
+						object id = cmd.ExecuteScalar();
+						this.LastInsertID = id != DBNull.Value ? Convert.ToInt32(id) : 0;
 					}
         }
 

@@ -101,8 +101,8 @@ namespace SOLRIFEN.MsSQL
         /// <returns></returns>
         public string DateValueFormat(string date)
         {
-            return string.Format(CultureInfo.InvariantCulture, "Date({0})",
-                                  new object[] { string.Format(CultureInfo.InvariantCulture, "{0:YYYY-MM-DD}", date) });
+            return string.Format(CultureInfo.InvariantCulture, "Date('{0}')",
+                                  new object[] { string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd}", DateTime.Parse(date)) });
         }
         #endregion
 

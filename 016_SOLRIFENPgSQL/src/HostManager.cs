@@ -115,11 +115,10 @@ namespace SOLRIFEN.PgSQL
         /// <param name="date">The date value to format.</param>
         public string DateValueFormat(string date)
         {
-            // The argument is a string, which has no custom formatting, so the inner format
-            // specifier passes the text through unchanged. An input d yields the text Date(d),
-            // with no quotes added around d.
-            return string.Format(CultureInfo.InvariantCulture, "Date({0})",
-                string.Format(CultureInfo.InvariantCulture, "{0:YYYY-MM-DD}", date));
+            // The argument is parsed as a date and written as a quoted yyyy-MM-dd literal, so an
+            // input of 2 January 2020 yields the text Date('2020-01-02').
+            return string.Format(CultureInfo.InvariantCulture, "Date('{0}')",
+                string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd}", DateTime.Parse(date)));
         }
 
         /// <summary>
@@ -194,11 +193,11 @@ namespace SOLRIFEN.PgSQL
                     conn.Open();
 
                     // The database name is quoted with its case kept. The user name is lower-cased
-                    // and then quoted. A null password becomes empty, and any double quote in it
-                    // is doubled. The host from the authentication record is inserted as written.
+                    // and then quoted. A null password becomes empty, and any single quote in it
+                    // is doubled. A PostgreSQL role has no host part, so the host is not used.
                     using (NpgsqlCommand command = new NpgsqlCommand(string.Format(CultureInfo.InvariantCulture,
-                        "GRANT *.* ON {0} TO {1}@{2} IDENTIFIED BY \"{3}\";",
-                        QuoteIdentifier(database), QuoteFoldedIdentifier(username), _authentication.Host, (password ?? "").Replace("\"", "\"\"")), conn))
+                        "CREATE ROLE {1} LOGIN PASSWORD '{2}'; GRANT ALL ON DATABASE {0} TO {1};",
+                        QuoteIdentifier(database), QuoteFoldedIdentifier(username), (password ?? "").Replace("'", "''")), conn))
                         command.ExecuteNonQuery();
 
                     conn.Close();
@@ -1137,8 +1136,10 @@ namespace SOLRIFEN.PgSQL
                         command.CommandText = "SELECT lastval()";
                         // If the select finds no row, ExecuteScalar yields null and
                         // Convert.ToInt32 turns it into 0. An id above Int32.MaxValue throws and
-                        // gives Failed, even though the row was already inserted.
-                        LastInsertID = Convert.ToInt32(command.ExecuteScalar());
+                        // gives Failed, even though the row was already inserted. A table with no
+                        // serial column leaves lastval undefined (55000), and the id is then 0.
+                        try { LastInsertID = Convert.ToInt32(command.ExecuteScalar()); }
+                        catch (PostgresException e) when (e.SqlState == "55000") { LastInsertID = 0; }
                     }
 
                     connection.Close();
@@ -2207,7 +2208,8 @@ namespace SOLRIFEN.PgSQL
             if (e.StatementType == System.Data.StatementType.Insert)
             {
                 using (NpgsqlCommand command = new NpgsqlCommand("SELECT lastval();", (NpgsqlConnection)e.Command.Connection))
-                    LastInsertID = Convert.ToInt32(command.ExecuteScalar());
+                    try { LastInsertID = Convert.ToInt32(command.ExecuteScalar()); }
+                    catch (PostgresException x) when (x.SqlState == "55000") { LastInsertID = 0; }
             }
         }
 
